@@ -1,0 +1,9 @@
+using UnityEngine;
+
+public enum WICKET_KEEPER_STATES
+{
+	IDLE,
+	GET_READY,
+	APPEAL,
+	STUMPING,
+}
