@@ -1,0 +1,187 @@
+// Stand-in for the Unity engine: immediate-mode GUI. Nothing is drawn; buttons answer the frame's click
+// and labels are recorded for the host.
+using System.Collections.Generic;
+
+namespace UnityEngine
+{
+	public enum TextAnchor
+	{
+		UpperLeft,
+		UpperCenter,
+		UpperRight,
+		MiddleLeft,
+		MiddleCenter,
+		MiddleRight,
+		LowerLeft,
+		LowerCenter,
+		LowerRight
+	}
+
+	public class GUIStyleState
+	{
+		public Color textColor = Color.black;
+		public Texture2D background;
+	}
+
+	public class GUIStyle
+	{
+		public GUIStyleState normal = new GUIStyleState();
+		public int fontSize;
+		public TextAnchor alignment;
+		public bool wordWrap;
+
+		public GUIStyle()
+		{
+		}
+
+		public GUIStyle(GUIStyle other)
+		{
+			normal = new GUIStyleState { textColor = other.normal.textColor, background = other.normal.background };
+			fontSize = other.fontSize;
+			alignment = other.alignment;
+			wordWrap = other.wordWrap;
+		}
+
+		public static GUIStyle none
+		{
+			get { return new GUIStyle(); }
+		}
+	}
+
+	public class GUISkin : Object
+	{
+		public GUIStyle label = new GUIStyle();
+		public GUIStyle button = new GUIStyle();
+		public GUIStyle box = new GUIStyle();
+	}
+
+	public static class GUI
+	{
+		public delegate void WindowFunction(int id);
+
+		// The texts GUI.Label drew in the last GUI pass, in drawing order.
+		public static readonly List<string> FrameLabels = new List<string>();
+		public static Color color = Color.white;
+		public static Matrix4x4 matrix = Matrix4x4.identity;
+		public static GUISkin skin = new GUISkin();
+		static readonly Stack<Vector2> offsets = new Stack<Vector2>();
+		static Vector2 offset;
+		static bool clicked;
+		static Vector2 click;
+
+		internal static void Reset()
+		{
+			FrameLabels.Clear();
+			color = Color.white;
+			matrix = Matrix4x4.identity;
+			offsets.Clear();
+			offset = Vector2.zero;
+			clicked = false;
+		}
+
+		// The click of this frame is the pointer's release, in GUI coordinates (top-left origin).
+		internal static void BeginFrame()
+		{
+			FrameLabels.Clear();
+			clicked = Input.GetMouseButtonUp(0);
+			Vector3 m = Input.mousePosition;
+			click = new Vector2(m.x, Screen.height - m.y);
+		}
+
+		internal static void BeginBehaviour()
+		{
+			matrix = Matrix4x4.identity;
+			color = Color.white;
+			offsets.Clear();
+			offset = Vector2.zero;
+		}
+
+		static bool Hit(Rect r)
+		{
+			if (!clicked)
+				return false;
+			Vector3 a = matrix.MultiplyPoint3x4(new Vector3(r.x + offset.x, r.y + offset.y, 0));
+			Vector3 b = matrix.MultiplyPoint3x4(new Vector3(r.x + offset.x + r.width, r.y + offset.y + r.height, 0));
+			Rect screen = new Rect(Mathf.Min(a.x, b.x), Mathf.Min(a.y, b.y), Mathf.Abs(b.x - a.x), Mathf.Abs(b.y - a.y));
+			if (!screen.Contains(click))
+				return false;
+			clicked = false;
+			return true;
+		}
+
+		public static bool Button(Rect position, string text)
+		{
+			return Hit(position);
+		}
+
+		public static bool Button(Rect position, string text, GUIStyle style)
+		{
+			return Hit(position);
+		}
+
+		public static bool Button(Rect position, Texture image)
+		{
+			return Hit(position);
+		}
+
+		public static bool Button(Rect position, Texture image, GUIStyle style)
+		{
+			return Hit(position);
+		}
+
+		public static void Label(Rect position, string text)
+		{
+			FrameLabels.Add(text);
+		}
+
+		public static void Label(Rect position, string text, GUIStyle style)
+		{
+			FrameLabels.Add(text);
+		}
+
+		public static void DrawTexture(Rect position, Texture image)
+		{
+		}
+
+		public static void BeginGroup(Rect position)
+		{
+			offsets.Push(offset);
+			offset = new Vector2(offset.x + position.x, offset.y + position.y);
+		}
+
+		public static void BeginGroup(Rect position, string text)
+		{
+			BeginGroup(position);
+		}
+
+		public static void EndGroup()
+		{
+			if (offsets.Count > 0)
+				offset = offsets.Pop();
+		}
+
+		public static Vector2 BeginScrollView(Rect position, Vector2 scrollPosition, Rect viewRect)
+		{
+			BeginGroup(new Rect(position.x - scrollPosition.x, position.y - scrollPosition.y, 0, 0));
+			return scrollPosition;
+		}
+
+		public static Vector2 BeginScrollView(Rect position, Vector2 scrollPosition, Rect viewRect, bool alwaysShowHorizontal, bool alwaysShowVertical)
+		{
+			return BeginScrollView(position, scrollPosition, viewRect);
+		}
+
+		public static void EndScrollView()
+		{
+			EndGroup();
+		}
+
+		public static Rect Window(int id, Rect clientRect, WindowFunction func, string text, GUIStyle style)
+		{
+			BeginGroup(clientRect);
+			func(id);
+			EndGroup();
+			return clientRect;
+		}
+	}
+}
