@@ -3,10 +3,7 @@ using System.Collections;
 using System.Collections.Generic;
 using System;
 
-using UnityEngine.SceneManagement;
 using UnityEngine.UI;
-using Facebook.Unity;
-using Firebase.Analytics;
 using System.Linq;
 
 

@@ -2,12 +2,7 @@ using System;
 using UnityEngine;
 using UnityEngine.Events;
 using UnityEngine.UI;
-using UnityEngine.Networking;
-using UnityEngine.SceneManagement;
 using System.Security.Cryptography;
-using UnityEngine.Advertisements;
-using Firebase.Analytics;
-using Facebook.Unity;
 
 public partial class GameManager : MonoBehaviour
 {

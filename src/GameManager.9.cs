@@ -1,11 +1,8 @@
 using UnityEngine;
 using System.Collections;
-using UnityEngine.Advertisements;
 using System.Collections.Generic;
 
 using UnityEngine.UI;
-using Firebase.Analytics;
-using Facebook.Unity;
 public partial class GameManager : MonoBehaviour
 {
 	

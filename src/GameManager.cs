@@ -4,7 +4,6 @@ using System;
 using UnityEngine.UI;
 using System.Collections.Generic;
 using System.Linq;
-using SimpleJSON;
 
 public partial class GameManager : MonoBehaviour
 {
