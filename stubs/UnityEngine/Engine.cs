@@ -334,7 +334,6 @@ namespace UnityEngine
 		{
 			go.inScene = false;
 			go.isTemplate = true;
-			go.destroyed = false;
 			objects.Remove(go);
 			foreach (Component c in go.components)
 			{
