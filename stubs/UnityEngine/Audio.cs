@@ -3,7 +3,6 @@ namespace UnityEngine
 {
 	public class AudioClip : Object
 	{
-		public float length;
 	}
 
 	public class AudioListener : Behaviour

@@ -74,10 +74,6 @@ namespace UnityEngine
 		}
 	}
 
-	public class MeshRenderer : Renderer
-	{
-	}
-
 	public class SkinnedMeshRenderer : Renderer
 	{
 		public Mesh sharedMesh;

@@ -28,19 +28,6 @@ namespace UnityEngine
 		public GUIStyleState normal = new GUIStyleState();
 		public int fontSize;
 		public TextAnchor alignment;
-		public bool wordWrap;
-
-		public GUIStyle()
-		{
-		}
-
-		public GUIStyle(GUIStyle other)
-		{
-			normal = new GUIStyleState { textColor = other.normal.textColor, background = other.normal.background };
-			fontSize = other.fontSize;
-			alignment = other.alignment;
-			wordWrap = other.wordWrap;
-		}
 
 		public static GUIStyle none
 		{
@@ -50,9 +37,6 @@ namespace UnityEngine
 
 	public class GUISkin : Object
 	{
-		public GUIStyle label = new GUIStyle();
-		public GUIStyle button = new GUIStyle();
-		public GUIStyle box = new GUIStyle();
 	}
 
 	public static class GUI
@@ -63,7 +47,6 @@ namespace UnityEngine
 		public static readonly List<string> FrameLabels = new List<string>();
 		public static Color color = Color.white;
 		public static Matrix4x4 matrix = Matrix4x4.identity;
-		public static GUISkin skin = new GUISkin();
 		static readonly Stack<Vector2> offsets = new Stack<Vector2>();
 		static Vector2 offset;
 		static bool clicked;
@@ -102,7 +85,7 @@ namespace UnityEngine
 				return false;
 			Vector3 a = matrix.MultiplyPoint3x4(new Vector3(r.x + offset.x, r.y + offset.y, 0));
 			Vector3 b = matrix.MultiplyPoint3x4(new Vector3(r.x + offset.x + r.width, r.y + offset.y + r.height, 0));
-			Rect screen = new Rect(Mathf.Min(a.x, b.x), Mathf.Min(a.y, b.y), Mathf.Abs(b.x - a.x), Mathf.Abs(b.y - a.y));
+			Rect screen = new Rect(System.Math.Min(a.x, b.x), System.Math.Min(a.y, b.y), System.Math.Abs(b.x - a.x), System.Math.Abs(b.y - a.y));
 			if (!screen.Contains(click))
 				return false;
 			clicked = false;

@@ -10,11 +10,6 @@ namespace UnityEngine
 		public static float timeScale = 1;
 		public static float fixedDeltaTime = 1f / 60;
 
-		public static int frameCount
-		{
-			get { return Engine.frameCount; }
-		}
-
 		internal static void Reset()
 		{
 			time = 0;
@@ -46,7 +41,6 @@ namespace UnityEngine
 	{
 		None = 0,
 		Escape = 27,
-		Space = 32,
 		UpArrow = 273,
 		DownArrow = 274,
 		RightArrow = 275,
@@ -120,11 +114,6 @@ namespace UnityEngine
 		public static bool GetMouseButtonUp(int button)
 		{
 			return button == 0 && !pressed && wasPressed;
-		}
-
-		public static bool GetKey(KeyCode key)
-		{
-			return keysDown.Contains(key);
 		}
 
 		public static bool GetKeyDown(KeyCode key)
@@ -212,16 +201,6 @@ namespace UnityEngine
 	public static class Debug
 	{
 		public static void Log(object message)
-		{
-			Engine.Output.WriteLine(message);
-		}
-
-		public static void LogWarning(object message)
-		{
-			Engine.Output.WriteLine(message);
-		}
-
-		public static void LogError(object message)
 		{
 			Engine.Output.WriteLine(message);
 		}

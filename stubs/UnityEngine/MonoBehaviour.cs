@@ -110,11 +110,6 @@ namespace UnityEngine
 		{
 			awoken = started = false;
 		}
-
-		public static void print(object message)
-		{
-			Debug.Log(message);
-		}
 	}
 
 	public class YieldInstruction

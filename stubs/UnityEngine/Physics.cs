@@ -26,11 +26,6 @@ namespace UnityEngine
 			set { transform.position = value; }
 		}
 
-		public void AddForce(Vector3 force)
-		{
-			AddForce(force, ForceMode.Force);
-		}
-
 		public void AddForce(Vector3 force, ForceMode mode)
 		{
 			if (isKinematic)
@@ -103,7 +98,6 @@ namespace UnityEngine
 	public class Collision
 	{
 		public Collider collider;
-		public Vector3 relativeVelocity;
 
 		public Transform transform
 		{
@@ -125,11 +119,6 @@ namespace UnityEngine
 		{
 			this.origin = origin;
 			this.direction = direction.normalized;
-		}
-
-		public Vector3 GetPoint(float distance)
-		{
-			return origin + direction * distance;
 		}
 	}
 
@@ -226,10 +215,9 @@ namespace UnityEngine
 							entered.Add((a, b, null, null));
 						continue;
 					}
-					Vector3 va = rbs[i] != null ? rbs[i].velocity : Vector3.zero, vb = rbs[j] != null ? rbs[j].velocity : Vector3.zero;
 					Resolve(rbs[i], rbs[j], normal, depth);
 					if (isNew)
-						entered.Add((a, b, new Collision { collider = b, relativeVelocity = va - vb }, new Collision { collider = a, relativeVelocity = vb - va }));
+						entered.Add((a, b, new Collision { collider = b }, new Collision { collider = a }));
 				}
 			List<(Collider, Collider)> exited = new List<(Collider, Collider)>();
 			foreach (KeyValuePair<(int, int), (Collider, Collider)> kv in new List<KeyValuePair<(int, int), (Collider, Collider)>>(touching))

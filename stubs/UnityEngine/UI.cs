@@ -28,7 +28,6 @@ namespace UnityEngine.UI
 		}
 
 		public ButtonClickedEvent onClick = new ButtonClickedEvent();
-		public bool interactable = true;
 
 		internal override void OnCloned(Dictionary<Object, Object> map)
 		{
