@@ -114,12 +114,10 @@ namespace UnityEngine
 					GUI.BeginBehaviour();
 					mb.Send("OnGUI");
 				}
-			foreach (KeyValuePair<float, Object> d in timedDestroys.ToArray())
+			foreach (KeyValuePair<float, Object> d in timedDestroys)
 				if (Time.time >= d.Key)
-				{
-					timedDestroys.Remove(d);
 					pendingDestroys.Add(d.Value);
-				}
+			timedDestroys.RemoveAll(d => Time.time >= d.Key);
 			foreach (Object o in pendingDestroys.ToArray())
 				if (o)
 					DestroyNow(o);
@@ -295,8 +293,8 @@ namespace UnityEngine
 						mb.Send("OnDisable");
 					mb.Send("OnDestroy");
 				}
-				c.destroyed = true;
 				c.gameObject.components.Remove(c);
+				c.destroyed = true;
 			}
 			else
 				obj.destroyed = true;
@@ -335,13 +333,10 @@ namespace UnityEngine
 			go.inScene = false;
 			go.isTemplate = true;
 			objects.Remove(go);
-			foreach (Component c in go.components)
-			{
-				behaviours.Remove(c as MonoBehaviour);
-				animations.Remove(c as Animation);
-				colliders.Remove(c as Collider);
-				bodies.Remove(c as Rigidbody);
-			}
+			behaviours.RemoveAll(c => c.gameObject == go);
+			animations.RemoveAll(c => c.gameObject == go);
+			colliders.RemoveAll(c => c.gameObject == go);
+			bodies.RemoveAll(c => c.gameObject == go);
 			foreach (Transform child in go.transform.children)
 				Detach(child.gameObject);
 		}
