@@ -7,7 +7,6 @@ using UnityEngine.UI;
 
 public partial class GameManager : MonoBehaviour
 {
-	public static GameManager current = null;
 
 	/// <summary>
 	/// Runs every time it is called, but the callonce guard limits the result screen setup, coin
@@ -327,7 +326,7 @@ public partial class GameManager : MonoBehaviour
 			pd.BatsmanTypeLabel          = batsMan_type [i];
 
 			// Any label other than "RH" is treated as left-handed.
-			pd.batsManType       = pd.BatsmanTypeLabel.Equals ("RH") ? BATSMAN_TYPE.TYPE_RH : BATSMAN_TYPE.TYPE_LH;
+			pd.batsManType       = pd.BatsmanTypeLabel.Equals ("RH") ? BATSMAN_TYPE.RH_BATSMAN : BATSMAN_TYPE.LH_BATSMAN;
 			pd.BowlerBowlingTypeLabel    = bolwer_bowling_type [i];
 			// For an unlisted label, BowlerBowlingType keeps its default value.
 			switch (bolwer_bowling_type [i]) {

@@ -421,7 +421,7 @@ public partial class GameManager : MonoBehaviour
 			
 			if(PlayerPrefs.GetInt("isPlayerBatting") == 0){
 
-				gui.DrawTexture(28,16,67,60,(IMAGE_TYPE)(IMAGE_TYPE.TEX_INGAMESCREEN_INDIA + opponentTeamIndex));
+				gui.DrawTexture(28,16,67,60,(IMAGE_TYPE)(IMAGE_TYPE.TEX_INDIA_FLAG + opponentTeamIndex));
 				batsmanselectionscreen.transform.GetChild(13).GetChild(0).GetComponent<Text>().text = Teams_lowerCase[opponentTeamIndex];
 
 				timer += 1;
@@ -459,7 +459,7 @@ public partial class GameManager : MonoBehaviour
 					disableplayerSelected(BatsManIndex,RunnerIndex);
 					// After an over change the flow goes to bowler selection; otherwise play
 					// resumes.
-					setGameStateAfter(OverChange != true ? GAME_STATE.GAME_PLAYRUNVIEW : GAME_STATE.BOWLER_SELECT_SCREEN , 4 );
+					setGameStateAfter(OverChange != true ? GAME_STATE.INGAME : GAME_STATE.BOWLER_SELECT_SCREEN , 4 );
 					selectBatsman = false;
 
 					Player_Available.Clear();
@@ -514,7 +514,7 @@ public partial class GameManager : MonoBehaviour
 				}
 
 
-				gui.DrawTexture(28,16,67,60,(IMAGE_TYPE)(IMAGE_TYPE.TEX_INGAMESCREEN_INDIA + playerTeamIndex));
+				gui.DrawTexture(28,16,67,60,(IMAGE_TYPE)(IMAGE_TYPE.TEX_INDIA_FLAG + playerTeamIndex));
 
 				batsmanselectionscreen.transform.GetChild(13).GetChild(0).GetComponent<Text>().text = Teams_lowerCase[playerTeamIndex];
 

@@ -313,7 +313,7 @@ public partial class GameManager : MonoBehaviour
 			selectBatsman = true;
 			selectBowler = true;
 			if(InGamecontroller.SharedInstance)
-				InGamecontroller.SharedInstance.setCurrentInGameStateTo(InGamecontroller.SharedInstance.showPlayerSelectScreenAtStart? INGAME_STATES.START_PLAYER_SELECTION_SCREEN:INGAME_STATES.LOADING);
+				InGamecontroller.SharedInstance.setCurrentInGameStateTo(InGamecontroller.SharedInstance.showPlayerSelectScreenAtStart? INGAME_STATES.START_BATSMAN_SELECT_SCREEN:INGAME_STATES.NONE);
 		}
 		// A decision state entered during the wait, or a stop flag set meanwhile, cancels the
 		// switch; the main-menu load below still happens.

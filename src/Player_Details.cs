@@ -57,7 +57,7 @@ public class Player_Details{
 	public int index;
 	
 	public BATS_MAN_TYPE BatsManMotionType;
-	public BOWLER_BOWLING_TYPE BowlerBowlingType;
+	public BOWLER_TYPE BowlerBowlingType;
 	public BOWLER_BATSMAN_TYPE bowlerBatsManType;
 
 	public int Matches;
@@ -73,7 +73,43 @@ public class Player_Details{
 	
 	public int priority;
 	
+	public int PlayerId;
+	public string BatsmanTypeLabel;
+	public BATSMAN_TYPE batsManType;
+	public string BowlerBowlingTypeLabel;
+	public bool isAvailable = true;
+	public bool isOut;
+	public bool isBowlerAvailable = true;
+	public string outStatus;
+	public int BatsmanRuns;
+	public int BallsPlayed;
+	public int Fours;
+	public int Sixes;
+	public int OverCount;
+	public int goodBallsThrown;
+	public int Maidens;
+	public int BowlerRuns;
+	
 	// Functions
+	
+	// Team rosters are built with this one; a new player can bat and bowl until a screen says
+	// otherwise, and bowls only if his type is set.
+	public Player_Details()
+	{
+		BowlerBowlingType = BOWLER_TYPE.NONE;
+	}
+	
+	// Most runs first, for the innings summary.
+	public static int CompareByRuns(Player_Details a, Player_Details b)
+	{
+		return b.BatsmanRuns.CompareTo(a.BatsmanRuns);
+	}
+	
+	// Most wickets first, for the innings summary.
+	public static int CompareByWickets(Player_Details a, Player_Details b)
+	{
+		return b.Wickets.CompareTo(a.Wickets);
+	}
 	
 	public Player_Details(
 
@@ -87,7 +123,7 @@ public class Player_Details{
 				int Runing_Between_Wickets, 
 				int Country_Flags, 		
 				BATS_MAN_TYPE BatsManMotionType, 
-				BOWLER_BOWLING_TYPE BowlerBowlingType,
+				BOWLER_TYPE BowlerBowlingType,
 				BOWLER_BATSMAN_TYPE bowlerBatsManType,
 				int Matches, 
 				int BattingAverage , 
