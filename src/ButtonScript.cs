@@ -25,6 +25,11 @@ public class ButtonScript : MonoBehaviour {
 		{
 			GameManager.SharedInstance.assignTextInstanceToObject(gameObject.name, this.gameObject);
 		}
+		else
+		{
+			// Screen panels are registered by name so the game manager can show and hide them.
+			GameManager.SharedInstance.assignInstanceToObject(gameObject.name, this.gameObject);
+		}
 	}
 
 	public void resetToOriginalPos()
