@@ -1,6 +1,22 @@
 using UnityEngine;
 
 /// <summary>
+/// Store items in the order of GameManager.StoreProducts: the store screen casts row numbers to
+/// this enum, batting items 0 to 3 and bowling items 4 to 6. It lives here, as Player_Details.cs
+/// holds its enums, because a file STORE.cs beside Store.cs is the same file to MSBuild.
+/// </summary>
+public enum STORE
+{
+	SPRING_BAT,
+	VAMPIRE_BATSMAN,
+	BAT_MAD_UMPIRE,
+	JUMP_TO_SEMIFINAL,
+	FIRE_BALL,
+	SPEED_BALL,
+	BALL_MAD_UMPIRE
+}
+
+/// <summary>
 /// Power-ups bought with coins. An item is owned while its PlayerPrefs key (its name in
 /// GameManager.StoreProducts) is not 0.
 /// </summary>
