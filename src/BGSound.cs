@@ -41,7 +41,7 @@ public class BGSound : MonoBehaviour
 	public void PlayBgSound()
 	{
 		AudioSource music = getSource();
-		music.mute = false;
+		music.volume = 1;
 		if(!music.isPlaying)
 			music.Play();
 	}
@@ -51,7 +51,7 @@ public class BGSound : MonoBehaviour
 	/// </summary>
 	public void muteBGSound()
 	{
-		getSource().mute = true;
+		getSource().volume = 0;
 	}
 
 	public void stopBgSound()
