@@ -15,6 +15,10 @@ public static class GameStates
 
 	public static void RegisterStates(GAME_STATE state, CurrentState handler)
 	{
+		// A duplicate GameManager that arrives with a later scene destroys itself; its handlers
+		// never take the screens over from the live one.
+		if(handler.Target is GameManager && (GameManager)handler.Target != GameManager.current)
+			return;
 		states[state] = handler;
 	}
 
