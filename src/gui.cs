@@ -114,10 +114,9 @@ public static class gui
 	public static void Label(float x, float y, float w, float h, string text, int fontSize, Color color, TextAnchor anchor)
 	{
 		GUIStyle style = new GUIStyle();
-		style.fontSize = Mathf.RoundToInt(fontSize * scaleY);
+		style.fontSize = (int)(fontSize * scaleY + 0.5f);
 		style.normal.textColor = color;
 		style.alignment = anchor;
-		style.wordWrap = true;
 		GUI.Label(ScaledRect(x, y, w, h), text, style);
 	}
 
