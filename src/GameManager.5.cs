@@ -335,10 +335,6 @@ public partial class GameManager : MonoBehaviour
             if (!callonce)
             {
                 callonce = true;
-                // The menus save the match mode only as prefs; the end-of-match flow reads these.
-                isBattingOnly = PlayerPrefs.GetInt("isBattingOnly") == 1;
-                isBowlingOnly = PlayerPrefs.GetInt("isBowlingOnly") == 1;
-                isBattingBowling = PlayerPrefs.GetInt("isBattingBowling") == 1;
                 // Coming back from the pause menu skips the setup, so the tutorial and pitch intro
                 // do not replay mid-match.
                 if (GameStates.previousState != GAME_STATE.PAUSE_MENU)

@@ -24,6 +24,10 @@ public class Store : MonoBehaviour
 {
 	private static Store _instance = null;
 
+	/// <summary>
+	/// With no Store in the scene one is added to the GameManager's object, so the menus and the
+	/// match both find it.
+	/// </summary>
 	public static Store SharedInstance
 	{
 		get
@@ -31,6 +35,8 @@ public class Store : MonoBehaviour
 			if (_instance == null)
 			{
 				_instance = FindObjectOfType(typeof(Store)) as Store;
+				if (_instance == null && GameManager.SharedInstance != null)
+					_instance = GameManager.SharedInstance.gameObject.AddComponent<Store>();
 			}
 
 			return _instance;
