@@ -758,11 +758,11 @@ public class BatsmanScript : MonoBehaviour
 				switch (PlayerPrefs.GetInt ("DifficultyIndex")) {
 			
 					case 0://Easy
-						if (BallScript.SharedInstance.shotAccuracyType >= SHOT_ACCURACY.BOUNDARY_2 && BallScript.SharedInstance.shotAccuracyType <= SHOT_ACCURACY.BOUNDARY_6 || BallScript.SharedInstance.isInAccuracyZone)
+						if (BallScript.SharedInstance.shotAccuracyType >= SHOT_ACCURACY.EARLY && BallScript.SharedInstance.shotAccuracyType <= SHOT_ACCURACY.LATE || BallScript.SharedInstance.isInAccuracyZone)
 								AccuracyBatCollider.GetComponent<Collider> ().enabled = true;
 					break;
 					case 1://Normal
-						if (BallScript.SharedInstance.shotAccuracyType >= SHOT_ACCURACY.BOUNDARY_3 && BallScript.SharedInstance.shotAccuracyType <= SHOT_ACCURACY.BOUNDARY_5 || BallScript.SharedInstance.isInAccuracyZone)
+						if (BallScript.SharedInstance.shotAccuracyType >= SHOT_ACCURACY.GOOD_LEFT && BallScript.SharedInstance.shotAccuracyType <= SHOT_ACCURACY.GOOD_RIGHT || BallScript.SharedInstance.isInAccuracyZone)
 							AccuracyBatCollider.GetComponent<Collider> ().enabled = true;
 					break;
 					case 2://Hard

@@ -79,6 +79,13 @@ namespace UnityEngine
 			return (a - b).magnitude;
 		}
 
+		public static Vector3 MoveTowards(Vector3 current, Vector3 target, float maxDistance)
+		{
+			Vector3 d = target - current;
+			float m = d.magnitude;
+			return m <= maxDistance || m < 1e-5f ? target : current + d / m * maxDistance;
+		}
+
 		public static Vector3 Lerp(Vector3 a, Vector3 b, float t)
 		{
 			t = Mathf.Clamp01(t);
