@@ -7,7 +7,7 @@ using System.Collections.Generic;
 /// </summary>
 public static class GameStates
 {
-	public static GAME_STATE currentState = GAME_STATE.NONE;
+	public static GAME_STATE currentState = GAME_STATE.LOADING;
 	public static GAME_STATE previousState = GAME_STATE.NONE;
 	public static int runsByBatsman;
 
@@ -15,10 +15,6 @@ public static class GameStates
 
 	public static void RegisterStates(GAME_STATE state, CurrentState handler)
 	{
-		// A duplicate GameManager that arrives with a later scene destroys itself; its handlers
-		// never take the screens over from the live one.
-		if(handler.Target is GameManager && (GameManager)handler.Target != GameManager.current)
-			return;
 		states[state] = handler;
 	}
 

@@ -109,7 +109,7 @@ namespace UnityEngine
 			Broadcast("LateUpdate");
 			GUI.BeginFrame();
 			foreach (MonoBehaviour mb in behaviours.ToArray())
-				if (Live(mb) && mb.Has("OnGUI"))
+				if (Live(mb) && mb.started && mb.Has("OnGUI"))
 				{
 					GUI.BeginBehaviour();
 					mb.Send("OnGUI");
@@ -138,6 +138,17 @@ namespace UnityEngine
 			return !mb.destroyed && mb.enabled && mb.awoken && mb.gameObject.activeInHierarchy;
 		}
 
+		// Destroyed before its first frame (e.g. in its Awake): Unity never starts it.
+		static bool Dying(MonoBehaviour mb)
+		{
+			if (pendingDestroys.Contains(mb))
+				return true;
+			for (Transform t = mb.transform; t != null; t = t.parentTransform)
+				if (pendingDestroys.Contains(t.gameObject))
+					return true;
+			return false;
+		}
+
 		static void Broadcast(string message)
 		{
 			foreach (MonoBehaviour mb in behaviours.ToArray())
@@ -148,7 +159,7 @@ namespace UnityEngine
 		static void RunStarts()
 		{
 			foreach (MonoBehaviour mb in behaviours.ToArray())
-				if (!mb.started && Live(mb))
+				if (!mb.started && Live(mb) && !Dying(mb))
 				{
 					mb.started = true;
 					mb.Send("Start");

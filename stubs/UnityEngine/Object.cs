@@ -78,6 +78,17 @@ namespace UnityEngine
 			return null;
 		}
 
+		public static Object[] FindObjectsOfType(Type type)
+		{
+			List<Object> found = new List<Object>();
+			foreach (GameObject go in Engine.objects)
+				if (!go.destroyed && go.activeInHierarchy)
+					foreach (Component c in go.components)
+						if (!c.destroyed && type.IsInstanceOfType(c))
+							found.Add(c);
+			return found.ToArray();
+		}
+
 		public static T FindObjectOfType<T>() where T : Object
 		{
 			return (T)FindObjectOfType(typeof(T));

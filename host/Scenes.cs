@@ -1,0 +1,123 @@
+using UnityEngine;
+using UnityEngine.UI;
+
+/// <summary>
+/// The scenes as the player would load them: only the objects the scripts find by type, name or
+/// tag, with the Inspector values they need. Panels are plain objects with ButtonScript, named as
+/// GameManager.assignInstanceToObject maps them; the children the code reaches by index are
+/// placeholders, and each panel's buttons sit under a holder after them.
+/// </summary>
+public static class Scenes
+{
+	public static void Build(string name)
+	{
+		if (name == "MainMenu")
+			MainMenu();
+		else if (name == "InGame")
+		{
+			InGameUI.Build();
+			InGameScene.Build();
+		}
+	}
+
+	static readonly string[] teams = { "india", "pakistan", "southafrica", "westindies", "australia", "england", "newzealand", "srilanka" };
+
+	static void MainMenu()
+	{
+		GameObject camera = new GameObject("Main Camera");
+		camera.tag = "MainCamera";
+		camera.AddComponent<Camera>();
+
+		GameObject manager = new GameObject("GameManager");
+		for (int i = 0; i < 4; i++)
+			Child("child" + i, manager.transform, true);
+		manager.transform.GetChild(3).gameObject.AddComponent<GUIManager>();
+		GameManager gm = manager.AddComponent<GameManager>();
+		gm.loadingPrefab = Resources.Load<GameObject>("Prefabs/LoadingScreen");
+		gm.loadingTexture = Resources.Load<Texture2D>("loading");
+		manager.AddComponent<MySound>();
+		manager.AddComponent<BGSound>();
+		manager.AddComponent<Store>();
+		manager.AddComponent<AnimationManager>();
+		manager.AddComponent<SpinWheelTimerCalculation>();
+		manager.AddComponent<BlackLayerTeamDisable>();
+		manager.AddComponent<BlackLayerTeamDisable1>();
+
+		Transform canvas = new GameObject("Canvas").transform;
+		GameObject menu = Panel("MainMenuScreen", canvas, 13, "quickplay", "offlinebtn", "challenges", "tournament", "playmainmenu",
+			"settings", "help", "credit", "shop", "achivement", "spinwheelbtn", "leaderboardbutton", "share", "watchad",
+			"googleplaygame", "btnrate", "closemenu", "exit");
+		Label("playermoneytext", menu.transform.GetChild(14));
+		Panel("SplashScreen", canvas, -1);
+		Panel("SelectOverScreen", canvas, -1, "twoovers", "fiveovers", "tenovers", "twentyovers", "backbtn");
+		TeamScreen("SelectTeamScreen", canvas, "nextplayerteam", "previousplayerteam", "playteamselection", "backbtn");
+		TeamScreen("SelectTournamentTeamScreen", canvas, "nextplayerteam", "previousplayerteam", "playtournamentteamselect", "backtournament");
+		Panel("SelectOpponentScreen", canvas, 6, "nextteam", "previousteam", "playopponentselection", "backbtn");
+		Panel("SettingScreen", canvas, 3, "sound", "music", "tutorial", "backsettings");
+		Panel("HelpScreen", canvas, -1);
+		Panel("CreditScreen", canvas, -1);
+		Panel("ShopScreen", canvas, 3, "btnCoin", "shopback");
+		Panel("AchievementScreen", canvas, -1);
+		Panel("ExitScreen", canvas, -1, "yes", "no");
+		Panel("LeaderboardScreen", canvas, 4, "leaderbordback", "backbtnleaderboard");
+		// Child 4 is the spin button, hooked by SpinWheelTimerCalculation; child 5 the time left.
+		GameObject spin = Panel("SpinWheelScreen", canvas, 8, "okbtn", "okay", "backspeenwheel").transform.GetChild(4).gameObject;
+		spin.name = "spin";
+		spin.AddComponent<Button>();
+		string[] levels = new string[28];
+		for (int i = 0; i < 25; i++)
+			levels[i] = "level" + (i + 1);
+		levels[25] = "playchallegemode";
+		levels[26] = "closebtn";
+		levels[27] = "backchallengeselection";
+		Panel("ChallengeLevelScreen", canvas, 30, levels);
+		Panel("tournamentteemhierachy", canvas, 35, "playtournamentstartscreen", "backbtntournamentstart");
+	}
+
+	// Team screens: the cards, named as the team buttons, are the children of child 6; each card's
+	// child 0 is its black layer.
+	static void TeamScreen(string name, Transform canvas, params string[] buttons)
+	{
+		GameObject screen = Panel(name, canvas, 20, buttons);
+		Transform cards = screen.transform.GetChild(6);
+		foreach (string team in teams)
+			Button(team, cards);
+	}
+
+	internal static GameObject Child(string name, Transform parent, bool placeholder = false)
+	{
+		GameObject go = placeholder ? GameObject.Placeholder(name) : new GameObject(name);
+		if (parent != null)
+			go.transform.SetParent(parent);
+		return go;
+	}
+
+	// A screen panel: children 0..lastIndex as placeholders, then the holder of its buttons.
+	internal static GameObject Panel(string name, Transform parent, int lastIndex, params string[] buttons)
+	{
+		GameObject panel = Child(name, parent);
+		for (int i = 0; i <= lastIndex; i++)
+			Child("child" + i, panel.transform, true);
+		GameObject holder = Child("buttons", panel.transform);
+		foreach (string b in buttons)
+			Button(b, holder.transform);
+		panel.AddComponent<ButtonScript>();
+		return panel;
+	}
+
+	internal static GameObject Button(string name, Transform parent)
+	{
+		GameObject button = Child(name, parent, true);
+		button.AddComponent<Button>();
+		button.AddComponent<ButtonScript>();
+		return button;
+	}
+
+	internal static Text Label(string name, Transform parent)
+	{
+		GameObject label = Child(name, parent);
+		Text text = label.AddComponent<Text>();
+		label.AddComponent<ButtonScript>();
+		return text;
+	}
+}
