@@ -47,6 +47,7 @@ public static class InGameScene
 		BallCursor ballCursor = cursor.AddComponent<BallCursor>();
 		ballCursor.xLimit = 2;
 		ballCursor.yLimit = 18;
+		cursor.AddComponent<Renderer>();
 		cursor.AddComponent<Ball_Cursor_Animate>();
 		GameObject mark = Obj("BallCursorMark", new Vector3(0, 0, 13), cursor.transform, "Player");
 		mark.AddComponent<Renderer>();
@@ -192,7 +193,7 @@ public static class InGameScene
 		{
 			float angle = i * 36 * Mathf.Deg2Rad;
 			float radius = i % 2 == 0 ? 30 : 45;
-			controller.fieldingPositions[i] = Obj("FieldingPosition" + i, new Vector3(radius * Mathf.Sin(angle), 0, 12 - radius * Mathf.Cos(angle)), null).transform;
+			controller.fieldingPositions[i] = Obj("FieldingPosition" + i, new Vector3(radius * (float)System.Math.Sin(angle), 0, 12 - radius * (float)System.Math.Cos(angle)), null).transform;
 		}
 		controller.fielders = new Transform[9];
 		for(int i = 0; i < 9; i++)
