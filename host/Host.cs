@@ -123,8 +123,12 @@ public class Host
 		{
 			Engine.Frame();
 			Report();
+			if (Engine.QuitRequested)
+				Output.WriteLine("quit");
 		}
 	}
+
+	// Each input is followed by a frame in which the screen it leads to sets itself up.
 
 	// The game's 960x640 screen, top-left origin, to the engine's pixels from the bottom left.
 	static Vector2 Pixel(float x, float y)
@@ -137,7 +141,7 @@ public class Host
 		Input.SetPointer(Pixel(x, y), true);
 		Frames(1);
 		Input.SetPointer(Pixel(x, y), false);
-		Frames(1);
+		Frames(2);
 	}
 
 	void Swipe(float x1, float y1, float x2, float y2)
@@ -149,23 +153,20 @@ public class Host
 			Frames(1);
 		}
 		Input.SetPointer(Pixel(x2, y2), false);
-		Frames(1);
+		Frames(2);
 	}
 
-	// Presses the uGUI button of that name, as its onClick was wired; a shown one first.
+	// Presses the shown uGUI button of that name, as its onClick was wired.
 	void Click(string name)
 	{
-		Button found = null;
 		foreach (Button b in UnityEngine.Object.FindObjectsOfType(typeof(Button)))
-			if (b.name == name && b.enabled && (found == null || Shown(b.transform) && !Shown(found.transform)))
-				found = b;
-		if (found == null)
-		{
-			Output.WriteLine("error: no button " + name);
-			return;
-		}
-		found.onClick.Invoke();
-		Frames(1);
+			if (b.name == name && b.enabled && Shown(b.transform))
+			{
+				b.onClick.Invoke();
+				Frames(2);
+				return;
+			}
+		Output.WriteLine("error: no button " + name + " on screen");
 	}
 
 	static bool Shown(Transform t)

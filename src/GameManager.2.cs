@@ -949,7 +949,7 @@ public partial class GameManager : MonoBehaviour
 			break;
 		
 		case "shop":
-	    	GameStates.SetCurrent_State_TO(GAME_STATE.SHOP);
+	    	GameStates.SetCurrent_State_TO(GAME_STATE.STORE);
 			break;
 
 		case "backbtn":
@@ -1004,6 +1004,7 @@ public partial class GameManager : MonoBehaviour
 			break;
 
 		case "leaderboardbutton":
+			GameStates.SetCurrent_State_TO(GAME_STATE.LEADERBOARD);
 			GooglePlayIntegration.SharedInstance.showLeaderboardComputer();
 			break;
 
@@ -1064,6 +1065,7 @@ public partial class GameManager : MonoBehaviour
 			break;
 
 		case "achivement":
+			GameStates.SetCurrent_State_TO(GAME_STATE.ACHIEVEMENTS);
 			break;
 
 		case "btnlater":

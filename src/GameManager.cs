@@ -207,6 +207,10 @@ public partial class GameManager : MonoBehaviour
 			PlayerPrefs.SetInt("goldcount", 100);
 		}
 		goldcount = PlayerPrefs.GetInt("goldcount");
+		// Music is off until switched on; a saved choice comes back with the next launch.
+		musicStatus = PlayersPrefData.GetBool (PlayersPrefData.musicStatus, false);
+		if(musicStatus)
+			BGSound.SharedInstance.PlayBgSound();
 		setGameData ();
 
 		// Taken after the saved data is loaded, so it marks the moment start-up finished.
