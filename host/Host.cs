@@ -184,7 +184,7 @@ public class Host
 			Output.WriteLine("  label " + label);
 		foreach (Component c in UnityEngine.Object.FindObjectsOfType(typeof(Behaviour)))
 			if ((c is Text || c is Button) && Shown(c.transform))
-				Output.WriteLine(c is Text ? "  text " + c.name + ": " + ((Text)c).text : "  button " + c.name);
+				Output.WriteLine(c is Text ? "  text " + c.name + ": " + ((Text)c).text.Replace("\n", " ") : "  button " + c.name);
 	}
 
 	static bool Match()

@@ -15,6 +15,7 @@ public static class Scenes
 			MainMenu();
 		else if (name == "InGame")
 		{
+			Prefabs();
 			InGameUI.Build();
 			InGameScene.Build();
 		}
@@ -72,6 +73,45 @@ public static class Scenes
 		levels[27] = "backchallengeselection";
 		Panel("ChallengeLevelScreen", canvas, 30, levels);
 		Panel("tournamentteemhierachy", canvas, 35, "playtournamentstartscreen", "backbtntournamentstart");
+	}
+
+	// The match's prefabs: under each root (not a panel itself) child 0 is the screen, whose
+	// indexed children are placeholders; the selection rows "0".."10" are children 2..12.
+	static void Prefabs()
+	{
+		string[] rows = { "0", "1", "2", "3", "4", "5", "6", "7", "8", "9", "10" };
+		Prefab("batsmanselectionscreen", 20, rows, "playbatsmanselection");
+		Prefab("bowlerselectionscreen", 19, rows, "playbowlerselection");
+		Prefab("inningsendscreen", 10, null, "playinningsend");
+		Prefab("battingTutorialObj", 5, null, "nexttutorialbutton");
+		Prefab("bowlingtutorialObj", 5, null, "nextbowlingtutbutton");
+		GameObject youwin = Prefab("youwin", 14, null, "winhome", "replay", "retry", "mainmenu", "overmenu", "btnnext",
+			"closebtnwin", "playchallengewin", "questionhome", "challengehome");
+		// The challenge result popup (child 10) has its retry button at child 3.
+		GameObject retry = youwin.transform.GetChild(0).GetChild(10).GetChild(3).gameObject;
+		retry.name = "btnretri";
+		retry.AddComponent<Button>();
+		retry.AddComponent<ButtonScript>();
+	}
+
+	static GameObject Prefab(string name, int lastIndex, string[] rows, params string[] buttons)
+	{
+		GameObject root = new GameObject(name);
+		root.SetActive(false);
+		GameObject screen = Child("screen", root.transform);
+		for (int i = 0; i <= lastIndex; i++)
+		{
+			bool row = rows != null && i >= 2 && i - 2 < rows.Length;
+			if (row)
+				Button(rows[i - 2], screen.transform);
+			else
+				Child("child" + i, screen.transform, true);
+		}
+		GameObject holder = Child("buttons", screen.transform);
+		foreach (string b in buttons)
+			Button(b, holder.transform);
+		Resources.Prefabs["Prefabs/" + name] = root;
+		return root;
 	}
 
 	// Team screens: the cards, named as the team buttons, are the children of child 6; each card's
