@@ -87,7 +87,7 @@ public class Host
 				Swipe(Num(w[1]), Num(w[2]), Num(w[3]), Num(w[4]));
 				break;
 			case "key":
-				Input.PressKey((KeyCode)Enum.Parse(typeof(KeyCode), w[1], true));
+				Input.PressKey((KeyCode)Enum.Parse(typeof(KeyCode), w[1] == "escape" ? w[1] : w[1] + "Arrow", true));
 				Frames(2);
 				break;
 			case "screen":

@@ -65,13 +65,13 @@ public static class Scenes
 		GameObject spin = Panel("SpinWheelScreen", canvas, 8, "okbtn", "okay", "backspeenwheel").transform.GetChild(4).gameObject;
 		spin.name = "spin";
 		spin.AddComponent<Button>();
-		string[] levels = new string[28];
+		// Levels 1..25 are children 5..29; child 30 is the challenge popup, its Play button child 3.
+		Transform challenges = Panel("ChallengeLevelScreen", canvas, 30, "closebtn", "backchallengeselection").transform;
+		string[] levels = new string[25];
 		for (int i = 0; i < 25; i++)
 			levels[i] = "level" + (i + 1);
-		levels[25] = "playchallegemode";
-		levels[26] = "closebtn";
-		levels[27] = "backchallengeselection";
-		Panel("ChallengeLevelScreen", canvas, 30, levels);
+		Named(challenges, 5, levels);
+		Named(challenges.GetChild(30), 3, "playchallegemode");
 		Panel("tournamentteemhierachy", canvas, 35, "playtournamentstartscreen", "backbtntournamentstart");
 	}
 
@@ -88,10 +88,7 @@ public static class Scenes
 		GameObject youwin = Prefab("youwin", 14, null, "winhome", "replay", "retry", "mainmenu", "overmenu", "btnnext",
 			"closebtnwin", "playchallengewin", "questionhome", "challengehome");
 		// The challenge result popup (child 10) has its retry button at child 3.
-		GameObject retry = youwin.transform.GetChild(0).GetChild(10).GetChild(3).gameObject;
-		retry.name = "btnretri";
-		retry.AddComponent<Button>();
-		retry.AddComponent<ButtonScript>();
+		Named(youwin.transform.GetChild(0).GetChild(10), 3, "btnretri");
 	}
 
 	static GameObject Prefab(string name, int lastIndex, string[] rows, params string[] buttons)
@@ -100,13 +97,9 @@ public static class Scenes
 		root.SetActive(false);
 		GameObject screen = Child("screen", root.transform);
 		for (int i = 0; i <= lastIndex; i++)
-		{
-			bool row = rows != null && i >= 2 && i - 2 < rows.Length;
-			if (row)
-				Button(rows[i - 2], screen.transform);
-			else
-				Child("child" + i, screen.transform, true);
-		}
+			Child("child" + i, screen.transform, true);
+		if (rows != null)
+			Named(screen.transform, 2, rows);
 		GameObject holder = Child("buttons", screen.transform);
 		foreach (string b in buttons)
 			Button(b, holder.transform);
@@ -143,6 +136,18 @@ public static class Scenes
 			Button(b, holder.transform);
 		panel.AddComponent<ButtonScript>();
 		return panel;
+	}
+
+	// Indexed placeholder children, from child first on, that are buttons of these names.
+	static void Named(Transform parent, int first, params string[] names)
+	{
+		for (int i = 0; i < names.Length; i++)
+		{
+			GameObject button = parent.GetChild(first + i).gameObject;
+			button.name = names[i];
+			button.AddComponent<Button>();
+			button.AddComponent<ButtonScript>();
+		}
 	}
 
 	internal static GameObject Button(string name, Transform parent)
