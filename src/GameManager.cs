@@ -212,6 +212,10 @@ public partial class GameManager : MonoBehaviour
 		if(musicStatus)
 			BGSound.SharedInstance.PlayBgSound();
 		setGameData ();
+		// Rosters for the default sides, so a match started from the ground and mode screen has
+		// both teams.
+		PlayerTeam = GetTeamInfo(playerTeamIndex);
+		OpponentTeam = GetTeamInfo(opponentTeamIndex);
 
 		// Taken after the saved data is loaded, so it marks the moment start-up finished.
 		StartTime = Time.time;

@@ -121,6 +121,9 @@ public class InGamecontroller : MonoBehaviour
 		}
 		else
 		{
+			// A match entered straight from the mode screen still opens with the pair selection.
+			if(GameStates.currentState == GAME_STATE.INGAME)
+				GameStates.SetCurrent_State_TO(GAME_STATE.LOADING);
 			GameManager.SharedInstance.setGameStateAfter(GAME_STATE.START_BATSMAN_SELECT_SCREEN, 4);
 		}
 	}
