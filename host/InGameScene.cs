@@ -26,8 +26,8 @@ public static class InGameScene
 
 		GameObject indicatorObject = Obj("BallIndicator", Vector3.zero, null);
 		BallIndicatorScript indicator = indicatorObject.AddComponent<BallIndicatorScript>();
-		indicator.bowlingMaxSpeed = 30;
-		indicator.bowlingMinSpeed = 20;
+		indicator.bowlingMaxSpeed = 34;
+		indicator.bowlingMinSpeed = 24;
 		indicator.BallLengthTypes = new Transform[] {
 			Obj("YORKER", new Vector3(0, 0, 18), null).transform,
 			Obj("FULL_PITCHED", new Vector3(0, 0, 16), null).transform,
@@ -90,7 +90,9 @@ public static class InGameScene
 		// The ball, reused for every delivery.
 		GameObject ballObject = Obj("Ball", new Vector3(0, 2, 0), null);
 		Sphere(ballObject, 0.1f, false);
-		ballObject.AddComponent<Rigidbody>().isKinematic = true;
+		Rigidbody ballBody = ballObject.AddComponent<Rigidbody>();
+		ballBody.isKinematic = true;
+		ballBody.drag = 0.4f;
 		ballObject.AddComponent<Renderer>();
 		ballObject.AddComponent<TrailRenderer>().enabled = false;
 		BallScript ball = ballObject.AddComponent<BallScript>();
@@ -144,10 +146,10 @@ public static class InGameScene
 		Box(Obj("Wide", new Vector3(0, 1, 20.2f), null, "Wide", IgnoreRaycast), new Vector3(12, 4, 0.3f), true);
 		Box(Obj("Fielder_DeadZone", new Vector3(0, 5, 12), null, "Fielder_DeadZone", IgnoreRaycast), new Vector3(14, 12, 30), true);
 		Box(Obj("CameraBoundary", new Vector3(0, 10, 12), null, "CameraBoundary", IgnoreRaycast), new Vector3(60, 30, 60), true);
-		// The boundary rope: four walls of a square 65 units out from the middle of the pitch.
-		float[,] walls = { { 65, 10 }, { -65, 10 }, { 0, 75 }, { 0, -55 } };
+		// The boundary rope: four walls of a square 55 units out from the middle of the pitch.
+		float[,] walls = { { 55, 10 }, { -55, 10 }, { 0, 65 }, { 0, -45 } };
 		for(int i = 0; i < 4; i++)
-			Box(Obj("StadiumBoundary", new Vector3(walls[i, 0], 10, walls[i, 1]), null, "StadiumBoundary", IgnoreRaycast), i < 2 ? new Vector3(2, 40, 140) : new Vector3(140, 40, 2), true);
+			Box(Obj("StadiumBoundary", new Vector3(walls[i, 0], 10, walls[i, 1]), null, "StadiumBoundary", IgnoreRaycast), i < 2 ? new Vector3(2, 40, 120) : new Vector3(120, 40, 2), true);
 
 		GameObject stumpsTemplate = new GameObject("Stumps_Batsman");
 		stumpsTemplate.SetActive(false);

@@ -10,8 +10,8 @@ public class Fielder : MonoBehaviour
 	public static bool MoveBowlerTowardBall;
 
 	public FIELDER_STATES currentState;
-	public float runSpeed = 7f;
-	public float reach = 1.5f;
+	public float runSpeed = 9f;
+	public float reach = 2f;
 
 	public void setCurrentStateTo(FIELDER_STATES state)
 	{

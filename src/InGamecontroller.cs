@@ -366,7 +366,6 @@ public class InGamecontroller : MonoBehaviour
 			bowler.Wickets++;
 			THE_DESOLATOR_overWicketCount++;
 			THE_WRECKING_BALL_overWicketCount++;
-			startBatsman = true;
 			checkBowlingAchievements();
 		}
 		if(lastDecision != UMPIRE_DECISION.WIDE && lastDecision != UMPIRE_DECISION.NO_BALL)

@@ -13,7 +13,7 @@ public class Runner : MonoBehaviour
 	public float runAnimationspeed = 1.2f;
 	public float idleAnimationSpeed = 1.0f;
 	public float cancelAnimationSpeed = 1.2f;
-	public float runMoveSpeed = 6.0f;
+	public float runMoveSpeed = 8.0f;
 	public Transform standPosition;
 	public Transform otherEndPosition;
 	private Vector3 target;

@@ -19,6 +19,7 @@ namespace UnityEngine
 		public bool useGravity = true;
 		public bool freezeRotation;
 		public float mass = 1;
+		public float drag;
 
 		public Vector3 position
 		{
@@ -175,6 +176,7 @@ namespace UnityEngine
 					continue;
 				if (rb.useGravity)
 					rb.velocity += gravity * dt;
+				rb.velocity = rb.velocity * Math.Max(0, 1 - rb.drag * dt);
 				rb.transform.position += rb.velocity * dt;
 			}
 			List<Collider> live = new List<Collider>();
