@@ -54,6 +54,12 @@ public static class InGameScene
 		Sphere(mark, 0.5f, true);
 		Obj("TapControl", Vector3.zero, null).AddComponent<TapControl>();
 		Obj("Swipe_Direction_Indicator", new Vector3(0, 1, 20), null);
+		SwipeTrail trail = Obj("SwipeTrail", Vector3.zero, null).AddComponent<SwipeTrail>();
+		trail.TrailCamera = cameraObject.GetComponent<Camera>();
+		GameObject particle = new GameObject("SwipeParticle");
+		particle.AddComponent<TrailRenderer>();
+		Resources.Prefabs["Prefabs/SwipeParticle"] = particle;
+		trail.swipeParticle = particle.transform;
 
 		// The striker, with the side markers his shots are chosen by and the shot colliders.
 		Obj("RH_BatsMan_idle_Pos", new Vector3(-0.7f, 0, 20), null, "RH_BatsMan_idle_Pos");
@@ -142,7 +148,7 @@ public static class InGameScene
 		Box(Obj("Wk_Body", new Vector3(0, 1, 23.2f), null, "Wk_Body", IgnoreRaycast), new Vector3(2, 2.5f, 0.6f), true);
 		Box(Obj("WK_RightSide", new Vector3(4, 1, 22), null, "WK_RightSide", IgnoreRaycast), new Vector3(6, 4, 4), true);
 		Box(Obj("WK_LeftSide", new Vector3(-4, 1, 22), null, "WK_LeftSide", IgnoreRaycast), new Vector3(6, 4, 4), true);
-		Box(Obj("BackSide", new Vector3(0, 2, 28), null, "BackSide", IgnoreRaycast), new Vector3(14, 6, 2), true);
+		Box(Obj("BackSide", new Vector3(0, 2, 25), null, "BackSide", IgnoreRaycast), new Vector3(4, 6, 1), true);
 		Box(Obj("Wide", new Vector3(0, 1, 20.2f), null, "Wide", IgnoreRaycast), new Vector3(12, 4, 0.3f), true);
 		Box(Obj("Fielder_DeadZone", new Vector3(0, 5, 12), null, "Fielder_DeadZone", IgnoreRaycast), new Vector3(14, 12, 30), true);
 		Box(Obj("CameraBoundary", new Vector3(0, 10, 12), null, "CameraBoundary", IgnoreRaycast), new Vector3(60, 30, 60), true);
