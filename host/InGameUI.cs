@@ -17,7 +17,7 @@ public static class InGameUI
 			Scenes.Button(shot, hud.transform.GetChild(18));
 
 		// The pause panel and the question screen start hidden.
-		Scenes.Panel("PauseScreen", canvas, -1, "resume", "mainmenupause", "help", "sound1", "music1").transform.localScale = Vector3.zero;
+		Scenes.Panel("PauseScreen", canvas, -1, "resume", "mainmenupause", "help", "sound1", "music1", "scoreboard", "quitpause").transform.localScale = Vector3.zero;
 
 		GameObject question = Scenes.Panel("QuestionScreen", canvas, 9, "questionhome");
 		question.transform.localScale = Vector3.zero;

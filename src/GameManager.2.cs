@@ -896,6 +896,14 @@ public partial class GameManager : MonoBehaviour
 			GameStates.SetCurrent_State_TO(GAME_STATE.PAUSE_MENU);
 			break;
 
+		case "scoreboard":
+			GameStates.SetCurrent_State_TO(GAME_STATE.SCORE_BOARD);
+			break;
+
+		case "quitpause":
+			GameStates.SetCurrent_State_TO(GAME_STATE.PAUSE_TO_MAIN_MENU);
+			break;
+
 		case "purchase":
 			break;
 

@@ -219,6 +219,8 @@ public partial class GameManager : MonoBehaviour {
 			PlayerPrefs.DeleteKey("isBowlingTutoFinished");
 			SettingScreen.transform.GetChild(3).GetChild(0).GetComponent<Text>().text = "TUTORIAL OFF";
 		}
+		// The flags Start read follow the keys at once, since this manager outlives the scenes.
+		isBatmanTutoFinished = isBowlingTutoFinished = PlayerPrefs.HasKey("isBatmanTutoFinished");
 	}
 
 	void setMusicStatus(){

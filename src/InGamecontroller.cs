@@ -440,7 +440,10 @@ public class InGamecontroller : MonoBehaviour
 		if(inningsCount == 1 && GameManager.SharedInstance.isBattingBowling)
 		{
 			setCurrentInGameStateTo(INGAME_STATES.INNING_END);
-			GameManager.SharedInstance.setGameStateAfter(GAME_STATE.INNINGS_END, 1);
+			// The quiz comes first; gotoNextScreenafterQuestionPopup then opens the innings-end screen.
+			GameManager.SharedInstance.questionscreen.transform.localScale = Vector3.one;
+			GameManager.SharedInstance.questionscreen.GetComponent<QuestionScreenControl>().resetQuestions();
+			GameManager.SharedInstance.StartCoroutine("gotoNextScreenafterQuestionPopup");
 			return;
 		}
 		MatchEnd = true;

@@ -107,9 +107,10 @@ public class QuestionScreenControl : MonoBehaviour {
 		Team3Control  =false;
 		Team4Control = false;
 		
-		// Four distinct picks are drawn without replacement; a set with fewer than four entries
-		// would fail on the empty draw.
-		for(int i = 0; i < 4; ++i)
+		// Five distinct picks are drawn without replacement: four fill the buttons, and the fifth
+		// goes over the button whose number matches the set (sets 0 to 3 only) and marks it as the
+		// right answer; a set with fewer than five entries would fail on the empty draw.
+		for(int i = 0; i < 5; ++i)
 		{
 			// Random.Range with ints excludes the upper bound, so rand is always a valid index.
 			int rand = Random.Range(0 , TempList.Count);
@@ -193,9 +194,8 @@ public class QuestionScreenControl : MonoBehaviour {
 	{
 		extra = string.Empty;
 				
-		// Int Random.Range excludes 11, giving 0 to 10, which covers all ten questions and one
-		// index past them; question[10] does not exist.
-		questionCount = Random.Range(0,11);
+		// Int Random.Range excludes the upper bound, giving 0 to 9, one of the ten questions.
+		questionCount = Random.Range(0,question.Length);
 		gameObject.transform.GetChild(1).GetComponent<Text>().text = question[questionCount];
 		setOptions(options[questionCount]);
 	}
@@ -210,9 +210,8 @@ public class QuestionScreenControl : MonoBehaviour {
 		{			
 			if(Team1Control == true)
 			{
-					// Passes the whole current balance plus 50 as the change, so the balance
-					// roughly doubles before the random reward is added.
-					GameManager.SharedInstance.increaseORdecreaseGold(GameManager.SharedInstance.goldcount+50);
+					// A right answer pays 50 coins before the random reward is added.
+					GameManager.SharedInstance.increaseORdecreaseGold(50);
 				// Reward range: with 40 runs, p = floor(40 x 0.25) = 10 and max = 10 + 80 = 90, so
 				// 10 to 89 coins; with 0 runs both are 0 and the reward is 0.
 				p = Mathf.FloorToInt(GameStates.runsByBatsman *0.25f);
@@ -236,7 +235,7 @@ public class QuestionScreenControl : MonoBehaviour {
 		{
 			if(Team4Control == true)
 			{
-				GameManager.SharedInstance.increaseORdecreaseGold(GameManager.SharedInstance.goldcount+50);
+				GameManager.SharedInstance.increaseORdecreaseGold(50);
 				p = Mathf.FloorToInt(GameStates.runsByBatsman *0.25f);
 				
 				max = p + (GameStates.runsByBatsman * 2);
@@ -257,7 +256,7 @@ public class QuestionScreenControl : MonoBehaviour {
 		{
 			if(Team2Control == true)
 			{
-				GameManager.SharedInstance.increaseORdecreaseGold(GameManager.SharedInstance.goldcount+50);
+				GameManager.SharedInstance.increaseORdecreaseGold(50);
 				p = Mathf.FloorToInt(GameStates.runsByBatsman *0.25f);
 				
 				max = p + (GameStates.runsByBatsman * 2);
@@ -278,7 +277,7 @@ public class QuestionScreenControl : MonoBehaviour {
 		{
 			if(Team3Control == true)
 			{
-				GameManager.SharedInstance.increaseORdecreaseGold(GameManager.SharedInstance.goldcount+50);
+				GameManager.SharedInstance.increaseORdecreaseGold(50);
 				p = Mathf.FloorToInt(GameStates.runsByBatsman *0.25f);
 				
 				max = p + (GameStates.runsByBatsman * 2);
