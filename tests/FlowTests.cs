@@ -1,0 +1,210 @@
+using System;
+using System.IO;
+using System.Reflection;
+using UnityEngine;
+using UnityEngine.UI;
+using Xunit;
+
+// The match's opening screens, first-match tutorial, quiz and pause, played through the start's
+// scenes and commands on a fresh PlayerPrefs.
+public class FlowTests : IDisposable
+{
+	readonly string prefs = Path.GetTempFileName();
+	readonly StringWriter output = new StringWriter();
+	Host host;
+
+	void Launch()
+	{
+		host = new Host(output);
+		host.Start(prefs);
+		Do("wait 3.1");
+	}
+
+	void Do(params string[] commands)
+	{
+		foreach (string c in commands)
+			host.Command(c);
+		Assert.True(host.Exceptions == 0, output.ToString());
+		Assert.DoesNotContain("error:", output.ToString());
+	}
+
+	static GAME_STATE State { get { return GameStates.currentState; } }
+	static GameManager Manager { get { return GameManager.SharedInstance; } }
+	static InGamecontroller Match { get { return InGamecontroller.SharedInstance; } }
+
+	// Batting only or bowling only from the ground and mode screen, up to the pair selection.
+	void StartMatch(bool batting)
+	{
+		Do("click offlinebtn", batting ? "tap 480 370" : "tap 480 430", "wait 5");
+		Assert.Equal(GAME_STATE.START_BATSMAN_SELECT_SCREEN, State);
+	}
+
+	public void Dispose()
+	{
+		Engine.Reset();
+		File.Delete(prefs);
+	}
+
+	[Fact]
+	public void OpeningScreensStartTheMatchAtThePitch()
+	{
+		Launch();
+		StartMatch(true);
+		Do("click 0", "click playbatsmanselection");
+		Assert.Contains("[toast] Choose second batsman and Play", output.ToString());
+		Assert.Equal(GAME_STATE.START_BATSMAN_SELECT_SCREEN, State);
+		Do("click 3", "click playbatsmanselection");
+		Assert.Equal(INGAME_STATES.SHOW_PITCH, Match.currentState);
+		Assert.Same(Manager.PlayerTeam[3], BatsmanScript.SharedInstance.BatsmanObject);
+		Assert.Contains(BowlerScript.SharedInstance.BowlerObject, Manager.OpponentTeam);
+
+		Launch();
+		StartMatch(false);
+		Do("click playbatsmanselection");
+		Assert.Equal(INGAME_STATES.SHOW_PITCH, Match.currentState);
+		Assert.Same(Manager.OpponentTeam[0], BatsmanScript.SharedInstance.BatsmanObject);
+		Assert.Contains(BowlerScript.SharedInstance.BowlerObject, Manager.PlayerTeam);
+	}
+
+	[Fact]
+	public void TutorialShowsOnceThenOnlyWhenSwitchedOn()
+	{
+		Launch();
+		StartMatch(true);
+		Do("click playbatsmanselection", "wait 0.1");
+		Assert.Equal(GAME_STATE.TUTORIAL, State);
+		Do("click nexttutorialbutton", "click nexttutorialbutton");
+		Assert.Equal(GAME_STATE.TUTORIAL, State);
+		Do("click nexttutorialbutton", "wait 1.1");
+		Assert.Equal(GAME_STATE.INGAME, State);
+		Assert.Equal(INGAME_STATES.SET_GAMEPLAY, Match.currentState);
+
+		Do("click pause", "click mainmenupause", "wait 3.1");
+		StartMatch(false);
+		Do("click playbatsmanselection", "wait 0.1");
+		Assert.Equal(GAME_STATE.TUTORIAL, State);
+		Do("click nextbowlingtutbutton", "click nextbowlingtutbutton", "wait 0.1");
+		Assert.Equal(GAME_STATE.INGAME, State);
+
+		Do("click pause", "click mainmenupause", "wait 3.1");
+		StartMatch(true);
+		Do("click playbatsmanselection", "wait 0.1");
+		Assert.Equal(GAME_STATE.INGAME, State);
+
+		Do("click pause", "click mainmenupause", "wait 3.1", "click settings", "click tutorial", "click backsettings");
+		StartMatch(true);
+		Do("click playbatsmanselection", "wait 0.1");
+		Assert.Equal(GAME_STATE.TUTORIAL, State);
+	}
+
+	[Fact]
+	public void QuizAtTheFirstInningsEndPaysARightAnswer()
+	{
+		File.WriteAllText(prefs, "int\tisPlayerBatting\t1\nint\tisBatmanTutoFinished\t1\n");
+		Launch();
+		Do("click quickplay", "click twoovers", "click india", "click playteamselection", "click playopponentselection", "wait 6", "click playbatsmanselection");
+		for (int i = 0; i < 2000 && Match.currentState != INGAME_STATES.INNING_END; i++)
+			Do(Match.currentState == INGAME_STATES.SET_GAMEPLAY ? "tap 480 400" : "wait 0.2");
+		Assert.Equal(INGAME_STATES.INNING_END, Match.currentState);
+		Assert.Equal(Vector3.one, Manager.questionscreen.transform.localScale);
+		QuestionScreenControl quiz = Manager.questionscreen.GetComponent<QuestionScreenControl>();
+		foreach (GameObject answer in quiz.TeamButton)
+			Assert.NotEqual("", answer.transform.GetChild(0).GetComponent<Text>().text);
+
+		// Sets 0 to 3 have a right answer, on the button OnQuestionButtonClick checks for them.
+		int question = (int)typeof(QuestionScreenControl).GetField("questionCount", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(quiz);
+		int coins = Manager.goldcount, runs = Match.CurrentMatchRuns;
+		quiz.TeamButton[question < 4 ? new[] { 0, 2, 3, 1 }[question] : 0].GetComponent<Button>().onClick.Invoke();
+		if (question < 4)
+			Assert.InRange(Manager.goldcount - coins, 50 + runs / 4, 50 + runs / 4 + Math.Max(0, 2 * runs - 1));
+		else
+			Assert.Equal(coins, Manager.goldcount);
+		Do("wait 1.6");
+		Assert.Equal(GAME_STATE.INNINGS_END, State);
+		Do("wait 2");
+		Assert.Equal("MainMenu", Application.loadedLevelName);
+	}
+
+	[Fact]
+	public void QuizWithNoAnswerGoesOnToTheSecondInnings()
+	{
+		File.WriteAllText(prefs, "int\tisPlayerBatting\t1\nint\tisBatmanTutoFinished\t1\n");
+		Launch();
+		Do("click quickplay", "click twoovers", "click india", "click playteamselection", "click playopponentselection", "wait 6", "click playbatsmanselection");
+		Match.NoOfOversDone = Match.TotalOversToPlay;
+		for (int i = 0; i < 200 && Match.currentState != INGAME_STATES.INNING_END; i++)
+			Do(Match.currentState == INGAME_STATES.SET_GAMEPLAY ? "tap 480 400" : "wait 0.2");
+		Assert.Equal(GAME_STATE.INGAME, State);
+		Do("wait 1.6");
+		Assert.Equal(GAME_STATE.INNINGS_END, State);
+		Assert.Equal(Vector3.zero, Manager.questionscreen.transform.localScale);
+		Do("click playinningsend");
+		Assert.Equal(2, Match.inningsCount);
+		Assert.False(Match.isPlayerBatting);
+	}
+
+	[Fact]
+	public void QuizDrawsInRangeAndMarksOneAnswer()
+	{
+		Launch();
+		StartMatch(true);
+		QuestionScreenControl quiz = Manager.questionscreen.GetComponent<QuestionScreenControl>();
+		FieldInfo count = typeof(QuestionScreenControl).GetField("questionCount", BindingFlags.NonPublic | BindingFlags.Instance);
+		string[] marks = { "Team1Control", "Team2Control", "Team3Control", "Team4Control" };
+		for (int i = 0; i < 200; i++)
+		{
+			quiz.resetQuestions();
+			int question = (int)count.GetValue(quiz);
+			Assert.InRange(question, 0, 9);
+			int marked = 0;
+			foreach (string m in marks)
+				if ((bool)typeof(QuestionScreenControl).GetField(m, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(quiz))
+					marked++;
+			Assert.Equal(question < 4 ? 1 : 0, marked);
+		}
+		Assert.True(host.Exceptions == 0, output.ToString());
+	}
+
+	[Fact]
+	public void PauseStopsPlayAndItsMenuLeadsOnAndBack()
+	{
+		File.WriteAllText(prefs, "int\tisBatmanTutoFinished\t1\n");
+		Launch();
+		StartMatch(true);
+		Do("click playbatsmanselection", "wait 0.5", "click pause");
+		Assert.Equal(GAME_STATE.PAUSE_MENU, State);
+		Assert.Equal(0, Time.timeScale);
+		INGAME_STATES paused = Match.currentState;
+		Do("wait 3");
+		Assert.Equal(paused, Match.currentState);
+		Do("click resume");
+		Assert.Equal(GAME_STATE.INGAME, State);
+		Assert.Equal(1, Time.timeScale);
+		Do("key escape");
+		Assert.Equal(GAME_STATE.PAUSE_MENU, State);
+		Do("key escape");
+		Assert.Equal(GAME_STATE.INGAME, State);
+
+		Do("click pause", "click scoreboard", "wait 0.1");
+		Assert.Equal(GAME_STATE.SCORE_BOARD, State);
+		Assert.Contains(Manager.PlayerTeam[10].Name, GUI.FrameLabels);
+		Do("tap 150 600", "wait 0.1");
+		Assert.Contains(Manager.OpponentTeam[10].Name, GUI.FrameLabels);
+		Do("tap 800 600");
+		Assert.Equal(GAME_STATE.PAUSE_MENU, State);
+		Do("click help");
+		Assert.Equal(GAME_STATE.HELP, State);
+		Do("tap 100 600");
+		Assert.Equal(GAME_STATE.PAUSE_MENU, State);
+		Assert.Equal(0, Time.timeScale);
+
+		Do("click quitpause");
+		Assert.Equal(GAME_STATE.PAUSE_TO_MAIN_MENU, State);
+		Do("tap 330 470");
+		Assert.Equal(GAME_STATE.PAUSE_MENU, State);
+		Do("click quitpause", "tap 620 470", "wait 0.1");
+		Assert.Equal("MainMenu", Application.loadedLevelName);
+		Assert.Equal(GAME_STATE.MAIN_MENU, State);
+		Assert.Equal(1, Time.timeScale);
+	}
+}
