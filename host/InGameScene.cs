@@ -149,7 +149,9 @@ public static class InGameScene
 		Box(Obj("WK_RightSide", new Vector3(4, 1, 22), null, "WK_RightSide", IgnoreRaycast), new Vector3(6, 4, 4), true);
 		Box(Obj("WK_LeftSide", new Vector3(-4, 1, 22), null, "WK_LeftSide", IgnoreRaycast), new Vector3(6, 4, 4), true);
 		Box(Obj("BackSide", new Vector3(0, 2, 25), null, "BackSide", IgnoreRaycast), new Vector3(4, 6, 1), true);
-		Box(Obj("Wide", new Vector3(0, 1, 20.2f), null, "Wide", IgnoreRaycast), new Vector3(12, 4, 0.3f), true);
+		// The wide markers stand out beside the crease, one either side.
+		Box(Obj("Wide", new Vector3(3, 1, 20.2f), null, "Wide", IgnoreRaycast), new Vector3(2.4f, 4, 0.3f), true);
+		Box(Obj("Wide", new Vector3(-3, 1, 20.2f), null, "Wide", IgnoreRaycast), new Vector3(2.4f, 4, 0.3f), true);
 		Box(Obj("Fielder_DeadZone", new Vector3(0, 5, 12), null, "Fielder_DeadZone", IgnoreRaycast), new Vector3(14, 12, 30), true);
 		Box(Obj("CameraBoundary", new Vector3(0, 10, 12), null, "CameraBoundary", IgnoreRaycast), new Vector3(60, 30, 60), true);
 		// The boundary rope: four walls of a square 55 units out from the middle of the pitch.

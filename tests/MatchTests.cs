@@ -1,0 +1,106 @@
+using System;
+using System.IO;
+using UnityEngine;
+using Xunit;
+
+// A quick match played through the start's scenes and commands: batting, bowling, the innings and
+// the result, then the rules they rest on.
+public class MatchTests : IDisposable
+{
+	readonly string prefs = Path.GetTempFileName();
+	readonly StringWriter output = new StringWriter();
+	Host host;
+
+	static GAME_STATE State { get { return GameStates.currentState; } }
+	static GameManager Manager { get { return GameManager.SharedInstance; } }
+	static InGamecontroller Match { get { return InGamecontroller.SharedInstance; } }
+	static BatsmanScript Batsman { get { return BatsmanScript.SharedInstance; } }
+
+	// Launches with both tutorials already seen.
+	void Launch()
+	{
+		File.WriteAllText(prefs, "int\tisBatmanTutoFinished\t1\nint\tisBowlingTutoFinished\t1\n");
+		host = new Host(output);
+		host.Start(prefs);
+		Do("wait 3.1");
+	}
+
+	void Do(params string[] commands)
+	{
+		foreach (string c in commands)
+			host.Command(c);
+		Assert.True(host.Exceptions == 0, output.ToString());
+		Assert.DoesNotContain("error:", output.ToString());
+	}
+
+	// Runs frames until the condition holds, for at most the given seconds of game time.
+	void Until(Func<bool> condition, float seconds)
+	{
+		for (int i = 0; i < seconds * 60 && !condition(); i++)
+			host.Run(1f / 60);
+		Assert.True(condition(), output.ToString());
+	}
+
+	// From the ground and mode screen (tap at the mode's button) to the first ball.
+	void StartMatch(string modeTap)
+	{
+		Do("click offlinebtn", modeTap, "wait 5", "click playbatsmanselection");
+		Until(() => State == GAME_STATE.INGAME && Match.currentState == INGAME_STATES.SET_GAMEPLAY, 5);
+	}
+
+	// One ball faced by the player: the stance tap, then the swipe as the ball comes off the pitch.
+	void FaceBall(string swipe)
+	{
+		Until(() => Match.currentState == INGAME_STATES.SET_GAMEPLAY, 20);
+		Do("tap 480 300");
+		Until(() => Match.currentState == INGAME_STATES.READY_TO_PLAY, 10);
+		Do("wait 0.95", swipe);
+	}
+
+	// One ball bowled by the player: a tap on the pitch sets the length, a tap sets the spin.
+	void BowlBall()
+	{
+		Until(() => Match.currentState == INGAME_STATES.SET_BALL_CURSOR, 20);
+		Do("tap 480 400");
+		Until(() => Match.currentState == INGAME_STATES.SET_SPIN_DIR, 2);
+		Do("tap 480 300");
+		Until(() => Match.currentState == INGAME_STATES.READY_TO_PLAY, 10);
+	}
+
+	int BattingRuns(System.Collections.Generic.List<Player_Details> team)
+	{
+		int runs = 0;
+		foreach (Player_Details p in team)
+			runs += p.BatsmanRuns;
+		return runs;
+	}
+
+	public void Dispose()
+	{
+		Engine.Reset();
+		File.Delete(prefs);
+	}
+
+	[Fact]
+	public void BattingTheSwipedShotIsPlayedAndTheRunCounts()
+	{
+		Launch();
+		StartMatch("tap 480 370");
+		Assert.True(Match.isPlayerBatting);
+		for (int ball = 0; ball < 6 && !BallScript.SharedInstance.isHitToBat; ball++)
+		{
+			FaceBall("swipe 480 500 300 300");
+			Do("wait 0.6");
+		}
+		Assert.True(BallScript.SharedInstance.isHitToBat);
+		Assert.True(Batsman.currentState <= BATSMAN_STATES.PULL);
+		int runs = Match.CurrentMatchRuns;
+		Player_Details striker = Batsman.BatsmanObject;
+		Do("click run");
+		Assert.Equal(BATSMAN_STATES.RUN, Batsman.currentState);
+		Until(() => Batsman.RunningRuns == 1, 5);
+		Assert.Equal(runs + 1, Match.CurrentMatchRuns);
+		Assert.Equal(1, striker.BatsmanRuns);
+		Assert.Equal(Match.CurrentMatchRuns, BattingRuns(Manager.PlayerTeam) + Match.TotalGameExtras);
+	}
+}
