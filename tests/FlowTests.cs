@@ -104,7 +104,11 @@ public class FlowTests : IDisposable
 		Launch();
 		Do("click quickplay", "click twoovers", "click india", "click playteamselection", "click playopponentselection", "wait 6", "click playbatsmanselection");
 		for (int i = 0; i < 2000 && Match.currentState != INGAME_STATES.INNING_END; i++)
+		{
+			if (State == GAME_STATE.BATSMAN_SELECT_SCREEN && Manager.BatsManIndex == -1)
+				Do("wait 0.1", "click " + Manager.PlayerTeam.FindIndex(p => p.isAvailable), "click playbatsmanselection");
 			Do(Match.currentState == INGAME_STATES.SET_GAMEPLAY ? "tap 480 400" : "wait 0.2");
+		}
 		Assert.Equal(INGAME_STATES.INNING_END, Match.currentState);
 		Assert.Equal(Vector3.one, Manager.questionscreen.transform.localScale);
 		QuestionScreenControl quiz = Manager.questionscreen.GetComponent<QuestionScreenControl>();

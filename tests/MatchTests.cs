@@ -103,4 +103,53 @@ public class MatchTests : IDisposable
 		Assert.Equal(1, striker.BatsmanRuns);
 		Assert.Equal(Match.CurrentMatchRuns, BattingRuns(Manager.PlayerTeam) + Match.TotalGameExtras);
 	}
+
+	[Fact]
+	public void BowlingTheComputerPlaysAndTheOverIsCounted()
+	{
+		Launch();
+		StartMatch("tap 480 430");
+		Assert.False(Match.isPlayerBatting);
+		Player_Details bowler = BowlerScript.SharedInstance.BowlerObject;
+		while (Match.NoOfOversDone == 0)
+		{
+			BowlBall();
+			Until(() => Match.currentState != INGAME_STATES.READY_TO_PLAY, 20);
+			Until(() => Match.currentState == INGAME_STATES.SET_GAMEPLAY || Match.NoOfOversDone == 1, 30);
+		}
+		Assert.Equal(1, bowler.OverCount);
+		Assert.Equal(Match.CurrentMatchRuns, bowler.BowlerRuns);
+		Assert.Equal(Match.WicketCount, bowler.Wickets);
+		Assert.Equal(Match.CurrentMatchRuns, BattingRuns(Manager.OpponentTeam) + Match.TotalGameExtras);
+		// A two-over match lets a bowler bowl one over, so the next over has another bowler.
+		Assert.False(bowler.isBowlerAvailable);
+		Until(() => Match.currentState == INGAME_STATES.SET_BALL_CURSOR, 30);
+		Assert.NotSame(bowler, BowlerScript.SharedInstance.BowlerObject);
+	}
+
+	[Fact]
+	public void BatAndBowlTheSidesSwapAndTheChaseDecidesTheResult()
+	{
+		Launch();
+		StartMatch("tap 480 493");
+		Assert.False(Match.isPlayerBatting);
+		BowlBall();
+		// The rest of the first innings is taken as bowled.
+		Match.NoOfOversDone = Match.TotalOversToPlay;
+		Until(() => State == GAME_STATE.INNINGS_END, 30);
+		int firstInnings = Match.CurrentMatchRuns;
+		Do("wait 0.2", "click playinningsend", "wait 0.5", "click playbatsmanselection");
+		Until(() => Match.currentState == INGAME_STATES.SET_GAMEPLAY, 10);
+		Assert.True(Match.isPlayerBatting);
+		Assert.Equal(firstInnings + 1, Match.TargetRuns);
+		Assert.Equal(0, Match.CurrentMatchRuns + Match.NoOfOversDone + Match.WicketCount);
+		FaceBall("swipe 480 500 300 300");
+		// The chase is taken as made; the ball ends it.
+		Match.CurrentMatchRuns = Match.TargetRuns;
+		Until(() => State == GAME_STATE.GAME_DECISION, 30);
+		Assert.True(Manager.isPlayerTeamWin);
+		Assert.Equal(130, Manager.goldcount);
+		Do("wait 0.2", "click winhome", "wait 1");
+		Assert.Equal("MainMenu", Application.loadedLevelName);
+	}
 }
