@@ -206,6 +206,8 @@ public class InGamecontroller : MonoBehaviour
 	{
 		BallIndicatorScript.SharedInstance.DisplayIndicator();
 		Banners.SharedInstance.BannersGUI();
+		gui.DrawTexture(10, 10, 300, 60, IMAGE_TYPE.TEX_HUD_SCORE_BOARD);
+		gui.Label(20, 15, 290, 50, CurrentMatchRuns + "/" + WicketCount + "  Overs " + NoOfOversDone + "." + goodBallCnt + (TargetRuns > 0 ? "  Target " + TargetRuns : ""), 22, Color.white);
 		if(toggleRunButton)
 			toggleRunButton = false;
 
@@ -279,7 +281,8 @@ public class InGamecontroller : MonoBehaviour
 	/// </summary>
 	public void umpireDecision(UMPIRE_DECISION decision, bool withFour, bool withSix)
 	{
-		if(ballDone)
+		// One decision a ball: later calls for the same ball are ignored.
+		if(ballDone || currentState == INGAME_STATES.UMPIRE_DECISION)
 			return;
 		lastDecision = decision;
 		Player_Details batsman = BatsmanScript.SharedInstance.BatsmanObject;

@@ -152,4 +152,97 @@ public class MatchTests : IDisposable
 		Do("wait 0.2", "click winhome", "wait 1");
 		Assert.Equal("MainMenu", Application.loadedLevelName);
 	}
+
+	// The umpire's call for a ball the computer bowls to the player.
+	void BowlerFaced(UMPIRE_DECISION decision)
+	{
+		Until(() => Match.currentState == INGAME_STATES.SET_GAMEPLAY, 20);
+		Do("tap 480 300");
+		Until(() => Match.currentState == INGAME_STATES.READY_TO_PLAY, 10);
+		Umpire.SharedInstance.setUmpireDecisionTo(decision);
+	}
+
+	// The umpire's call for a ball just bowled, then the next ball.
+	void Call(UMPIRE_DECISION decision)
+	{
+		BowlBall();
+		Umpire.SharedInstance.setUmpireDecisionTo(decision);
+		Until(() => Match.currentState == INGAME_STATES.SET_BALL_CURSOR || State != GAME_STATE.INGAME, 30);
+	}
+
+	[Fact]
+	public void EachBallTypeIsScoredByTheUmpiresCall()
+	{
+		Launch();
+		StartMatch("tap 480 430");
+		Player_Details bowler = BowlerScript.SharedInstance.BowlerObject;
+		Player_Details striker = Batsman.BatsmanObject;
+
+		Call(UMPIRE_DECISION.FOUR);
+		Assert.Equal(new[] { 4, 4, 1, 1 }, new[] { Match.CurrentMatchRuns, striker.BatsmanRuns, striker.Fours, Match.goodBallCnt });
+		Call(UMPIRE_DECISION.SIX);
+		Assert.Equal(new[] { 10, 10, 1, 2 }, new[] { Match.CurrentMatchRuns, striker.BatsmanRuns, striker.Sixes, Match.goodBallCnt });
+
+		// Extras: a run each, no legal ball; a no-ball makes the next ball a free hit.
+		Call(UMPIRE_DECISION.WIDE);
+		Assert.Equal(new[] { 11, 1, 2 }, new[] { Match.CurrentMatchRuns, Match.TotalGameExtras, Match.goodBallCnt });
+		Assert.Equal(BALL_TYPE.WIDE_BALL, Match.BallsTypeList[Match.BallsTypeList.Count - 1]);
+		Assert.False(Match.isFreeHit);
+		Call(UMPIRE_DECISION.NO_BALL);
+		Assert.Equal(new[] { 12, 2, 2 }, new[] { Match.CurrentMatchRuns, Match.TotalGameExtras, Match.goodBallCnt });
+		Assert.True(Match.isFreeHit);
+		Call(UMPIRE_DECISION.NODDING);
+		Assert.False(Match.isFreeHit);
+		Assert.Equal(12, bowler.BowlerRuns);
+
+		// A wicket: the batsman is out and the bowler takes it; the next batsman is asked for.
+		Call(UMPIRE_DECISION.OUT);
+		Assert.Equal(new[] { 1, 1, 4 }, new[] { Match.WicketCount, bowler.Wickets, Match.goodBallCnt });
+		Assert.True(striker.isOut);
+		Until(() => State == GAME_STATE.BATSMAN_SELECT_SCREEN, 10);
+	}
+
+	[Fact]
+	public void AnOverEndsAfterSixLegalBallsAndTheInningsWhenAllAreOut()
+	{
+		Launch();
+		StartMatch("tap 480 430");
+		Player_Details bowler = BowlerScript.SharedInstance.BowlerObject;
+		for (int i = 0; i < 5; i++)
+			Call(UMPIRE_DECISION.NODDING);
+		Call(UMPIRE_DECISION.WIDE);
+		Assert.Equal(new[] { 0, 5 }, new[] { Match.NoOfOversDone, Match.goodBallCnt });
+		Player_Details nonStriker = Batsman.RunnerObject;
+		Call(UMPIRE_DECISION.NODDING);
+		Assert.Equal(new[] { 1, 0, 1, 0 }, new[] { Match.NoOfOversDone, Match.goodBallCnt, bowler.OverCount, bowler.Maidens });
+		// The batsmen change ends.
+		Assert.Same(nonStriker, Batsman.BatsmanObject);
+		Assert.False(bowler.isBowlerAvailable);
+
+		// The last wicket ends a one-innings match; bowling only, the side that bowls them out wins.
+		Match.WicketCount = Match.TotalWickets - 1;
+		Call(UMPIRE_DECISION.OUT);
+		Until(() => State == GAME_STATE.GAME_DECISION, 10);
+		Assert.True(Match.ifMatchDone());
+		Assert.True(Manager.isPlayerTeamWin);
+	}
+
+	[Fact]
+	public void AChaseOneRunShortOfTheTargetIsATie()
+	{
+		Launch();
+		StartMatch("tap 480 493");
+		Match.NoOfOversDone = Match.TotalOversToPlay;
+		Call(UMPIRE_DECISION.FOUR);
+		Until(() => State == GAME_STATE.INNINGS_END, 30);
+		Do("wait 0.2", "click playinningsend", "wait 0.5", "click playbatsmanselection");
+		Until(() => Match.currentState == INGAME_STATES.SET_GAMEPLAY, 10);
+		// The player chases 5 and the overs run out on 4.
+		Match.CurrentMatchRuns = Match.TargetRuns - 1;
+		Match.NoOfOversDone = Match.TotalOversToPlay;
+		BowlerFaced(UMPIRE_DECISION.NODDING);
+		Until(() => State == GAME_STATE.GAME_DECISION, 30);
+		Assert.True(Manager.isMatchDraw);
+		Assert.False(Manager.isPlayerTeamWin);
+	}
 }
