@@ -290,8 +290,8 @@ public partial class GameManager : MonoBehaviour
 	private void Tournament_Lose_PopUp ()
 	{
 		gui.DrawTexture (178, 127, 611, 414, IMAGE_TYPE.TEX_QUIT_GAME_BG);
-		gui.Label (300, 210, 350, 150, "You Are Not Qualified For Next Round", 2, Color.black, TextAnchor.UpperCenter);		
-		if (gui.Button (425, 350, 121, 67, IMAGE_TYPE.BTN_OK_ACTIVE, IMAGE_TYPE.BTN_OK_NORMAL)) {
+		gui.Label (300, 210, 350, 150, "You Are Not Qualified For Next Round", 27, Color.black, TextAnchor.UpperCenter);		
+		if (gui.Button (425, 350, 121, 67, IMAGE_TYPE.BTN_OK_NORMAL, IMAGE_TYPE.BTN_OK_ACTIVE)) {
 			TournamentLoseFlag = false;
 			resetTournament ();
 			GameStates.SetCurrent_State_TO (GAME_STATE.MAIN_MENU);	

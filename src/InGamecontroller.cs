@@ -485,6 +485,8 @@ public class InGamecontroller : MonoBehaviour
 		startBatsman = true;
 		GameManager.SharedInstance.OverChange = false;
 		setCurrentInGameStateTo(INGAME_STATES.START_BATSMAN_SELECT_SCREEN);
+		// A delayed change asked for in INNINGS_END is cancelled by StateDelay itself.
+		GameStates.SetCurrent_State_TO(GAME_STATE.LOADING);
 		GameManager.SharedInstance.setGameStateAfter(GAME_STATE.START_BATSMAN_SELECT_SCREEN, 0);
 	}
 
