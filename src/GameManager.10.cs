@@ -98,9 +98,9 @@ public partial class GameManager : MonoBehaviour
                 // Replaying an earlier one pays coins but unlocks nothing.
                 if(challegenumber==currentchallengeSelected)
                 {
-                    // Indices run 0 to 19. Winning challenge 19 wraps the saved progress back to
+                    // Indices run 0 to 24. Winning challenge 24 wraps the saved progress back to
                     // 0.
-                    if(challegenumber<=18)
+                    if(challegenumber<=23)
                     {
                         challegenumber = challegenumber + 1;                      
                         PlayerPrefs.SetInt("challegenumber", challegenumber);
@@ -142,7 +142,7 @@ public partial class GameManager : MonoBehaviour
                 {
                     youwin.transform.GetChild(10).GetChild(3).GetComponent<Button>().enabled = false;
                     youwin.transform.GetChild(10).GetChild(3).GetChild(0).gameObject.SetActive(true);
-                    challengelevelscreen.transform.GetChild(10).GetChild(3).GetComponent<Image>().enabled = false;
+                    youwin.transform.GetChild(10).GetChild(3).GetComponent<Image>().enabled = false;
 
                 }				
 			}	
@@ -199,7 +199,7 @@ public partial class GameManager : MonoBehaviour
         {
             youwin.transform.GetChild(10).GetChild(3).GetComponent<Button>().enabled = false;
             youwin.transform.GetChild(10).GetChild(3).GetChild(0).gameObject.SetActive(true);
-            challengelevelscreen.transform.GetChild(10).GetChild(3).GetComponent<Image>().enabled = false;
+            youwin.transform.GetChild(10).GetChild(3).GetComponent<Image>().enabled = false;
 
         }
 
@@ -229,7 +229,7 @@ public partial class GameManager : MonoBehaviour
         {
             youwin.transform.GetChild(10).GetChild(3).GetComponent<Button>().enabled = false;
             youwin.transform.GetChild(10).GetChild(3).GetChild(0).gameObject.SetActive(true);
-            challengelevelscreen.transform.GetChild(10).GetChild(3).GetComponent<Image>().enabled = false;
+            youwin.transform.GetChild(10).GetChild(3).GetComponent<Image>().enabled = false;
 
         }
 

@@ -94,6 +94,7 @@ public partial class GameManager : MonoBehaviour {
 		PlayerPrefs.SetInt ("isBattingOnly", 1);
 		PlayerPrefs.SetInt ("isBowlingOnly", 0);
 		PlayerPrefs.SetInt ("isBattingBowling", 0);
+		setisPlayerBatting(1);
 
 		PlayerPrefs.SetInt ("GroundIndex", GroundIndex);
 		PlayerPrefs.SetInt ("TotalOversToPlay", int.Parse(questionContents[1]));

@@ -114,4 +114,39 @@ public class ModeTests : IDisposable
 		Assert.Equal(GAME_STATE.MAIN_MENU, State);
 		Assert.Equal(1000, Manager.goldcount);
 	}
+
+	[Fact]
+	public void ChallengeChasePaysAndUnlocksTheNextLevel()
+	{
+		LaunchWith(100);
+		Do("click challenges", "click level2");
+		Transform card = Manager.challengelevelscreen.transform.GetChild(30);
+		Assert.NotEqual("Challenge 2", card.GetChild(2).GetComponent<Text>().text);
+		Do("click level1");
+		Assert.Equal("Challenge 1", card.GetChild(2).GetComponent<Text>().text);
+		Assert.Equal("Play 10", card.GetChild(3).GetChild(1).GetComponent<Text>().text);
+		Assert.Equal("Score  20  Runs in 12 balls to win it", card.GetChild(7).GetComponent<Text>().text);
+		Do("click playchallegemode", "wait 3");
+		Assert.Equal(90, Manager.goldcount);
+		Assert.Equal(INGAME_STATES.TARGET_SCREEN, Match.currentState);
+		Assert.True(Match.isPlayerBatting);
+		Assert.Equal(20, Match.TargetRuns);
+		Do("click continuechallenge");
+		PlayInnings(20, false);
+		Assert.True(Manager.isPlayerTeamWin);
+		Assert.Equal(190, Manager.goldcount);
+		Assert.Equal(1, PlayerPrefs.GetInt("challegenumber"));
+		Do("click btnnext", "wait 3.1");
+		Assert.Equal(GAME_STATE.CHALLENGELEVELSELECTION, State);
+		Do("click level2", "click playchallegemode", "wait 3");
+		Assert.Equal(170, Manager.goldcount);
+		Do("click continuechallenge");
+		PlayInnings(5, true);
+		Assert.False(Manager.isPlayerTeamWin);
+		Assert.Equal(Vector3.one, Manager.youwin.transform.GetChild(11).localScale);
+		Assert.Equal(new[] { 170, 1 }, new[] { Manager.goldcount, PlayerPrefs.GetInt("challegenumber") });
+		Do("click retry", "wait 3");
+		Assert.Equal(INGAME_STATES.TARGET_SCREEN, Match.currentState);
+		Assert.Equal(PlayerPrefs.GetInt("TargetRuns"), Match.TargetRuns);
+	}
 }
