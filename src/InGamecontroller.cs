@@ -366,7 +366,6 @@ public class InGamecontroller : MonoBehaviour
 			bowler.Wickets++;
 			THE_DESOLATOR_overWicketCount++;
 			THE_WRECKING_BALL_overWicketCount++;
-			startBatsman = true;
 			checkBowlingAchievements();
 		}
 		if(lastDecision != UMPIRE_DECISION.WIDE && lastDecision != UMPIRE_DECISION.NO_BALL)
@@ -440,7 +439,10 @@ public class InGamecontroller : MonoBehaviour
 		if(inningsCount == 1 && GameManager.SharedInstance.isBattingBowling)
 		{
 			setCurrentInGameStateTo(INGAME_STATES.INNING_END);
-			GameManager.SharedInstance.setGameStateAfter(GAME_STATE.INNINGS_END, 1);
+			// The quiz comes first; gotoNextScreenafterQuestionPopup then opens the innings-end screen.
+			GameManager.SharedInstance.questionscreen.transform.localScale = Vector3.one;
+			GameManager.SharedInstance.questionscreen.GetComponent<QuestionScreenControl>().resetQuestions();
+			GameManager.SharedInstance.StartCoroutine("gotoNextScreenafterQuestionPopup");
 			return;
 		}
 		MatchEnd = true;
