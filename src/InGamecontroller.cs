@@ -187,7 +187,8 @@ public class InGamecontroller : MonoBehaviour
 				BatsmanScript.SharedInstance.setCurrentStateTo(BATSMAN_STATES.IDLE_STAND_TO_TAP);
 			break;
 		case INGAME_STATES.START_BOWLING:
-			BallScript.SharedInstance.bowlingSpeed = BallIndicatorScript.SharedInstance.GetBowlingspeed();
+			// The speed ball is bowled at the gauge's full speed.
+			BallScript.SharedInstance.bowlingSpeed = use_Power_SpeedBall ? BallIndicatorScript.SharedInstance.bowlingMaxSpeed : BallIndicatorScript.SharedInstance.GetBowlingspeed();
 			BowlerScript.SharedInstance.setCurrentStateTo(BOWLER_STATES.IDLE_TO_RUN_POSE);
 			break;
 		case INGAME_STATES.BOWLER_RETURN_BACK:

@@ -70,6 +70,31 @@ public class ModeTests : IDisposable
 		Assert.Equal(playerWins, Manager.isPlayerTeamWin);
 	}
 
+	// Runs frames until the condition holds, for at most the given seconds of game time.
+	void Until(Func<bool> condition, float seconds)
+	{
+		for (int i = 0; i < seconds * 60 && !condition(); i++)
+			host.Run(1f / 60);
+		Assert.True(condition(), output.ToString());
+	}
+
+	// A quick match from the ground and mode screen: tap 480 370 bats, tap 480 430 bowls.
+	void StartMatch(string modeTap)
+	{
+		Do("click offlinebtn", modeTap, "wait 5", "click playbatsmanselection");
+		Until(() => State == GAME_STATE.INGAME && Match.currentState == INGAME_STATES.SET_GAMEPLAY, 5);
+	}
+
+	// One ball bowled by the player: a tap on the pitch sets the length, a tap sets the spin.
+	void BowlBall()
+	{
+		Until(() => Match.currentState == INGAME_STATES.SET_BALL_CURSOR, 20);
+		Do("tap 480 400");
+		Until(() => Match.currentState == INGAME_STATES.SET_SPIN_DIR, 2);
+		Do("tap 480 300");
+		Until(() => Match.currentState == INGAME_STATES.READY_TO_PLAY, 10);
+	}
+
 	public void Dispose()
 	{
 		Engine.Reset();
@@ -148,5 +173,53 @@ public class ModeTests : IDisposable
 		Do("click retry", "wait 3");
 		Assert.Equal(INGAME_STATES.TARGET_SCREEN, Match.currentState);
 		Assert.Equal(PlayerPrefs.GetInt("TargetRuns"), Match.TargetRuns);
+	}
+
+	// The stand-in's ground slows the rolling ball before it reaches the stumps, so the test
+	// checks the fire ball's line at the stumps rather than the wicket.
+	[Fact]
+	public void BoughtFireBallIsBowledAtTheStumps()
+	{
+		LaunchWith(1500);
+		Do("click shop", "tap 520 110", "tap 500 190", "tap 600 380");
+		Assert.Equal(0, Manager.goldcount);
+		Launch();
+		StartMatch("tap 480 430");
+		Assert.False(Match.isPlayerBatting);
+		Assert.True(Match.use_Power_FireBall);
+		Assert.False(Match.use_Power_SpeedBall || Match.use_Power_BallMadUmpire);
+		BowlBall();
+		Rigidbody ball = BallScript.SharedInstance.GetComponent<Rigidbody>();
+		Until(() => BallScript.SharedInstance.transform.position.z > 12 && ball.velocity.z > 0.5f, 3);
+		Vector3 aim = GameObject.Find("FireBallHitPoint").transform.position - BallScript.SharedInstance.transform.position;
+		Assert.True(Vector3.Angle(aim, ball.velocity) < 10, ball.velocity + " " + aim);
+		Assert.False(BallScript.SharedInstance.isHitToBat);
+	}
+
+	[Fact]
+	public void PowerUpsFitTheRoleSpeedBallIsFullSpeedAndTheJumpIsUsedUp()
+	{
+		LaunchWith(0);
+		foreach (STORE item in Enum.GetValues(typeof(STORE)))
+			PlayerPrefs.SetInt(Manager.StoreProducts[(int)item], 1);
+		StartMatch("tap 480 370");
+		Assert.True(Match.use_Power_SpringBat && Match.use_Power_VampireBatsMan && Match.use_Power_BatMadUmpire);
+		Assert.False(Match.use_Power_FireBall || Match.use_Power_SpeedBall || Match.use_Power_BallMadUmpire);
+		Launch();
+		StartMatch("tap 480 430");
+		Assert.False(Match.use_Power_SpringBat || Match.use_Power_VampireBatsMan || Match.use_Power_BatMadUmpire);
+		Assert.True(Match.use_Power_FireBall && Match.use_Power_SpeedBall && Match.use_Power_BallMadUmpire);
+		BowlBall();
+		Assert.Equal(BallIndicatorScript.SharedInstance.bowlingMaxSpeed, BallScript.SharedInstance.bowlingSpeed);
+
+		// Jump to semifinal: team selection goes to the over choice for round 3 and the match uses it up.
+		Launch();
+		PlayerPrefs.SetInt("moneydeducted", 1);
+		Do("click tournament", "click india", "click playtournamentteamselect");
+		Assert.Equal(GAME_STATE.SELECT_OVER, State);
+		Assert.Equal(3, PlayerPrefs.GetInt("playerTournamentRoundIndex"));
+		Do("click twoovers", "wait 0.1");
+		Assert.Equal("InGame", Application.loadedLevelName);
+		Assert.False(Store.SharedInstance.isUnLock(STORE.JUMP_TO_SEMIFINAL));
 	}
 }
