@@ -320,11 +320,12 @@ public class InGamecontroller : MonoBehaviour
 	{
 		CurrentMatchRuns += runs;
 		batsman.BatsmanRuns += runs;
+		// THREESOME and BOUNDARY LOVER count fours and sixes alike.
+		fourHitCount_serialHitter++;
+		fourHitCount_BoundaryBlaster++;
 		if(runs == 4)
 		{
 			batsman.Fours++;
-			fourHitCount_serialHitter++;
-			fourHitCount_BoundaryBlaster++;
 		}
 		else
 		{
@@ -332,7 +333,6 @@ public class InGamecontroller : MonoBehaviour
 			sixHitCount_POWER_HITTER++;
 			sixHitCount_ThunderBlade++;
 		}
-		checkBattingAchievements();
 	}
 
 	void setLastBallType(BALL_TYPE type)
@@ -353,6 +353,8 @@ public class InGamecontroller : MonoBehaviour
 		Player_Details bowler = BowlerScript.SharedInstance.BowlerObject;
 		Player_Details batsman = BatsmanScript.SharedInstance.BatsmanObject;
 		bowler.BowlerRuns += CurrentMatchRuns - runsAtStartOfBall;
+		// Runs in the over count the runs run as well as the boundaries.
+		checkBattingAchievements();
 		if(isResetFreeHitFlag && lastDecision != UMPIRE_DECISION.NO_BALL)
 		{
 			isFreeHit = false;

@@ -95,6 +95,20 @@ public class ModeTests : IDisposable
 		Until(() => Match.currentState == INGAME_STATES.READY_TO_PLAY, 10);
 	}
 
+	// One ball ended by the umpire's call, as BallScript and the stumps make it.
+	void Ball(UMPIRE_DECISION decision)
+	{
+		Until(() => Match.currentState == INGAME_STATES.SET_GAMEPLAY || Match.currentState == INGAME_STATES.SET_BALL_CURSOR, 20);
+		Match.umpireDecision(decision, false, false);
+		Until(() => Match.currentState == INGAME_STATES.BOWLER_RETURN_BACK || Match.currentState == INGAME_STATES.UMPIRE_DECISION && decision == UMPIRE_DECISION.OUT, 5);
+		Do("wait 1.6");
+	}
+
+	bool Unlocked(int achievement)
+	{
+		return PlayerPrefs.GetInt(Manager.AchievementIcons[achievement]) == 1;
+	}
+
 	public void Dispose()
 	{
 		Engine.Reset();
@@ -221,5 +235,23 @@ public class ModeTests : IDisposable
 		Do("click twoovers", "wait 0.1");
 		Assert.Equal("InGame", Application.loadedLevelName);
 		Assert.False(Store.SharedInstance.isUnLock(STORE.JUMP_TO_SEMIFINAL));
+	}
+
+	// The umpire's calls stand in for the shots and the stumps: the ball physics is tuned apart.
+	[Fact]
+	public void BoundariesInAnOverUnlockAnAchievementTheScreenShows()
+	{
+		LaunchWith(100);
+		StartMatch("tap 480 370");
+		Ball(UMPIRE_DECISION.FOUR);
+		Ball(UMPIRE_DECISION.SIX);
+		Assert.False(Unlocked(0));
+		Ball(UMPIRE_DECISION.FOUR);
+		Assert.True(Unlocked(0));
+		Assert.False(Unlocked(1) || Unlocked(2));
+		Launch();
+		Do("click achivement", "wait 0.1");
+		Assert.Contains(" THREESOME", GUI.FrameLabels);
+		Assert.True(Unlocked(0));
 	}
 }
