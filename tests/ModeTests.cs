@@ -254,4 +254,35 @@ public class ModeTests : IDisposable
 		Assert.Contains(" THREESOME", GUI.FrameLabels);
 		Assert.True(Unlocked(0));
 	}
+
+	[Fact]
+	public void ResultScreenSubmitsTheCoinsTheLeaderboardShows()
+	{
+		LaunchWith(250);
+		StartMatch("tap 480 370");
+		Match.NoOfOversDone = Match.TotalOversToPlay;
+		Match.exitGroundFinish();
+		Do("wait 3");
+		Assert.Equal(GAME_STATE.GAME_DECISION, State);
+		Assert.Equal(250, GooglePlayIntegration.SharedInstance.submittedScore);
+		Assert.Equal(280, Manager.goldcount);
+		Do("click mainmenu", "wait 3.1", "click leaderboardbutton");
+		Assert.Equal(GAME_STATE.LEADERBOARD, State);
+		Assert.Contains("[leaderboard] leaderboard would show here; submitted score 250", output.ToString());
+	}
+
+	[Fact]
+	public void WicketsInAnOverUnlockTheBowlingAchievements()
+	{
+		LaunchWith(100);
+		StartMatch("tap 480 430");
+		for (int i = 0; i < 3; i++)
+			Ball(UMPIRE_DECISION.OUT);
+		Assert.True(Unlocked(13));
+		Assert.False(Unlocked(16));
+		Ball(UMPIRE_DECISION.OUT);
+		Assert.True(Unlocked(16));
+		Assert.Equal(4, Match.WicketCount);
+		Assert.False(Unlocked(0));
+	}
 }
