@@ -285,4 +285,41 @@ public class ModeTests : IDisposable
 		Assert.Equal(4, Match.WicketCount);
 		Assert.False(Unlocked(0));
 	}
+
+	// Plays challenge `level` (1 to 25) to a win from the level screen.
+	void WinChallenge(int level)
+	{
+		Do("click challenges", "click level" + level, "click playchallegemode", "wait 3", "click continuechallenge");
+		PlayInnings(PlayerPrefs.GetInt("TargetRuns"), false);
+		Assert.True(Manager.isPlayerTeamWin);
+	}
+
+	[Fact]
+	public void ChallengesUnlockUpToTheLastLevelPayOnlyWhenAffordableAndWrapAfterIt()
+	{
+		PlayerPrefs.FilePath = prefs;
+		PlayerPrefs.SetInt("challegenumber", 19);
+		LaunchWith(5);
+		Do("click challenges", "click level1");
+		Assert.Contains("[toast] You dont have enough coins", output.ToString());
+		Assert.False(Manager.challengelevelscreen.transform.GetChild(30).GetChild(3).GetComponent<Button>().enabled);
+		Assert.Equal(5, Manager.goldcount);
+
+		PlayerPrefs.SetInt("goldcount", 1000);
+		Launch();
+		WinChallenge(20);
+		Assert.Equal(1000 - 200 + 2000, Manager.goldcount);
+		Assert.Equal(20, PlayerPrefs.GetInt("challegenumber"));
+		// A level below the progress pays again but unlocks nothing.
+		Launch();
+		WinChallenge(3);
+		Assert.Equal(20, PlayerPrefs.GetInt("challegenumber"));
+
+		PlayerPrefs.SetInt("challegenumber", 24);
+		PlayerPrefs.SetInt("goldcount", 1000);
+		Launch();
+		WinChallenge(25);
+		Assert.Equal(0, PlayerPrefs.GetInt("challegenumber"));
+		Assert.True(Manager.youwin.transform.GetChild(12).GetComponent<Image>().enabled);
+	}
 }
