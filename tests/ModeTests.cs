@@ -322,4 +322,25 @@ public class ModeTests : IDisposable
 		Assert.Equal(0, PlayerPrefs.GetInt("challegenumber"));
 		Assert.True(Manager.youwin.transform.GetChild(12).GetComponent<Image>().enabled);
 	}
+
+	[Fact]
+	public void TournamentMeetsTheGroupThenTheOtherGroupAndTwoWinsTakeTheFinal()
+	{
+		LaunchWith(1000);
+		Do("click tournament", "click india", "click playtournamentteamselect");
+		foreach (string opponent in new[] { "SOUTH AFRICA", "WEST INDIES", "AUSTRALIA" })
+		{
+			Assert.Equal(GAME_STATE.GROUP_POINTS_TABLE, State);
+			Assert.Equal(opponent, Manager.Teams_lowerCase[PlayerPrefs.GetInt("TournamentOppenentTeamIndex")]);
+			Do("click playtournamentstartscreen", "wait 5");
+			Assert.Equal(opponent, Manager.Teams_lowerCase[Manager.opponentTeamIndex]);
+			PlayMatch(opponent != "WEST INDIES");
+			if (opponent != "AUSTRALIA")
+				Do("click winhome", "wait 3");
+		}
+		Assert.True(Manager.youwin.transform.GetChild(13).GetComponent<Image>().enabled);
+		Do("click winhome", "wait 3.1");
+		Assert.Equal(GAME_STATE.MAIN_MENU, State);
+		Assert.Equal(0, PlayerPrefs.GetInt("ShowTournamentTeamSelectScreen"));
+	}
 }
