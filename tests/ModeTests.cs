@@ -343,4 +343,22 @@ public class ModeTests : IDisposable
 		Assert.Equal(GAME_STATE.MAIN_MENU, State);
 		Assert.Equal(0, PlayerPrefs.GetInt("ShowTournamentTeamSelectScreen"));
 	}
+
+	[Fact]
+	public void SixesAndRunsRunInAnOverUnlockTheBattingAchievements()
+	{
+		LaunchWith(100);
+		StartMatch("tap 480 370");
+		for (int i = 0; i < 3; i++)
+			Ball(UMPIRE_DECISION.SIX);
+		Assert.True(Unlocked(2) && Unlocked(0));
+		Assert.False(Unlocked(4));
+		// Three runs run, as BatsmanScript adds them, then the ball ends.
+		Until(() => Match.currentState == INGAME_STATES.SET_GAMEPLAY, 20);
+		Match.CurrentMatchRuns += 3;
+		Match.umpireDecision(UMPIRE_DECISION.NODDING, false, false);
+		Do("wait 3.6");
+		Assert.True(Unlocked(4));
+		Assert.False(Unlocked(5) || Unlocked(3));
+	}
 }
