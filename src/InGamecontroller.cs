@@ -490,9 +490,11 @@ public class InGamecontroller : MonoBehaviour
 		startBatsman = true;
 		GameManager.SharedInstance.OverChange = false;
 		setCurrentInGameStateTo(INGAME_STATES.START_BATSMAN_SELECT_SCREEN);
-		// A delayed change asked for in INNINGS_END is cancelled by StateDelay itself.
-		GameStates.SetCurrent_State_TO(GAME_STATE.LOADING);
-		GameManager.SharedInstance.setGameStateAfter(GAME_STATE.START_BATSMAN_SELECT_SCREEN, 0);
+		// A delayed change from the innings-end screen would be cancelled by its own
+		// StopAllCoroutines, so the second innings' pair selection opens at once.
+		GameManager.SharedInstance.selectBatsman = true;
+		GameManager.SharedInstance.selectBowler = true;
+		GameStates.SetCurrent_State_TO(GAME_STATE.START_BATSMAN_SELECT_SCREEN);
 	}
 
 	public void gotoInningsEndScreen()
