@@ -187,7 +187,8 @@ public class InGamecontroller : MonoBehaviour
 				BatsmanScript.SharedInstance.setCurrentStateTo(BATSMAN_STATES.IDLE_STAND_TO_TAP);
 			break;
 		case INGAME_STATES.START_BOWLING:
-			BallScript.SharedInstance.bowlingSpeed = BallIndicatorScript.SharedInstance.GetBowlingspeed();
+			// The speed ball is bowled at the gauge's full speed.
+			BallScript.SharedInstance.bowlingSpeed = use_Power_SpeedBall ? BallIndicatorScript.SharedInstance.bowlingMaxSpeed : BallIndicatorScript.SharedInstance.GetBowlingspeed();
 			BowlerScript.SharedInstance.setCurrentStateTo(BOWLER_STATES.IDLE_TO_RUN_POSE);
 			break;
 		case INGAME_STATES.BOWLER_RETURN_BACK:
@@ -322,11 +323,12 @@ public class InGamecontroller : MonoBehaviour
 	{
 		CurrentMatchRuns += runs;
 		batsman.BatsmanRuns += runs;
+		// THREESOME and BOUNDARY LOVER count fours and sixes alike.
+		fourHitCount_serialHitter++;
+		fourHitCount_BoundaryBlaster++;
 		if(runs == 4)
 		{
 			batsman.Fours++;
-			fourHitCount_serialHitter++;
-			fourHitCount_BoundaryBlaster++;
 		}
 		else
 		{
@@ -334,7 +336,6 @@ public class InGamecontroller : MonoBehaviour
 			sixHitCount_POWER_HITTER++;
 			sixHitCount_ThunderBlade++;
 		}
-		checkBattingAchievements();
 	}
 
 	void setLastBallType(BALL_TYPE type)
@@ -355,6 +356,8 @@ public class InGamecontroller : MonoBehaviour
 		Player_Details bowler = BowlerScript.SharedInstance.BowlerObject;
 		Player_Details batsman = BatsmanScript.SharedInstance.BatsmanObject;
 		bowler.BowlerRuns += CurrentMatchRuns - runsAtStartOfBall;
+		// Runs in the over count the runs run as well as the boundaries.
+		checkBattingAchievements();
 		if(isResetFreeHitFlag && lastDecision != UMPIRE_DECISION.NO_BALL)
 		{
 			isFreeHit = false;
