@@ -162,7 +162,7 @@ public class Banners : MonoBehaviour {
 		// Without balls faced the rate is shown as 0, which avoids dividing by zero.
 		if(BatsmanScript.SharedInstance.BatsmanObject.BallsPlayed > 0){
 			InGamecontroller.SharedInstance.ingameHUD.transform.GetChild(16).GetChild(2).GetComponent<UnityEngine.UI.Text>().text = "Strike Rate :" + 
-				BatsmanScript.SharedInstance.BatsmanObject.BatsmanRuns / BatsmanScript.SharedInstance.BatsmanObject.BallsPlayed * 100f;
+				(float)BatsmanScript.SharedInstance.BatsmanObject.BatsmanRuns / BatsmanScript.SharedInstance.BatsmanObject.BallsPlayed * 100f;
 		}else{
 			InGamecontroller.SharedInstance.ingameHUD.transform.GetChild(16).GetChild(2).GetComponent<UnityEngine.UI.Text>().text = "Strike Rate : 0";
 		}

@@ -332,10 +332,11 @@ public partial class GameManager : MonoBehaviour
 			switch (bolwer_bowling_type [i]) {
 
 			case "Fast":
-				pd.BowlerBowlingType = BOWLER_TYPE.SPIN_BOWLER;
+				pd.BowlerBowlingType = BOWLER_TYPE.FAST_BOWLER;
 				break;
+			case "MediumFast":
 			case "Medium Fast":
-				pd.BowlerBowlingType = BOWLER_TYPE.SPIN_BOWLER;
+				pd.BowlerBowlingType = BOWLER_TYPE.MEDIUM_FAST_BOWLER;
 				break;	
 			case "Spin":
 				pd.BowlerBowlingType = BOWLER_TYPE.SPIN_BOWLER;

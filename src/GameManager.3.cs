@@ -99,9 +99,8 @@ public partial class GameManager : MonoBehaviour {
 		PlayerPrefs.SetInt ("GroundIndex", GroundIndex);
 		PlayerPrefs.SetInt ("TotalOversToPlay", int.Parse(questionContents[1]));
 		PlayerPrefs.SetInt ("TargetRuns", int.Parse(questionContents[0]));
-		// OverLimit still comes from OverIndex, not from the challenge overs, which are stored
-		// separately as TotalOversToPlay.
-		OverLimit = OversLimit [OverIndex];
+		// A bowler may bowl a fifth of the challenge overs, rounded up, so five bowlers cover them.
+		OverLimit = (int.Parse(questionContents[1]) + 4) / 5;
 
 		PlayerPrefs.SetInt ("DifficultyIndex", DifficultyIndex);
 		PlayerPrefs.SetInt ("TotalWicketCount", int.Parse(questionContents[2]));

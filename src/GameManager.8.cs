@@ -297,7 +297,7 @@ public partial class GameManager : MonoBehaviour
 				if (gui.Button (214, 320 - height + 168, 231, 65, IMAGE_TYPE.BTN_HELP_BAT_NORMAL, IMAGE_TYPE.BTN_HELP_BAT_ACTIVE)) {
 					helpCount = 1;
 					// Batting pages use guide offsets 1 to 5 and bowling pages 6 to 8, both
-					// counted from TEX_GUIDE_2.
+					// counted from TEX_GUIDE_1, the chooser.
 					battingScreenCount = 1;
 				}
 				if (gui.Button (515 , 320 - height + 168, 231, 65, IMAGE_TYPE.BTN_HELP_BOWL_NORMAL, IMAGE_TYPE.BTN_HELP_BOWL_ACTIVE)) {
@@ -327,11 +327,11 @@ public partial class GameManager : MonoBehaviour
 	}
 	private void bowlingTutorial()
 	{
-		float width = Images.getTexture ((IMAGE_TYPE)(IMAGE_TYPE.TEX_GUIDE_2 + bowlingScreenCount)).width / 2;
-		float height = Images.getTexture ((IMAGE_TYPE)(IMAGE_TYPE.TEX_GUIDE_2 + bowlingScreenCount)).height / 2;
-		float width2 = Images.getTexture ((IMAGE_TYPE)(IMAGE_TYPE.TEX_GUIDE_2 + bowlingScreenCount)).width;
-		float height2 = Images.getTexture ((IMAGE_TYPE)(IMAGE_TYPE.TEX_GUIDE_2 + bowlingScreenCount)).height;
-		gui.DrawTexture(480-width+8 , 320-height , width2 , height2,(IMAGE_TYPE)(IMAGE_TYPE.TEX_GUIDE_2 + bowlingScreenCount));
+		float width = Images.getTexture ((IMAGE_TYPE)(IMAGE_TYPE.TEX_GUIDE_1 + bowlingScreenCount)).width / 2;
+		float height = Images.getTexture ((IMAGE_TYPE)(IMAGE_TYPE.TEX_GUIDE_1 + bowlingScreenCount)).height / 2;
+		float width2 = Images.getTexture ((IMAGE_TYPE)(IMAGE_TYPE.TEX_GUIDE_1 + bowlingScreenCount)).width;
+		float height2 = Images.getTexture ((IMAGE_TYPE)(IMAGE_TYPE.TEX_GUIDE_1 + bowlingScreenCount)).height;
+		gui.DrawTexture(480-width+8 , 320-height , width2 , height2,(IMAGE_TYPE)(IMAGE_TYPE.TEX_GUIDE_1 + bowlingScreenCount));
 		// Back is shown only past the first bowling page, so the reset below to 6 is a guard.
 		if(bowlingScreenCount > 6 && gui.Button (480-width + width2 - 295 , 320-height + height2 - 88 , 125 , 53 , IMAGE_TYPE.BTN_BACK_HELP_NORMAL, IMAGE_TYPE.BTN_BACK_HELP_ACTIVE)){
 			bowlingScreenCount -= 1;
@@ -360,11 +360,11 @@ public partial class GameManager : MonoBehaviour
 	}
 	private void battingTutorial()
 	{
-		float width = Images.getTexture ((IMAGE_TYPE)(IMAGE_TYPE.TEX_GUIDE_2 + battingScreenCount)).width / 2;
-		float height = Images.getTexture ((IMAGE_TYPE)(IMAGE_TYPE.TEX_GUIDE_2 + battingScreenCount)).height / 2;
-		float width2 = Images.getTexture ((IMAGE_TYPE)(IMAGE_TYPE.TEX_GUIDE_2 + battingScreenCount)).width;
-		float height2 = Images.getTexture ((IMAGE_TYPE)(IMAGE_TYPE.TEX_GUIDE_2 + battingScreenCount)).height;
-		gui.DrawTexture(480-width+8 , 320-height , width2 , height2,(IMAGE_TYPE)(IMAGE_TYPE.TEX_GUIDE_2 + battingScreenCount));
+		float width = Images.getTexture ((IMAGE_TYPE)(IMAGE_TYPE.TEX_GUIDE_1 + battingScreenCount)).width / 2;
+		float height = Images.getTexture ((IMAGE_TYPE)(IMAGE_TYPE.TEX_GUIDE_1 + battingScreenCount)).height / 2;
+		float width2 = Images.getTexture ((IMAGE_TYPE)(IMAGE_TYPE.TEX_GUIDE_1 + battingScreenCount)).width;
+		float height2 = Images.getTexture ((IMAGE_TYPE)(IMAGE_TYPE.TEX_GUIDE_1 + battingScreenCount)).height;
+		gui.DrawTexture(480-width+8 , 320-height , width2 , height2,(IMAGE_TYPE)(IMAGE_TYPE.TEX_GUIDE_1 + battingScreenCount));
 		if(battingScreenCount > 1 && gui.Button (480-width + width2 - 295 , 320-height + height2 - 88 , 125 , 53 , IMAGE_TYPE.BTN_BACK_HELP_NORMAL, IMAGE_TYPE.BTN_BACK_HELP_ACTIVE)){
 			battingScreenCount -= 1;
 			if(battingScreenCount<1){

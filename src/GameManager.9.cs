@@ -446,13 +446,13 @@ public partial class GameManager : MonoBehaviour
 			
 			if(PlayerPrefs.GetInt("isPlayerBatting") == 0)
 			{
-				// The target is one run more than the score, and the ball count is the balls
-				// already bowled; 150 runs after 19.4 overs gives "needs 151 from 118 balls".
-				inningsendscreen.transform.GetChild(10).GetComponent<Text>().text = Teams_lowerCase[opponentTeamIndex]+" needs "+(InGamecontroller.SharedInstance.CurrentMatchRuns+1)+" from "+((InGamecontroller.SharedInstance.NoOfOversDone*6)+InGamecontroller.SharedInstance.goodBallCnt)+" balls";
+				// The target is one run more than the score, from the innings' balls; 150 runs in
+				// 20 overs gives "needs 151 from 120 balls".
+				inningsendscreen.transform.GetChild(10).GetComponent<Text>().text = Teams_lowerCase[playerTeamIndex]+" needs "+(InGamecontroller.SharedInstance.CurrentMatchRuns+1)+" from "+(InGamecontroller.SharedInstance.TotalOversToPlay*6)+" balls";
 			}
 			else
 			{
-				inningsendscreen.transform.GetChild(10).GetComponent<Text>().text = Teams_lowerCase[opponentTeamIndex]+" needs "+(InGamecontroller.SharedInstance.CurrentMatchRuns+1)+" from "+((InGamecontroller.SharedInstance.NoOfOversDone*6)+InGamecontroller.SharedInstance.goodBallCnt)+" balls";
+				inningsendscreen.transform.GetChild(10).GetComponent<Text>().text = Teams_lowerCase[opponentTeamIndex]+" needs "+(InGamecontroller.SharedInstance.CurrentMatchRuns+1)+" from "+(InGamecontroller.SharedInstance.TotalOversToPlay*6)+" balls";
 			}
 			// Saves the first-innings wicket count before the counters are reused for the second
 			// innings.

@@ -138,7 +138,11 @@ public class MatchTests : IDisposable
 		Match.NoOfOversDone = Match.TotalOversToPlay;
 		Until(() => State == GAME_STATE.INNINGS_END, 30);
 		int firstInnings = Match.CurrentMatchRuns;
-		Do("wait 0.2", "click playinningsend", "wait 0.5", "click playbatsmanselection");
+		Do("wait 0.2");
+		Transform summary = Manager.inningsendscreen.transform;
+		Assert.Equal("Runs " + firstInnings + "/0", summary.GetChild(7).GetChild(3).GetComponent<UnityEngine.UI.Text>().text);
+		Assert.Equal(Manager.Teams_lowerCase[Manager.playerTeamIndex] + " needs " + (firstInnings + 1) + " from 12 balls", summary.GetChild(10).GetComponent<UnityEngine.UI.Text>().text);
+		Do("click playinningsend", "wait 0.5", "click playbatsmanselection");
 		Until(() => Match.currentState == INGAME_STATES.SET_GAMEPLAY, 10);
 		Assert.True(Match.isPlayerBatting);
 		Assert.Equal(firstInnings + 1, Match.TargetRuns);
