@@ -83,8 +83,10 @@ public static class InGameScene
 		Box(Obj("Collider - Accuracy BAT", new Vector3(0, 1, 19.3f), null, "Bat", IgnoreRaycast), new Vector3(3.6f, 2.6f, 1.6f), true);
 		batsman.CreaseLineAtWK = Box(Obj("CreaseLine_WK", new Vector3(0, 0.5f, 18.8f), null, "CreaseLine_WK", IgnoreRaycast), new Vector3(8, 2, 0.3f), true).transform;
 		batsman.CreaseLineAtUmpire = Box(Obj("CreaseLine_Umpire", new Vector3(0, 0.5f, 1.2f), null, "CreaseLine_Umpire", IgnoreRaycast), new Vector3(8, 2, 0.3f), true).transform;
-		Box(Obj("CreasePoint", new Vector3(0, 0.5f, 17.5f), null, "CreasePoint", IgnoreRaycast), new Vector3(8, 2, 0.3f), true);
-		Box(Obj("CreasePoint", new Vector3(0, 0.5f, 2.5f), null, "CreasePoint", IgnoreRaycast), new Vector3(8, 2, 0.3f), true);
+		// The point where the bat is grounded belongs to its crease line, so it is live only at the
+		// end the batsman runs to.
+		Box(Obj("CreasePoint", new Vector3(0, 0.5f, 17.5f), batsman.CreaseLineAtWK, "CreasePoint", IgnoreRaycast), new Vector3(8, 2, 0.3f), true);
+		Box(Obj("CreasePoint", new Vector3(0, 0.5f, 2.5f), batsman.CreaseLineAtUmpire, "CreasePoint", IgnoreRaycast), new Vector3(8, 2, 0.3f), true);
 		Box(Obj("CreaseEnd", new Vector3(0, 0.5f, 20.6f), null, "CreaseEnd", IgnoreRaycast), new Vector3(8, 2, 0.3f), true);
 		Box(Obj("CreaseEnd", new Vector3(0, 0.5f, -0.6f), null, "CreaseEnd", IgnoreRaycast), new Vector3(8, 2, 0.3f), true);
 

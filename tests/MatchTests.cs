@@ -102,6 +102,10 @@ public class MatchTests : IDisposable
 		Assert.Equal(runs + 1, Match.CurrentMatchRuns);
 		Assert.Equal(1, striker.BatsmanRuns);
 		Assert.Equal(Match.CurrentMatchRuns, BattingRuns(Manager.PlayerTeam) + Match.TotalGameExtras);
+		// Run again, then cancel: he turns back and the second run does not count.
+		Do("click run", "wait 0.3", "click run");
+		Until(() => Batsman.insideCrease, 5);
+		Assert.Equal(runs + 1, Match.CurrentMatchRuns);
 	}
 
 	[Fact]
@@ -248,5 +252,48 @@ public class MatchTests : IDisposable
 		Until(() => State == GAME_STATE.GAME_DECISION, 30);
 		Assert.True(Manager.isMatchDraw);
 		Assert.False(Manager.isPlayerTeamWin);
+	}
+
+	// A ball bowled by the player that, off the pitch, is sent from the given point at the given
+	// velocity; returns the runs it scored once the next ball is ready.
+	int Deliver(Vector3 from, Vector3 velocity)
+	{
+		int runs = Match.CurrentMatchRuns;
+		BowlBall();
+		Until(() => BallScript.SharedInstance.useTranslate == 1, 5);
+		Until(() => BallScript.SharedInstance.useTranslate == -1, 5);
+		BallScript.SharedInstance.transform.position = from;
+		BallScript.SharedInstance.GetComponent<Rigidbody>().velocity = velocity;
+		Until(() => Match.currentState == INGAME_STATES.SET_BALL_CURSOR || State != GAME_STATE.INGAME, 30);
+		return Match.CurrentMatchRuns - runs;
+	}
+
+	[Fact]
+	public void TheStumpsAndTheRopeDecideAsTheUmpirePowerUpsSay()
+	{
+		Launch();
+		StartMatch("tap 480 430");
+		Vector3 atStumps = new Vector3(0, 0.3f, 20.2f), stumpsward = new Vector3(0, 0, 8);
+		Vector3 nearRope = new Vector3(50, 4, 10), ropeward = new Vector3(30, 0, 0);
+
+		// A ball on the rope in the air is a six; the ball-mad umpire gives only four.
+		Assert.Equal(6, Deliver(nearRope, ropeward));
+		Assert.Equal(UMPIRE_DECISION.SIX, Umpire.SharedInstance.currentDecision);
+		Match.use_Power_BallMadUmpire = true;
+		Assert.Equal(4, Deliver(nearRope, ropeward));
+		Match.use_Power_BallMadUmpire = false;
+
+		// Bowled: out; the bat-mad umpire calls it a no-ball and the next ball is a free hit,
+		// where the stumps only get a nod.
+		Player_Details striker = Batsman.BatsmanObject;
+		Match.use_Power_BatMadUmpire = true;
+		Assert.Equal(1, Deliver(atStumps, stumpsward));
+		Assert.Equal(UMPIRE_DECISION.NO_BALL, Umpire.SharedInstance.currentDecision);
+		Match.use_Power_BatMadUmpire = false;
+		Assert.Equal(0, Deliver(atStumps, stumpsward));
+		Assert.Equal(UMPIRE_DECISION.NODDING, Umpire.SharedInstance.currentDecision);
+		Deliver(atStumps, stumpsward);
+		Assert.Equal(UMPIRE_DECISION.OUT, Umpire.SharedInstance.currentDecision);
+		Assert.Equal("Bowled out", striker.outStatus);
 	}
 }
