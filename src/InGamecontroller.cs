@@ -129,6 +129,17 @@ public class InGamecontroller : MonoBehaviour
 	}
 
 	/// <summary>
+	/// The challenge's target, shown until continueOnTargetScreen starts the chase.
+	/// </summary>
+	void OnGUI()
+	{
+		if(currentState != INGAME_STATES.TARGET_SCREEN)
+			return;
+		gui.DrawTexture(0, 0, 960, 640, IMAGE_TYPE.TEX_TARGET_SCREEN_BG);
+		gui.Label(180, 250, 600, 140, "TARGET " + TargetRuns + " RUNS IN " + TotalOversToPlay * 6 + " BALLS", 36, Color.white, TextAnchor.MiddleCenter);
+	}
+
+	/// <summary>
 	/// A power-up is in use for this match when the player owns it and it fits the player's role.
 	/// </summary>
 	void setPowerUps()
