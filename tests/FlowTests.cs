@@ -7,42 +7,13 @@ using Xunit;
 
 // The match's opening screens, first-match tutorial, quiz and pause, played through the start's
 // scenes and commands on a fresh PlayerPrefs.
-public class FlowTests : IDisposable
+public class FlowTests : GameTest
 {
-	readonly string prefs = Path.GetTempFileName();
-	readonly StringWriter output = new StringWriter();
-	Host host;
-
-	void Launch()
-	{
-		host = new Host(output);
-		host.Start(prefs);
-		Do("wait 3.1");
-	}
-
-	void Do(params string[] commands)
-	{
-		foreach (string c in commands)
-			host.Command(c);
-		Assert.True(host.Exceptions == 0, output.ToString());
-		Assert.DoesNotContain("error:", output.ToString());
-	}
-
-	static GAME_STATE State { get { return GameStates.currentState; } }
-	static GameManager Manager { get { return GameManager.SharedInstance; } }
-	static InGamecontroller Match { get { return InGamecontroller.SharedInstance; } }
-
 	// Batting only or bowling only from the ground and mode screen, up to the pair selection.
 	void StartMatch(bool batting)
 	{
 		Do("click offlinebtn", batting ? "tap 480 370" : "tap 480 430", "wait 5");
 		Assert.Equal(GAME_STATE.START_BATSMAN_SELECT_SCREEN, State);
-	}
-
-	public void Dispose()
-	{
-		Engine.Reset();
-		File.Delete(prefs);
 	}
 
 	[Fact]

@@ -5,48 +5,9 @@ using Xunit;
 
 // A quick match played through the start's scenes and commands: batting, bowling, the innings and
 // the result, then the rules they rest on.
-public class MatchTests : IDisposable
+public class MatchTests : GameTest
 {
-	readonly string prefs = Path.GetTempFileName();
-	readonly StringWriter output = new StringWriter();
-	Host host;
-
-	static GAME_STATE State { get { return GameStates.currentState; } }
-	static GameManager Manager { get { return GameManager.SharedInstance; } }
-	static InGamecontroller Match { get { return InGamecontroller.SharedInstance; } }
 	static BatsmanScript Batsman { get { return BatsmanScript.SharedInstance; } }
-
-	// Launches with both tutorials already seen.
-	void Launch()
-	{
-		File.WriteAllText(prefs, "int\tisBatmanTutoFinished\t1\nint\tisBowlingTutoFinished\t1\n");
-		host = new Host(output);
-		host.Start(prefs);
-		Do("wait 3.1");
-	}
-
-	void Do(params string[] commands)
-	{
-		foreach (string c in commands)
-			host.Command(c);
-		Assert.True(host.Exceptions == 0, output.ToString());
-		Assert.DoesNotContain("error:", output.ToString());
-	}
-
-	// Runs frames until the condition holds, for at most the given seconds of game time.
-	void Until(Func<bool> condition, float seconds)
-	{
-		for (int i = 0; i < seconds * 60 && !condition(); i++)
-			host.Run(1f / 60);
-		Assert.True(condition(), output.ToString());
-	}
-
-	// From the ground and mode screen (tap at the mode's button) to the first ball.
-	void StartMatch(string modeTap)
-	{
-		Do("click offlinebtn", modeTap, "wait 5", "click playbatsmanselection");
-		Until(() => State == GAME_STATE.INGAME && Match.currentState == INGAME_STATES.SET_GAMEPLAY, 5);
-	}
 
 	// One ball faced by the player: the stance tap, then the swipe as the ball comes off the pitch.
 	void FaceBall(string swipe)
@@ -57,16 +18,6 @@ public class MatchTests : IDisposable
 		Do("wait 0.95", swipe);
 	}
 
-	// One ball bowled by the player: a tap on the pitch sets the length, a tap sets the spin.
-	void BowlBall()
-	{
-		Until(() => Match.currentState == INGAME_STATES.SET_BALL_CURSOR, 20);
-		Do("tap 480 400");
-		Until(() => Match.currentState == INGAME_STATES.SET_SPIN_DIR, 2);
-		Do("tap 480 300");
-		Until(() => Match.currentState == INGAME_STATES.READY_TO_PLAY, 10);
-	}
-
 	int BattingRuns(System.Collections.Generic.List<Player_Details> team)
 	{
 		int runs = 0;
@@ -75,16 +26,10 @@ public class MatchTests : IDisposable
 		return runs;
 	}
 
-	public void Dispose()
-	{
-		Engine.Reset();
-		File.Delete(prefs);
-	}
-
 	[Fact]
 	public void BattingTheSwipedShotIsPlayedAndTheRunCounts()
 	{
-		Launch();
+		LaunchWith(100);
 		StartMatch("tap 480 370");
 		Assert.True(Match.isPlayerBatting);
 		for (int ball = 0; ball < 6 && !BallScript.SharedInstance.isHitToBat; ball++)
@@ -111,7 +56,7 @@ public class MatchTests : IDisposable
 	[Fact]
 	public void BowlingTheComputerPlaysAndTheOverIsCounted()
 	{
-		Launch();
+		LaunchWith(100);
 		StartMatch("tap 480 430");
 		Assert.False(Match.isPlayerBatting);
 		Player_Details bowler = BowlerScript.SharedInstance.BowlerObject;
@@ -134,7 +79,7 @@ public class MatchTests : IDisposable
 	[Fact]
 	public void BatAndBowlTheSidesSwapAndTheChaseDecidesTheResult()
 	{
-		Launch();
+		LaunchWith(100);
 		StartMatch("tap 480 493");
 		Assert.False(Match.isPlayerBatting);
 		BowlBall();
@@ -181,7 +126,7 @@ public class MatchTests : IDisposable
 	[Fact]
 	public void EachBallTypeIsScoredByTheUmpiresCall()
 	{
-		Launch();
+		LaunchWith(100);
 		StartMatch("tap 480 430");
 		Player_Details bowler = BowlerScript.SharedInstance.BowlerObject;
 		Player_Details striker = Batsman.BatsmanObject;
@@ -213,7 +158,7 @@ public class MatchTests : IDisposable
 	[Fact]
 	public void AnOverEndsAfterSixLegalBallsAndTheInningsWhenAllAreOut()
 	{
-		Launch();
+		LaunchWith(100);
 		StartMatch("tap 480 430");
 		Player_Details bowler = BowlerScript.SharedInstance.BowlerObject;
 		for (int i = 0; i < 5; i++)
@@ -238,7 +183,7 @@ public class MatchTests : IDisposable
 	[Fact]
 	public void AChaseOneRunShortOfTheTargetIsATie()
 	{
-		Launch();
+		LaunchWith(100);
 		StartMatch("tap 480 493");
 		Match.NoOfOversDone = Match.TotalOversToPlay;
 		Call(UMPIRE_DECISION.FOUR);
@@ -271,7 +216,7 @@ public class MatchTests : IDisposable
 	[Fact]
 	public void TheStumpsAndTheRopeDecideAsTheUmpirePowerUpsSay()
 	{
-		Launch();
+		LaunchWith(100);
 		StartMatch("tap 480 430");
 		Vector3 atStumps = new Vector3(0, 0.3f, 20.2f), stumpsward = new Vector3(0, 0, 8);
 		Vector3 nearRope = new Vector3(50, 4, 10), ropeward = new Vector3(30, 0, 0);

@@ -5,37 +5,8 @@ using UnityEngine.UI;
 using Xunit;
 
 // The menu jobs, played through the start's scenes and commands on a fresh PlayerPrefs.
-public class MenuTests : IDisposable
+public class MenuTests : GameTest
 {
-	readonly string prefs = Path.GetTempFileName();
-	readonly StringWriter output = new StringWriter();
-	Host host;
-
-	// Starts (or restarts) the game on this test's PlayerPrefs and waits for the main menu.
-	void Launch()
-	{
-		host = new Host(output);
-		host.Start(prefs);
-		Do("wait 3.1");
-	}
-
-	void Do(params string[] commands)
-	{
-		foreach (string c in commands)
-			host.Command(c);
-		Assert.True(host.Exceptions == 0, output.ToString());
-		Assert.DoesNotContain("error:", output.ToString());
-	}
-
-	static GAME_STATE State { get { return GameStates.currentState; } }
-	static GameManager Manager { get { return GameManager.SharedInstance; } }
-
-	public void Dispose()
-	{
-		Engine.Reset();
-		File.Delete(prefs);
-	}
-
 	[Fact]
 	public void LaunchShowsTheMenuWithTheSavedCoins()
 	{

@@ -8,42 +8,8 @@ using Xunit;
 // start's scenes. The ball-by-ball play is tuned elsewhere, so an innings is ended through the
 // controller's own path: its counters are set to the innings' end and exitGroundFinish lets the
 // controller close it as it would after the last ball.
-public class ModeTests : IDisposable
+public class ModeTests : GameTest
 {
-	readonly string prefs = Path.GetTempFileName();
-	readonly StringWriter output = new StringWriter();
-	Host host;
-
-	void Launch()
-	{
-		host = new Host(output);
-		host.Start(prefs);
-		Do("wait 3.1");
-	}
-
-	// A fresh player who has seen the tutorials, with these coins.
-	void LaunchWith(int coins)
-	{
-		PlayerPrefs.FilePath = prefs;
-		PlayerPrefs.SetInt("isBatmanTutoFinished", 1);
-		PlayerPrefs.SetInt("isBowlingTutoFinished", 1);
-		PlayerPrefs.SetInt("goldcount", coins);
-		PlayerPrefs.Save();
-		Launch();
-	}
-
-	void Do(params string[] commands)
-	{
-		foreach (string c in commands)
-			host.Command(c);
-		Assert.True(host.Exceptions == 0, output.ToString());
-		Assert.False(output.ToString().Contains("error:"), output.ToString());
-	}
-
-	static GAME_STATE State { get { return GameStates.currentState; } }
-	static GameManager Manager { get { return GameManager.SharedInstance; } }
-	static InGamecontroller Match { get { return InGamecontroller.SharedInstance; } }
-
 	// Picks the opening pair, then ends the innings with these runs (all out when allOut).
 	void PlayInnings(int runs, bool allOut)
 	{
@@ -70,31 +36,6 @@ public class ModeTests : IDisposable
 		Assert.Equal(playerWins, Manager.isPlayerTeamWin);
 	}
 
-	// Runs frames until the condition holds, for at most the given seconds of game time.
-	void Until(Func<bool> condition, float seconds)
-	{
-		for (int i = 0; i < seconds * 60 && !condition(); i++)
-			host.Run(1f / 60);
-		Assert.True(condition(), output.ToString());
-	}
-
-	// A quick match from the ground and mode screen: tap 480 370 bats, tap 480 430 bowls.
-	void StartMatch(string modeTap)
-	{
-		Do("click offlinebtn", modeTap, "wait 5", "click playbatsmanselection");
-		Until(() => State == GAME_STATE.INGAME && Match.currentState == INGAME_STATES.SET_GAMEPLAY, 5);
-	}
-
-	// One ball bowled by the player: a tap on the pitch sets the length, a tap sets the spin.
-	void BowlBall()
-	{
-		Until(() => Match.currentState == INGAME_STATES.SET_BALL_CURSOR, 20);
-		Do("tap 480 400");
-		Until(() => Match.currentState == INGAME_STATES.SET_SPIN_DIR, 2);
-		Do("tap 480 300");
-		Until(() => Match.currentState == INGAME_STATES.READY_TO_PLAY, 10);
-	}
-
 	// One ball ended by the umpire's call, as BallScript and the stumps make it.
 	void Ball(UMPIRE_DECISION decision)
 	{
@@ -107,12 +48,6 @@ public class ModeTests : IDisposable
 	bool Unlocked(int achievement)
 	{
 		return PlayerPrefs.GetInt(Manager.AchievementIcons[achievement]) == 1;
-	}
-
-	public void Dispose()
-	{
-		Engine.Reset();
-		File.Delete(prefs);
 	}
 
 	[Fact]
