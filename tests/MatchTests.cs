@@ -241,4 +241,25 @@ public class MatchTests : GameTest
 		Assert.Equal(UMPIRE_DECISION.OUT, Umpire.SharedInstance.currentDecision);
 		Assert.Equal("Bowled out", striker.outStatus);
 	}
+
+	[Fact]
+	public void TheSideAndLoftButtonsAndTheArrowKeysDoWhatTheySay()
+	{
+		LaunchWith(100);
+		StartMatch("tap 480 370");
+		Do("click sidechange", "tap 480 300");
+		Assert.True(Match.isLeftSideBowler);
+		Until(() => BowlerScript.SharedInstance.currentState == BOWLER_STATES.RUNCYCLE, 5);
+		Assert.EndsWith("_LEFT", BowlerScript.SharedInstance.GetComponent<Animation>().clip.name);
+		// Lofted, the swiped shot leaves the ground.
+		Do("click loft");
+		Assert.True(Match.isLaftShot);
+		Until(() => Match.currentState == INGAME_STATES.READY_TO_PLAY, 5);
+		Do("wait 0.95", "swipe 480 500 300 300");
+		Assert.True(Batsman.shotDirection.y > 0);
+		// The up arrow plays the straight drive.
+		FaceBall("key up");
+		Do("wait 0.1");
+		Assert.Equal(BATSMAN_STATES.STRAIGHT_DRIVE, Batsman.currentState);
+	}
 }
