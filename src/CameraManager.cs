@@ -25,7 +25,5 @@ public class CameraManager : MonoBehaviour
 	public void setCurrentCameraTypeTo(CAMERA_TYPES type)
 	{
 		currentCameraType = type;
-		if(type != CAMERA_TYPES.SMOOTH_FOLLOW_BALL && BatsManRunningCamera != null)
-			BatsManRunningCamera.enabled = false;
 	}
 }

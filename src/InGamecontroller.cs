@@ -220,8 +220,6 @@ public class InGamecontroller : MonoBehaviour
 		Banners.SharedInstance.BannersGUI();
 		gui.DrawTexture(10, 10, 300, 60, IMAGE_TYPE.TEX_HUD_SCORE_BOARD);
 		gui.Label(20, 15, 290, 50, CurrentMatchRuns + "/" + WicketCount + "  Overs " + NoOfOversDone + "." + goodBallCnt + (TargetRuns > 0 ? "  Target " + TargetRuns : ""), 22, Color.white);
-		if(toggleRunButton)
-			toggleRunButton = false;
 
 		switch(currentState)
 		{
