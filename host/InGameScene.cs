@@ -136,6 +136,7 @@ public static class InGameScene
 		bowler.BallReleasePosition = Obj("BallReleasePosition", new Vector3(-0.4f, 2, 0), bowlerObject.transform).transform;
 		bowler.BallReleasePosition.gameObject.AddComponent<Renderer>();
 		bowler.Fielder = Obj("BowlerFielder", new Vector3(-0.8f, 0, -1), null);
+		bowler.Fielder.AddComponent<Fielder>().isBowler = true;
 		bowler.ReturnBackLeftPosition = Obj("ReturnBackLeft", new Vector3(-2, 0, -6), null).transform;
 		bowler.ReturnBackRightPosition = Obj("ReturnBackRight", new Vector3(2, 0, -6), null).transform;
 		bowler.FastBowlerPos = Obj("FastBowlerPos", new Vector3(-0.8f, 0, -1), null).transform;

@@ -1,8 +1,9 @@
 using UnityEngine;
 
 /// <summary>
-/// A fielder. The one nearest the ball chases it; a ball he reaches before it lands is a catch,
-/// otherwise he throws it back to the keeper, at the stumps when the batsmen are running.
+/// A fielder. The one nearest the ball chases it, or the bowler when none is sent; a ball he
+/// reaches before it lands is a catch, otherwise he throws it back to the keeper, at the stumps
+/// when the batsmen are running.
 /// </summary>
 public class Fielder : MonoBehaviour
 {
@@ -10,6 +11,8 @@ public class Fielder : MonoBehaviour
 	public static bool MoveBowlerTowardBall;
 
 	public FIELDER_STATES currentState;
+	// The bowler's fielder self, who goes after a ball that no fielder is sent to.
+	public bool isBowler;
 	public float runSpeed = 9f;
 	public float reach = 2f;
 
@@ -20,10 +23,12 @@ public class Fielder : MonoBehaviour
 
 	void FixedUpdate()
 	{
+		if(isBowler && MoveBowlerTowardBall)
+			currentState = FIELDER_STATES.MOVE_TOWARDS_BALL;
 		if(currentState != FIELDER_STATES.MOVE_TOWARDS_BALL || GameStates.currentState != GAME_STATE.INGAME)
 			return;
 		BallScript ball = BallScript.SharedInstance;
-		if(!fieldingActivated || ball.isBallAtWicketKeeper || ball.isBallThrownAtWeeketKeeper || ball.isHitToBoundaryLine)
+		if(!(fieldingActivated || isBowler && MoveBowlerTowardBall) || ball.isBallAtWicketKeeper || ball.isBallThrownAtWeeketKeeper || ball.isHitToBoundaryLine)
 		{
 			currentState = FIELDER_STATES.IDLE;
 			return;
@@ -38,6 +43,7 @@ public class Fielder : MonoBehaviour
 	void collectBall(BallScript ball)
 	{
 		fieldingActivated = false;
+		MoveBowlerTowardBall = false;
 		ball.setBallVelocitToZero();
 		ball.GetComponent<Rigidbody>().isKinematic = true;
 		if(ball.isHitToBat && !ball.isBallGrounded)
