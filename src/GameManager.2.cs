@@ -56,6 +56,7 @@ public partial class GameManager : MonoBehaviour
 						nextAfterwinHome = GAME_STATE.GROUP_POINTS_TABLE;
 						
 						GameStates.SetCurrent_State_TO(GAME_STATE.LOADING);
+						Application.LoadLevel("MainMenu");
 					}
 					else
 						if(playerTournamentWinCount >= 2 && playerTournamentRoundIndex == 2)
@@ -123,6 +124,7 @@ public partial class GameManager : MonoBehaviour
 						nextAfterwinHome = GAME_STATE.GROUP_POINTS_TABLE;									
 						
 						GameStates.SetCurrent_State_TO(GAME_STATE.LOADING);
+						Application.LoadLevel("MainMenu");
 					}
 					else
 						if(playerTournamentWinCount >= 2 && playerTournamentRoundIndex == 2)

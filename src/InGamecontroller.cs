@@ -129,6 +129,15 @@ public class InGamecontroller : MonoBehaviour
 	}
 
 	/// <summary>
+	/// Leaving the match (the quiz's home button) also ends the wait for the innings-end screen.
+	/// </summary>
+	void OnDestroy()
+	{
+		if(GameManager.SharedInstance != null)
+			GameManager.SharedInstance.StopCoroutine("gotoNextScreenafterQuestionPopup");
+	}
+
+	/// <summary>
 	/// The challenge's target, shown until continueOnTargetScreen starts the chase.
 	/// </summary>
 	void OnGUI()

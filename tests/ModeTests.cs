@@ -296,4 +296,18 @@ public class ModeTests : GameTest
 		Assert.True(Unlocked(4));
 		Assert.False(Unlocked(5) || Unlocked(3));
 	}
+
+	[Fact]
+	public void QuestionHomeFromAGroupMatchGoesOnToThePointsTable()
+	{
+		LaunchWith(1000);
+		Do("click tournament", "click india", "click playtournamentteamselect", "click playtournamentstartscreen", "wait 5");
+		Do("click 0", "click 1", "click playbatsmanselection", "wait 2");
+		Match.NoOfOversDone = Match.TotalOversToPlay;
+		Match.exitGroundFinish();
+		Do("wait 0.5", "click questionhome", "wait 3");
+		Assert.Equal("MainMenu", Application.loadedLevelName);
+		Assert.Equal(GAME_STATE.GROUP_POINTS_TABLE, State);
+		Assert.Equal(1, Manager.playerTournamentRoundIndex);
+	}
 }
