@@ -654,7 +654,7 @@ public partial class GameManager: MonoBehaviour
         }
         gui.DrawTexture(600f, 45f, 156f, 19f, IMAGE_TYPE.TEX_TOTAL_COINS);
         gui.DrawTexture(750f, 28f, 65f, 50f, IMAGE_TYPE.TEX_COINS);
-        gui.Label(820f, 36f, 125f, 75f, string.Empty + PlayerPrefs.GetInt("TotalCoinsEarned"), 20, Color.black);
+        gui.Label(820f, 36f, 125f, 75f, string.Empty + goldcount, 20, Color.black);
         // At most one pop-up is shown per frame. Each branch clears the other flags first, and
         // earlier branches win: confirmation, then success, then insufficient coins, then not
         // successful. Reordering these blocks changes which pop-up survives when two flags are set

@@ -85,6 +85,8 @@ public class MenuTests : GameTest
 		Do("click shop", "tap 500 190", "tap 600 380");
 		Assert.Contains("Insufficient Coins", GUI.FrameLabels);
 		Assert.Contains("( 1500 Coins )", GUI.FrameLabels);
+		// The balance shown is the one purchases take from.
+		Assert.Contains("100", GUI.FrameLabels);
 		Assert.Equal(100, Manager.goldcount);
 		PlayerPrefs.SetInt("goldcount", 2000);
 		Launch();
