@@ -1,5 +1,4 @@
 using UnityEngine;
-using System.Collections;
 
 /// <summary>
 /// The wicket keeper: gets ready as the batsman takes his stance, appeals for a bowled ball, and
@@ -14,6 +13,7 @@ public class WicketKeeper : MonoBehaviour
 	public WICKET_KEEPER_STATES currentState;
 	public bool runFlag;
 	public bool stumpRightSide;
+	private float stumpingTime;
 
 	public static WicketKeeper SharedInstance
 	{
@@ -27,24 +27,27 @@ public class WicketKeeper : MonoBehaviour
 		}
 	}
 
+	/// <summary>
+	/// Standing and appealing need no work each frame, so they have no state method.
+	/// </summary>
 	public void setCurrentStateTo(WICKET_KEEPER_STATES state)
 	{
 		currentState = state;
 		switch(state)
 		{
 		case WICKET_KEEPER_STATES.IDLE:
-			_currentState = new CurrentState(idle);
+			_currentState = null;
 			runFlag = false;
 			break;
 		case WICKET_KEEPER_STATES.GET_READY:
 			_currentState = new CurrentState(getReady);
 			break;
 		case WICKET_KEEPER_STATES.APPEAL:
-			_currentState = new CurrentState(appeal);
+			_currentState = null;
 			break;
 		case WICKET_KEEPER_STATES.STUMPING:
 			_currentState = new CurrentState(stumping);
-			StartCoroutine(stumpingDecision());
+			stumpingTime = Time.time;
 			break;
 		}
 	}
@@ -53,10 +56,6 @@ public class WicketKeeper : MonoBehaviour
 	{
 		if(_currentState != null && GameStates.currentState == GAME_STATE.INGAME)
 			_currentState();
-	}
-
-	public void idle()
-	{
 	}
 
 	/// <summary>
@@ -68,17 +67,13 @@ public class WicketKeeper : MonoBehaviour
 			setCurrentStateTo(WICKET_KEEPER_STATES.STUMPING);
 	}
 
-	public void appeal()
-	{
-	}
-
+	/// <summary>
+	/// The stumps are broken half a second after the ball is taken, and the umpire gives him out.
+	/// </summary>
 	public void stumping()
 	{
-	}
-
-	IEnumerator stumpingDecision()
-	{
-		yield return new WaitForSeconds(0.5f);
+		if(Time.time - stumpingTime < 0.5f)
+			return;
 		BatsmanScript.SharedInstance.BatsmanObject.outStatus = "Run out";
 		Umpire.SharedInstance.setUmpireDecisionTo(UMPIRE_DECISION.OUT);
 		setCurrentStateTo(WICKET_KEEPER_STATES.APPEAL);
