@@ -262,4 +262,37 @@ public class MatchTests : GameTest
 		Do("wait 0.1");
 		Assert.Equal(BATSMAN_STATES.STRAIGHT_DRIVE, Batsman.currentState);
 	}
+
+	// A ball the player bowled, played, and then by a fielder, at the given height.
+	void Field(float height)
+	{
+		BowlBall();
+		Until(() => BallScript.SharedInstance.useTranslate == 1, 5);
+		Until(() => BallScript.SharedInstance.useTranslate == -1, 5);
+		BallScript ball = BallScript.SharedInstance;
+		ball.isHitToBat = true;
+		WicketKeeper.SharedInstance.runFlag = true;
+		ball.isBallGrounded = height < 1;
+		ball.transform.position = Match.fielders[0].position + new Vector3(1, height, 0);
+		ball.GetComponent<Rigidbody>().velocity = Vector3.zero;
+		Fielder.fieldingActivated = true;
+	}
+
+	[Fact]
+	public void AFielderCatchesInTheAirAndRunsOutABatsmanShortOfHisCrease()
+	{
+		LaunchWith(100);
+		StartMatch("tap 480 430");
+		Player_Details striker = Batsman.BatsmanObject;
+		Field(2.5f);
+		Until(() => Match.WicketCount == 1, 10);
+		Assert.Equal("Caught", striker.outStatus);
+
+		Until(() => Match.currentState == INGAME_STATES.SET_GAMEPLAY, 30);
+		striker = Batsman.BatsmanObject;
+		Field(0.1f);
+		Batsman.setCurrentStateTo(BATSMAN_STATES.RUN);
+		Until(() => Match.WicketCount == 2, 10);
+		Assert.Equal("Run out", striker.outStatus);
+	}
 }
