@@ -295,4 +295,33 @@ public class MatchTests : GameTest
 		Until(() => Match.WicketCount == 2, 10);
 		Assert.Equal("Run out", striker.outStatus);
 	}
+
+	// Balls faced until one is hit; the shot's power and lift as the ball leaves the bat.
+	float[] HitWith(string swipe)
+	{
+		for (int ball = 0; ball < 8 && !BallScript.SharedInstance.isHitToBat; ball++)
+		{
+			FaceBall(swipe);
+			Do("wait 0.6");
+		}
+		Assert.True(BallScript.SharedInstance.isHitToBat);
+		return new[] { BallScript.SharedInstance.shotPowerPercent, Batsman.shotDirection.y };
+	}
+
+	[Fact]
+	public void TheSpringBatAndTheVampireBatsmanDriveTheShotAsTheySay()
+	{
+		LaunchWith(100);
+		StartMatch("tap 480 370");
+		Match.use_Power_SpringBat = true;
+		// Power 45 and the bat's face fixed 22 degrees up.
+		float[] shot = HitWith("swipe 480 500 300 300");
+		Assert.Equal(45, shot[0]);
+		Assert.InRange(shot[1], 0.37f, 0.38f);
+
+		Until(() => Match.currentState == INGAME_STATES.SET_GAMEPLAY, 30);
+		Match.use_Power_SpringBat = false;
+		Match.use_Power_VampireBatsMan = true;
+		Assert.Equal(65, HitWith("swipe 480 500 300 300")[0]);
+	}
 }
