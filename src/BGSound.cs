@@ -8,10 +8,6 @@ public class BGSound : MonoBehaviour
 	private static BGSound _instance = null;
 	private AudioSource source;
 
-	/// <summary>
-	/// With no BGSound in the scene one is added to the GameManager's object, which lasts across
-	/// scene loads.
-	/// </summary>
 	public static BGSound SharedInstance
 	{
 		get
@@ -19,8 +15,6 @@ public class BGSound : MonoBehaviour
 			if (_instance == null)
 			{
 				_instance = FindObjectOfType(typeof(BGSound)) as BGSound;
-				if (_instance == null && GameManager.SharedInstance != null)
-					_instance = GameManager.SharedInstance.gameObject.AddComponent<BGSound>();
 			}
 
 			return _instance;

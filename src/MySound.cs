@@ -15,10 +15,6 @@ public class MySound : MonoBehaviour
 	private static List<AudioSource> sources = new List<AudioSource>();
 	private List<AudioSource> pausedSources = new List<AudioSource>();
 
-	/// <summary>
-	/// With no MySound in the scene one is added to the GameManager's object, which lasts across
-	/// scene loads.
-	/// </summary>
 	public static MySound SharedInstance
 	{
 		get
@@ -26,8 +22,6 @@ public class MySound : MonoBehaviour
 			if (_instance == null)
 			{
 				_instance = FindObjectOfType(typeof(MySound)) as MySound;
-				if (_instance == null && GameManager.SharedInstance != null)
-					_instance = GameManager.SharedInstance.gameObject.AddComponent<MySound>();
 			}
 
 			return _instance;

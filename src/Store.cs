@@ -24,10 +24,6 @@ public class Store : MonoBehaviour
 {
 	private static Store _instance = null;
 
-	/// <summary>
-	/// With no Store in the scene one is added to the GameManager's object, so the menus and the
-	/// match both find it.
-	/// </summary>
 	public static Store SharedInstance
 	{
 		get
@@ -35,8 +31,6 @@ public class Store : MonoBehaviour
 			if (_instance == null)
 			{
 				_instance = FindObjectOfType(typeof(Store)) as Store;
-				if (_instance == null && GameManager.SharedInstance != null)
-					_instance = GameManager.SharedInstance.gameObject.AddComponent<Store>();
 			}
 
 			return _instance;
