@@ -28,9 +28,11 @@ public class Host
 		Output = output;
 	}
 
-	public void Start(string prefsPath)
+	// Tests keep the engine's fixed seed; the start seeds afresh, as Unity does on each launch.
+	public void Start(string prefsPath, int seed = 0)
 	{
 		Engine.Reset();
+		UnityEngine.Random.InitState(seed);
 		FreshStatics();
 		if (prefsPath != null)
 			PlayerPrefs.FilePath = prefsPath;

@@ -10,7 +10,7 @@ public static class Program
 			if (args[i] == "--prefs")
 				prefs = args[i + 1];
 		Host host = new Host(Console.Out);
-		host.Start(prefs);
+		host.Start(prefs, Environment.TickCount);
 		string line;
 		while (!host.Quit && (line = Console.ReadLine()) != null)
 			host.Command(line);

@@ -22,6 +22,9 @@ public static class Scenes
 	}
 
 	static readonly string[] teams = { "india", "pakistan", "southafrica", "westindies", "australia", "england", "newzealand", "srilanka" };
+	// playteamselection swaps indexes 1 and 4, so on the quick-play strip the card named pakistan
+	// gives AUSTRALIA and the one named australia gives PAKISTAN; each card shows the team it gives.
+	static readonly string[] quickPlayCards = { "INDIA", "AUSTRALIA", "SOUTH AFRICA", "WEST INDIES", "PAKISTAN", "ENGLAND", "NEW ZEALAND", "SRI LANKA" };
 
 	static void MainMenu()
 	{
@@ -51,8 +54,8 @@ public static class Scenes
 		Label("playermoneytext", menu.transform.GetChild(14));
 		Panel("SplashScreen", canvas, -1);
 		Panel("SelectOverScreen", canvas, -1, "twoovers", "fiveovers", "tenovers", "twentyovers", "backbtn");
-		TeamScreen("SelectTeamScreen", canvas, "nextplayerteam", "previousplayerteam", "playteamselection", "backbtn");
-		TeamScreen("SelectTournamentTeamScreen", canvas, "nextplayerteam", "previousplayerteam", "playtournamentteamselect", "backtournament");
+		TeamScreen("SelectTeamScreen", canvas, quickPlayCards, "nextplayerteam", "previousplayerteam", "playteamselection", "backbtn");
+		TeamScreen("SelectTournamentTeamScreen", canvas, null, "nextplayerteam", "previousplayerteam", "playtournamentteamselect", "backtournament");
 		Panel("SelectOpponentScreen", canvas, 6, "nextteam", "previousteam", "playopponentselection", "backbtn");
 		Panel("SettingScreen", canvas, 3, "sound", "music", "tutorial", "backsettings");
 		Panel("HelpScreen", canvas, -1);
@@ -65,8 +68,10 @@ public static class Scenes
 		GameObject spin = Panel("SpinWheelScreen", canvas, 8, "okbtn", "okay", "backspeenwheel").transform.GetChild(4).gameObject;
 		spin.name = "spin";
 		spin.AddComponent<Button>();
-		// Levels 1..25 are children 5..29; child 30 is the challenge popup, its Play button child 3.
+		// Levels 1..25 are children 5..29; child 30 is the challenge popup, its Play button child 3,
+		// hidden until a level that is open is chosen.
 		Transform challenges = Panel("ChallengeLevelScreen", canvas, 30, "closebtn", "backchallengeselection").transform;
+		challenges.GetChild(30).localScale = Vector3.zero;
 		string[] levels = new string[25];
 		for (int i = 0; i < 25; i++)
 			levels[i] = "level" + (i + 1);
@@ -86,9 +91,11 @@ public static class Scenes
 		Prefab("battingTutorialObj", 5, null, "nexttutorialbutton");
 		Prefab("bowlingtutorialObj", 5, null, "nextbowlingtutbutton");
 		GameObject youwin = Prefab("youwin", 14, null, "winhome", "replay", "retry", "mainmenu", "overmenu", "btnnext",
-			"closebtnwin", "playchallengewin", "questionhome", "challengehome");
-		// The challenge result popup (child 10) has its retry button at child 3.
-		Named(youwin.transform.GetChild(0).GetChild(10), 3, "btnretri");
+			"closebtnwin", "questionhome", "challengehome");
+		// A lost challenge shows child 11 with the paid retry; it opens the challenge popup, child
+		// 10, whose Play button is child 3.
+		Named(youwin.transform.GetChild(0).GetChild(11), 0, "btnretri");
+		Named(youwin.transform.GetChild(0).GetChild(10), 3, "playchallengewin");
 	}
 
 	static GameObject Prefab(string name, int lastIndex, string[] rows, params string[] buttons)
@@ -108,13 +115,17 @@ public static class Scenes
 	}
 
 	// Team screens: the cards, named as the team buttons, are the children of child 6; each card's
-	// child 0 is its black layer.
-	static void TeamScreen(string name, Transform canvas, params string[] buttons)
+	// child 0 is its black layer. Labelled cards carry the team they show as their text.
+	static void TeamScreen(string name, Transform canvas, string[] labels, params string[] buttons)
 	{
 		GameObject screen = Panel(name, canvas, 20, buttons);
 		Transform cards = screen.transform.GetChild(6);
-		foreach (string team in teams)
-			Button(team, cards);
+		for (int i = 0; i < teams.Length; i++)
+		{
+			GameObject card = Button(teams[i], cards);
+			if (labels != null)
+				card.AddComponent<Text>().text = labels[i];
+		}
 	}
 
 	internal static GameObject Child(string name, Transform parent, bool placeholder = false)

@@ -547,9 +547,9 @@ public partial class GameManager : MonoBehaviour
 					}										
 				} else if (GameStates.currentState == GAME_STATE.SETTINGS) {
 					GameStates.SetCurrent_State_TO (GAME_STATE.MAIN_MENU);
-				} else if (GameStates.currentState == GAME_STATE.CREDITS) {
+				} else if (GameStates.currentState == GAME_STATE.ABOUT_US) {
 					GameStates.SetCurrent_State_TO (GAME_STATE.MAIN_MENU);
-				} else if (GameStates.currentState == GAME_STATE.SHOP) {
+				} else if (GameStates.currentState == GAME_STATE.STORE) {
 					GameStates.SetCurrent_State_TO (GAME_STATE.MAIN_MENU);
 				} else if (GameStates.currentState == GAME_STATE.HELP) {
 					GameStates.SetCurrent_State_TO (GAME_STATE.SETTINGS);

@@ -134,6 +134,7 @@ public partial class GameManager : MonoBehaviour
 						
 						nextAfterwinHome = GAME_STATE.TOUR_TEAMS_MATCH;												
 						GameStates.SetCurrent_State_TO(GAME_STATE.LOADING);
+						Application.LoadLevel("MainMenu");
 					}
 					else
 						if(isPlayerTeamWin && playerTournamentRoundIndex == 3)	//Player Team wins tournament

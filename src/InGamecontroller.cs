@@ -114,6 +114,10 @@ public class InGamecontroller : MonoBehaviour
 		TargetRuns = GameManager.SharedInstance.isChallengeMode ? PlayerPrefs.GetInt("TargetRuns") : 0;
 		setPowerUps();
 		setCurrentInGameStateTo(INGAME_STATES.SHOW_ENTIRE_GROUND_VIEW);
+		// A match entered straight from the mode screen, or replayed from the result, still opens
+		// with the pair selection.
+		if(GameStates.currentState == GAME_STATE.INGAME || GameStates.currentState == GAME_STATE.GAME_DECISION)
+			GameStates.SetCurrent_State_TO(GAME_STATE.LOADING);
 		if(GameManager.SharedInstance.isChallengeMode)
 		{
 			// The challenge first shows its target; continueOnTargetScreen starts the chase.
@@ -121,9 +125,6 @@ public class InGamecontroller : MonoBehaviour
 		}
 		else
 		{
-			// A match entered straight from the mode screen still opens with the pair selection.
-			if(GameStates.currentState == GAME_STATE.INGAME)
-				GameStates.SetCurrent_State_TO(GAME_STATE.LOADING);
 			GameManager.SharedInstance.setGameStateAfter(GAME_STATE.START_BATSMAN_SELECT_SCREEN, 4);
 		}
 	}

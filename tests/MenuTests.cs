@@ -47,6 +47,28 @@ public class MenuTests : GameTest
 		Assert.NotEqual(5, PlayerPrefs.GetInt("opponentTeamIndex"));
 	}
 
+	// The highlighted card shows the team that plays, whether picked or reached by the arrows.
+	[Fact]
+	public void EachQuickPlayCardPlaysTheTeamItShows()
+	{
+		foreach (string pick in new[] { "click nextplayerteam", "click pakistan", "click australia" })
+		{
+			Launch();
+			Do("click quickplay", "click twoovers", pick, "screen");
+			Transform cards = Manager.Selectteam.transform.GetChild(6);
+			Transform shown = null;
+			// From India on a first run the arrow slides the next card to the middle (x 10.37); a
+			// picked card loses its black layer.
+			for (int i = 0; i < cards.childCount; i++)
+				if (pick == "click nextplayerteam" ? Mathf.Abs(cards.GetChild(i).localPosition.x - 10.37f) < 1 : cards.GetChild(i).GetChild(0).localScale == Vector3.zero)
+					shown = cards.GetChild(i);
+			string label = shown.GetComponent<Text>().text;
+			Assert.Contains("text " + shown.name + ": " + label, output.ToString());
+			Do("click playteamselection");
+			Assert.Equal(label, Manager.Teams_lowerCase[PlayerPrefs.GetInt("playerTeamIndex")]);
+		}
+	}
+
 	[Fact]
 	public void SettingsAreSavedAcrossARestart()
 	{
@@ -75,6 +97,11 @@ public class MenuTests : GameTest
 		Do("click credit");
 		Assert.Equal(GAME_STATE.ABOUT_US, State);
 		Do("tap 100 600");
+		Assert.Equal(GAME_STATE.MAIN_MENU, State);
+		// The back key leaves the about and store screens too.
+		Do("click credit", "key escape");
+		Assert.Equal(GAME_STATE.MAIN_MENU, State);
+		Do("click shop", "key escape");
 		Assert.Equal(GAME_STATE.MAIN_MENU, State);
 	}
 

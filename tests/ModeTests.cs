@@ -94,8 +94,9 @@ public class ModeTests : GameTest
 	{
 		LaunchWith(100);
 		Do("click challenges", "click level2");
+		// A locked level opens no popup, so there is no Play to press.
 		Transform card = Manager.challengelevelscreen.transform.GetChild(30);
-		Assert.NotEqual("Challenge 2", card.GetChild(2).GetComponent<Text>().text);
+		Assert.Equal(Vector3.zero, card.localScale);
 		Do("click level1");
 		Assert.Equal("Challenge 1", card.GetChild(2).GetComponent<Text>().text);
 		Assert.Equal("Play 10", card.GetChild(3).GetChild(1).GetComponent<Text>().text);
@@ -119,9 +120,14 @@ public class ModeTests : GameTest
 		Assert.False(Manager.isPlayerTeamWin);
 		Assert.Equal(Vector3.one, Manager.youwin.transform.GetChild(11).localScale);
 		Assert.Equal(new[] { 170, 1 }, new[] { Manager.goldcount, PlayerPrefs.GetInt("challegenumber") });
-		Do("click retry", "wait 3");
+		// The paid retry charges the level again and its popup's Play starts the chase over.
+		Do("click btnretri");
+		Assert.Equal(150, Manager.goldcount);
+		Do("click playchallengewin", "wait 3");
 		Assert.Equal(INGAME_STATES.TARGET_SCREEN, Match.currentState);
 		Assert.Equal(PlayerPrefs.GetInt("TargetRuns"), Match.TargetRuns);
+		Do("click continuechallenge", "wait 0.5", "click playbatsmanselection");
+		Until(() => State == GAME_STATE.INGAME && Match.currentState == INGAME_STATES.SET_GAMEPLAY, 5);
 	}
 
 	// The stand-in's ground slows the rolling ball before it reaches the stumps, so the test
@@ -204,6 +210,36 @@ public class ModeTests : GameTest
 		Do("click mainmenu", "wait 3.1", "click leaderboardbutton");
 		Assert.Equal(GAME_STATE.LEADERBOARD, State);
 		Assert.Contains("[leaderboard] leaderboard would show here; submitted score 250", output.ToString());
+	}
+
+	[Fact]
+	public void ReplayFromTheResultStartsANewMatch()
+	{
+		LaunchWith(100);
+		StartMatch("tap 480 370");
+		Match.NoOfOversDone = Match.TotalOversToPlay;
+		Match.exitGroundFinish();
+		Do("wait 3", "click replay", "wait 5");
+		Assert.Equal(GAME_STATE.START_BATSMAN_SELECT_SCREEN, State);
+		Do("click playbatsmanselection");
+		Until(() => State == GAME_STATE.INGAME && Match.currentState == INGAME_STATES.SET_GAMEPLAY, 5);
+	}
+
+	[Fact]
+	public void ChallengeHomeAfterTheLastGroupWinLoadsTheSemifinalScreen()
+	{
+		PlayerPrefs.FilePath = prefs;
+		foreach (string key in new[] { "moneydeducted", "ShowTournamentTeamSelectScreen" })
+			PlayerPrefs.SetInt(key, 1);
+		PlayerPrefs.SetInt("playerTournamentRoundIndex", 2);
+		PlayerPrefs.SetInt("playerTournamentWinCount", 2);
+		LaunchWith(100);
+		Do("click tournament", "click playtournamentstartscreen", "wait 5");
+		PlayMatch(true);
+		Do("click challengehome", "wait 3");
+		Assert.Equal("MainMenu", Application.loadedLevelName);
+		Assert.Equal(GAME_STATE.TOUR_TEAMS_MATCH, State);
+		Assert.Equal(3, Manager.playerTournamentRoundIndex);
 	}
 
 	[Fact]
