@@ -120,10 +120,8 @@ public class BatsmanScript : MonoBehaviour
 	
 	public void setBatsManDetailsObject()
 	{
-		isBatsManOut = false;
-
 		// The runner is taken from the team only the first time. Later entries replace only the
-		// striker, so the partner at the other end stays.
+		// striker who is out, so the partner at the other end stays.
 		if(BatsmanObject == null){
 			if(InGamecontroller.SharedInstance.isPlayerBatting){
 					BatsmanObject = GameManager.SharedInstance.PlayerTeam[GameManager.SharedInstance.BatsManIndex];
@@ -133,13 +131,14 @@ public class BatsmanScript : MonoBehaviour
 					BatsmanObject = GameManager.SharedInstance.OpponentTeam[GameManager.SharedInstance.BatsManIndex];	
 					RunnerObject = GameManager.SharedInstance.OpponentTeam[GameManager.SharedInstance.RunnerIndex];
 				}
-		} else {
+		} else if(isBatsManOut) {
 			if(InGamecontroller.SharedInstance.isPlayerBatting){
 					BatsmanObject = GameManager.SharedInstance.PlayerTeam[GameManager.SharedInstance.BatsManIndex];
 				} else { 
 					BatsmanObject = GameManager.SharedInstance.OpponentTeam[GameManager.SharedInstance.BatsManIndex];
 				}
 		}
+		isBatsManOut = false;
 		setOutStatus();
 		setBatsManType(BatsmanObject.batsManType);
 		// A strike change left over from the last ball is applied to the new pair. That way the

@@ -115,6 +115,22 @@ public class MatchTests : GameTest
 		Umpire.SharedInstance.setUmpireDecisionTo(decision);
 	}
 
+	[Fact]
+	public void AfterAWicketOnAnOversLastBallThePartnerFacesTheNextOver()
+	{
+		LaunchWith(100);
+		StartMatch("tap 480 370");
+		Player_Details partner = Batsman.RunnerObject;
+		for (int i = 0; i < 5; i++)
+			BowlerFaced(UMPIRE_DECISION.NODDING);
+		BowlerFaced(UMPIRE_DECISION.OUT);
+		Until(() => State == GAME_STATE.BATSMAN_SELECT_SCREEN, 10);
+		Do("wait 0.1", "click 5", "click playbatsmanselection");
+		Until(() => Match.currentState == INGAME_STATES.SET_GAMEPLAY, 20);
+		Assert.Same(partner, Batsman.BatsmanObject);
+		Assert.Same(Manager.PlayerTeam[5], Batsman.RunnerObject);
+	}
+
 	// The umpire's call for a ball just bowled, then the next ball.
 	void Call(UMPIRE_DECISION decision)
 	{
