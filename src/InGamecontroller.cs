@@ -84,6 +84,8 @@ public class InGamecontroller : MonoBehaviour
 
 	private float stateTime;
 	private int runsAtStartOfBall;
+	// Wickets on consecutive balls of the over, for the hat-trick checks.
+	private int wicketsInARow;
 	private bool ballDone;
 	private bool startBatsman = true;
 	private float ballAtKeeperTime = -1;
@@ -226,6 +228,10 @@ public class InGamecontroller : MonoBehaviour
 	/// </summary>
 	public void UpdateState()
 	{
+		// The power-ups the player owns are armed again for each ball, while the bowler opens
+		// the window for them.
+		if(isSelectPowerUp)
+			setPowerUps();
 		BallIndicatorScript.SharedInstance.DisplayIndicator();
 		Banners.SharedInstance.BannersGUI();
 		gui.DrawTexture(10, 10, 300, 60, IMAGE_TYPE.TEX_HUD_SCORE_BOARD);
@@ -391,15 +397,19 @@ public class InGamecontroller : MonoBehaviour
 			bowler.Wickets++;
 			THE_DESOLATOR_overWicketCount++;
 			THE_WRECKING_BALL_overWicketCount++;
+			wicketsInARow++;
 			checkBowlingAchievements();
 		}
 		if(lastDecision != UMPIRE_DECISION.WIDE && lastDecision != UMPIRE_DECISION.NO_BALL)
 		{
+			if(lastDecision != UMPIRE_DECISION.OUT)
+				wicketsInARow = 0;
 			goodBallCnt++;
 			bowler.goodBallsThrown++;
 			if(goodBallCnt >= 6)
 			{
 				goodBallCnt = 0;
+				wicketsInARow = 0;
 				NoOfOversDone++;
 				bowler.OverCount++;
 				bowler.goodBallsThrown = 0;
@@ -574,6 +584,10 @@ public class InGamecontroller : MonoBehaviour
 			unlockAchievement(13);
 		if(THE_WRECKING_BALL_overWicketCount >= 4)
 			unlockAchievement(16);
+		if(Check_BATSMEN_DILEMMA && wicketsInARow >= 3)
+			unlockAchievement(14);
+		if(Check_BATSMEN_NIGHTMARE && wicketsInARow >= 6)
+			unlockAchievement(15);
 	}
 	#endregion
 

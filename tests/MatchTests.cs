@@ -32,9 +32,10 @@ public class MatchTests : GameTest
 		LaunchWith(100);
 		StartMatch("tap 480 370");
 		Assert.True(Match.isPlayerBatting);
+		// A push down the pitch, which leaves time for a run.
 		for (int ball = 0; ball < 6 && !BallScript.SharedInstance.isHitToBat; ball++)
 		{
-			FaceBall("swipe 480 500 300 300");
+			FaceBall("swipe 480 300 480 500");
 			Do("wait 0.6");
 		}
 		Assert.True(BallScript.SharedInstance.isHitToBat);
@@ -50,7 +51,7 @@ public class MatchTests : GameTest
 		// Run again, then cancel: he turns back and the second run does not count.
 		Do("click run", "wait 0.3", "click run");
 		Until(() => Batsman.insideCrease, 5);
-		Assert.Equal(runs + 1, Match.CurrentMatchRuns);
+		Assert.Equal(1, Batsman.RunningRuns);
 	}
 
 	[Fact]
@@ -216,11 +217,14 @@ public class MatchTests : GameTest
 	}
 
 	// A ball bowled by the player that, off the pitch, is sent from the given point at the given
-	// velocity; returns the runs it scored once the next ball is ready.
-	int Deliver(Vector3 from, Vector3 velocity)
+	// velocity, with the umpire power-ups set once it is bowled; returns the runs it scored once
+	// the next ball is ready.
+	int Deliver(Vector3 from, Vector3 velocity, bool ballMadUmpire = false, bool batMadUmpire = false)
 	{
 		int runs = Match.CurrentMatchRuns;
 		BowlBall();
+		Match.use_Power_BallMadUmpire = ballMadUmpire;
+		Match.use_Power_BatMadUmpire = batMadUmpire;
 		Until(() => BallScript.SharedInstance.useTranslate == 1, 5);
 		Until(() => BallScript.SharedInstance.useTranslate == -1, 5);
 		BallScript.SharedInstance.transform.position = from;
@@ -240,17 +244,13 @@ public class MatchTests : GameTest
 		// A ball on the rope in the air is a six; the ball-mad umpire gives only four.
 		Assert.Equal(6, Deliver(nearRope, ropeward));
 		Assert.Equal(UMPIRE_DECISION.SIX, Umpire.SharedInstance.currentDecision);
-		Match.use_Power_BallMadUmpire = true;
-		Assert.Equal(4, Deliver(nearRope, ropeward));
-		Match.use_Power_BallMadUmpire = false;
+		Assert.Equal(4, Deliver(nearRope, ropeward, true));
 
 		// Bowled: out; the bat-mad umpire calls it a no-ball and the next ball is a free hit,
 		// where the stumps only get a nod.
 		Player_Details striker = Batsman.BatsmanObject;
-		Match.use_Power_BatMadUmpire = true;
-		Assert.Equal(1, Deliver(atStumps, stumpsward));
+		Assert.Equal(1, Deliver(atStumps, stumpsward, false, true));
 		Assert.Equal(UMPIRE_DECISION.NO_BALL, Umpire.SharedInstance.currentDecision);
-		Match.use_Power_BatMadUmpire = false;
 		Assert.Equal(0, Deliver(atStumps, stumpsward));
 		Assert.Equal(UMPIRE_DECISION.NODDING, Umpire.SharedInstance.currentDecision);
 		Deliver(atStumps, stumpsward);
@@ -324,20 +324,30 @@ public class MatchTests : GameTest
 		return new[] { BallScript.SharedInstance.shotPowerPercent, Batsman.shotDirection.y };
 	}
 
+	// Bought power-ups drive the shot on every ball: the spring bat power 45 with the bat's face
+	// fixed 22 degrees up, the vampire batsman power 65.
 	[Fact]
-	public void TheSpringBatAndTheVampireBatsmanDriveTheShotAsTheySay()
+	public void TheSpringBatAndTheVampireBatsmanDriveEveryShotAsTheySay()
 	{
 		LaunchWith(100);
+		PlayerPrefs.SetInt(Manager.StoreProducts[(int)STORE.SPRING_BAT], 1);
 		StartMatch("tap 480 370");
-		Match.use_Power_SpringBat = true;
-		// Power 45 and the bat's face fixed 22 degrees up.
 		float[] shot = HitWith("swipe 480 500 300 300");
 		Assert.Equal(45, shot[0]);
 		Assert.InRange(shot[1], 0.37f, 0.38f);
 
-		Until(() => Match.currentState == INGAME_STATES.SET_GAMEPLAY, 30);
-		Match.use_Power_SpringBat = false;
-		Match.use_Power_VampireBatsMan = true;
+		Launch();
+		PlayerPrefs.SetInt(Manager.StoreProducts[(int)STORE.SPRING_BAT], 0);
+		PlayerPrefs.SetInt(Manager.StoreProducts[(int)STORE.VAMPIRE_BATSMAN], 1);
+		StartMatch("tap 480 370");
+		// The first ball slows to a stop short of the batsman, which uses the power up; the next
+		// ball has it again.
+		Do("tap 480 300");
+		Until(() => BallScript.SharedInstance.useTranslate == 1, 10);
+		Until(() => BallScript.SharedInstance.useTranslate == -1, 5);
+		BallScript.SharedInstance.transform.position = new Vector3(0, 0.1f, 15);
+		BallScript.SharedInstance.GetComponent<Rigidbody>().velocity = new Vector3(0, 0, 0.15f);
+		Until(() => !Match.use_Power_VampireBatsMan, 2);
 		Assert.Equal(65, HitWith("swipe 480 500 300 300")[0]);
 	}
 }

@@ -130,10 +130,8 @@ public class ModeTests : GameTest
 		Until(() => State == GAME_STATE.INGAME && Match.currentState == INGAME_STATES.SET_GAMEPLAY, 5);
 	}
 
-	// The stand-in's ground slows the rolling ball before it reaches the stumps, so the test
-	// checks the fire ball's line at the stumps rather than the wicket.
 	[Fact]
-	public void BoughtFireBallIsBowledAtTheStumps()
+	public void BoughtFireBallTakesTheStumps()
 	{
 		LaunchWith(1500);
 		Do("click shop", "tap 520 110", "tap 500 190", "tap 600 380");
@@ -143,12 +141,11 @@ public class ModeTests : GameTest
 		Assert.False(Match.isPlayerBatting);
 		Assert.True(Match.use_Power_FireBall);
 		Assert.False(Match.use_Power_SpeedBall || Match.use_Power_BallMadUmpire);
+		Player_Details striker = BatsmanScript.SharedInstance.BatsmanObject;
 		BowlBall();
-		Rigidbody ball = BallScript.SharedInstance.GetComponent<Rigidbody>();
-		Until(() => BallScript.SharedInstance.transform.position.z > 12 && ball.velocity.z > 0.5f, 3);
-		Vector3 aim = GameObject.Find("FireBallHitPoint").transform.position - BallScript.SharedInstance.transform.position;
-		Assert.True(Vector3.Angle(aim, ball.velocity) < 10, ball.velocity + " " + aim);
-		Assert.False(BallScript.SharedInstance.isHitToBat);
+		Until(() => Match.WicketCount == 1, 10);
+		Assert.True(BallScript.SharedInstance.ishitToStump);
+		Assert.Equal("Bowled out", striker.outStatus);
 	}
 
 	[Fact]
@@ -247,14 +244,18 @@ public class ModeTests : GameTest
 	{
 		LaunchWith(100);
 		StartMatch("tap 480 430");
-		for (int i = 0; i < 3; i++)
-			Ball(UMPIRE_DECISION.OUT);
+		foreach (UMPIRE_DECISION call in new[] { UMPIRE_DECISION.OUT, UMPIRE_DECISION.NODDING, UMPIRE_DECISION.OUT, UMPIRE_DECISION.OUT })
+			Ball(call);
+		// Three wickets in the over, but not on consecutive balls.
 		Assert.True(Unlocked(13));
-		Assert.False(Unlocked(16));
+		Assert.False(Unlocked(14) || Unlocked(16));
 		Ball(UMPIRE_DECISION.OUT);
-		Assert.True(Unlocked(16));
+		Assert.True(Unlocked(14) && Unlocked(16));
 		Assert.Equal(4, Match.WicketCount);
-		Assert.False(Unlocked(0));
+		Assert.False(Unlocked(0) || Unlocked(15));
+		Launch();
+		Do("click achivement", "tap 420 140", "wait 0.1");
+		Assert.Contains(" HATRICK", GUI.FrameLabels);
 	}
 
 	// Plays challenge `level` (1 to 25) to a win from the level screen.

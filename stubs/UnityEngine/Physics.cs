@@ -284,8 +284,9 @@ namespace UnityEngine
 			Vector3 tangent = body.velocity - normal * vn;
 			float e = -vn > BounceThreshold ? Bounciness : 0;
 			float impulse = -vn * (1 + e);
+			// Friction acts on a bounce; a ball rolling along a surface is slowed by its drag alone.
 			float t = tangent.magnitude;
-			if (t > 0)
+			if (t > 0 && e > 0)
 				tangent = tangent * (Math.Max(0, t - Friction * impulse) / t);
 			body.velocity = tangent - normal * (vn * e);
 		}
