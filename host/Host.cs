@@ -182,11 +182,11 @@ public class Host
 	void Screen()
 	{
 		Output.WriteLine("screen " + GameStates.currentState + (Match() ? " / " + InGamecontroller.SharedInstance.currentState : ""));
-		foreach (string label in GUI.FrameLabels)
-			Output.WriteLine("  label " + label);
+		foreach (string drawn in GUI.FrameDrawn)
+			Output.WriteLine("  " + drawn);
 		foreach (Component c in UnityEngine.Object.FindObjectsOfType(typeof(Behaviour)))
-			if ((c is Text || c is Button) && Shown(c.transform))
-				Output.WriteLine(c is Text ? "  text " + c.name + ": " + ((Text)c).text.Replace("\n", " ") : "  button " + c.name);
+			if ((c is Text || c is Button || c is Image && ((Image)c).enabled) && Shown(c.transform))
+				Output.WriteLine(c is Text ? "  text " + c.name + ": " + ((Text)c).text.Replace("\n", " ") : (c is Button ? "  button " : "  image ") + c.name);
 	}
 
 	static bool Match()

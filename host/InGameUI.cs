@@ -23,10 +23,12 @@ public static class InGameUI
 		question.transform.localScale = Vector3.zero;
 		Transform holder = question.transform.GetChild(10);
 		QuestionScreenControl quiz = question.AddComponent<QuestionScreenControl>();
+		// OnQuestionButtonClick checks type 0 against the first answer, 1 the fourth, 2 the second
+		// and 3 the third, so the buttons in screen order send 0, 2, 3 and 1.
 		quiz.TeamButton = new GameObject[4];
 		for (int i = 0; i < 4; i++)
 		{
-			int answer = i;
+			int answer = new[] { 0, 2, 3, 1 }[i];
 			quiz.TeamButton[i] = Scenes.Child("answer" + i, holder, true);
 			quiz.TeamButton[i].AddComponent<Button>().onClick.AddListener(() => quiz.OnQuestionButtonClick(answer));
 		}

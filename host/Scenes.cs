@@ -92,6 +92,11 @@ public static class Scenes
 		Prefab("bowlingtutorialObj", 5, null, "nextbowlingtutbutton");
 		GameObject youwin = Prefab("youwin", 14, null, "winhome", "replay", "retry", "mainmenu", "overmenu", "btnnext",
 			"closebtnwin", "questionhome", "challengehome");
+		// The result's banners: won, lost, every challenge cleared, the tournament won.
+		string[] banners = { "winbanner", "losebanner", "allchallengesbanner", "tournamentwinbanner" };
+		int[] bannerChildren = { 2, 3, 12, 13 };
+		for (int i = 0; i < 4; i++)
+			youwin.transform.GetChild(0).GetChild(bannerChildren[i]).name = banners[i];
 		// A lost challenge shows child 11 with the paid retry; it opens the challenge popup, child
 		// 10, whose Play button is child 3.
 		Named(youwin.transform.GetChild(0).GetChild(11), 0, "btnretri");

@@ -132,15 +132,6 @@ public class InGamecontroller : MonoBehaviour
 	}
 
 	/// <summary>
-	/// Leaving the match (the quiz's home button) also ends the wait for the innings-end screen.
-	/// </summary>
-	void OnDestroy()
-	{
-		if(GameManager.SharedInstance != null)
-			GameManager.SharedInstance.StopCoroutine("gotoNextScreenafterQuestionPopup");
-	}
-
-	/// <summary>
 	/// The challenge's target, shown until continueOnTargetScreen starts the chase.
 	/// </summary>
 	void OnGUI()
@@ -474,15 +465,20 @@ public class InGamecontroller : MonoBehaviour
 		if(inningsCount == 1 && GameManager.SharedInstance.isBattingBowling)
 		{
 			setCurrentInGameStateTo(INGAME_STATES.INNING_END);
-			// The quiz comes first; gotoNextScreenafterQuestionPopup then opens the innings-end screen.
-			GameManager.SharedInstance.questionscreen.transform.localScale = Vector3.one;
-			GameManager.SharedInstance.questionscreen.GetComponent<QuestionScreenControl>().resetQuestions();
+			// gotoNextScreenafterQuestionPopup opens the innings-end screen after its wait.
 			GameManager.SharedInstance.StartCoroutine("gotoNextScreenafterQuestionPopup");
 			return;
 		}
 		MatchEnd = true;
 		setCurrentInGameStateTo(INGAME_STATES.MATCH_END);
 		GameManager gm = GameManager.SharedInstance;
+		// The quiz comes once a quick match is decided, until the result screen covers it: an
+		// answer leads to the menu, which would drop a tournament's or a challenge's result.
+		if(gm.isBattingBowling && !gm.isPlayingTournament && !gm.isChallengeMode)
+		{
+			gm.questionscreen.transform.localScale = Vector3.one;
+			gm.questionscreen.GetComponent<QuestionScreenControl>().resetQuestions();
+		}
 		if(TargetRuns > 0)
 		{
 			bool chaserWon = CurrentMatchRuns >= TargetRuns;

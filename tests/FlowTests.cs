@@ -68,54 +68,56 @@ public class FlowTests : GameTest
 		Assert.Equal(GAME_STATE.TUTORIAL, State);
 	}
 
-	[Fact]
-	public void QuizAtTheFirstInningsEndPaysARightAnswer()
+	// A two-over quick match from the menus, the player batting first, each innings taken as
+	// bowled after its first ball; the quiz shows once the match is decided, not between innings.
+	void PlayQuickMatchToTheQuiz()
 	{
-		File.WriteAllText(prefs, "int\tisPlayerBatting\t1\nint\tisBatmanTutoFinished\t1\n");
+		File.WriteAllText(prefs, "int\tisPlayerBatting\t1\nint\tisBatmanTutoFinished\t1\nint\tisBowlingTutoFinished\t1\n");
 		Launch();
 		Do("click quickplay", "click twoovers", "click india", "click playteamselection", "click playopponentselection", "wait 6", "click playbatsmanselection");
-		for (int i = 0; i < 2000 && Match.currentState != INGAME_STATES.INNING_END; i++)
-		{
-			if (State == GAME_STATE.BATSMAN_SELECT_SCREEN && Manager.BatsManIndex == -1)
-				Do("wait 0.1", "click " + Manager.PlayerTeam.FindIndex(p => p.isAvailable), "click playbatsmanselection");
-			Do(Match.currentState == INGAME_STATES.SET_GAMEPLAY ? "tap 480 400" : "wait 0.2");
-		}
-		Assert.Equal(INGAME_STATES.INNING_END, Match.currentState);
+		Match.NoOfOversDone = Match.TotalOversToPlay;
+		Until(() => Match.currentState == INGAME_STATES.SET_GAMEPLAY, 10);
+		Do("tap 480 400");
+		Until(() => Match.currentState == INGAME_STATES.INNING_END, 30);
+		Assert.Equal(Vector3.zero, Manager.questionscreen.transform.localScale);
+		Until(() => State == GAME_STATE.INNINGS_END, 2);
+		Do("wait 0.2", "click playinningsend", "wait 0.5", "click playbatsmanselection");
+		Match.NoOfOversDone = Match.TotalOversToPlay;
+		BowlBall();
+		Until(() => Match.currentState == INGAME_STATES.MATCH_END, 30);
 		Assert.Equal(Vector3.one, Manager.questionscreen.transform.localScale);
+	}
+
+	[Fact]
+	public void QuizAtAQuickMatchsEndPaysTheMarkedAnswerThenGoesToTheMenu()
+	{
+		PlayQuickMatchToTheQuiz();
 		QuestionScreenControl quiz = Manager.questionscreen.GetComponent<QuestionScreenControl>();
 		foreach (GameObject answer in quiz.TeamButton)
 			Assert.NotEqual("", answer.transform.GetChild(0).GetComponent<Text>().text);
-
-		// Sets 0 to 3 have a right answer, on the button OnQuestionButtonClick checks for them.
-		int question = (int)typeof(QuestionScreenControl).GetField("questionCount", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(quiz);
-		int coins = Manager.goldcount, runs = Match.CurrentMatchRuns;
-		quiz.TeamButton[question < 4 ? new[] { 0, 2, 3, 1 }[question] : 0].GetComponent<Button>().onClick.Invoke();
-		if (question < 4)
+		// Sets 0 to 3 mark one answer; the button in that place pays 50 and a reward from the
+		// player's runs.
+		int marked = Array.FindIndex(new[] { "Team1Control", "Team2Control", "Team3Control", "Team4Control" },
+			m => (bool)typeof(QuestionScreenControl).GetField(m, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(quiz));
+		int coins = Manager.goldcount, runs = GameStates.runsByBatsman;
+		Do("click answer" + Math.Max(marked, 0));
+		if (marked >= 0)
 			Assert.InRange(Manager.goldcount - coins, 50 + runs / 4, 50 + runs / 4 + Math.Max(0, 2 * runs - 1));
 		else
 			Assert.Equal(coins, Manager.goldcount);
-		Do("wait 1.6");
-		Assert.Equal(GAME_STATE.INNINGS_END, State);
-		Do("wait 2");
+		Do("wait 3.1");
 		Assert.Equal("MainMenu", Application.loadedLevelName);
 	}
 
 	[Fact]
-	public void QuizWithNoAnswerGoesOnToTheSecondInnings()
+	public void QuizLeftUnansweredGivesWayToTheResult()
 	{
-		File.WriteAllText(prefs, "int\tisPlayerBatting\t1\nint\tisBatmanTutoFinished\t1\n");
-		Launch();
-		Do("click quickplay", "click twoovers", "click india", "click playteamselection", "click playopponentselection", "wait 6", "click playbatsmanselection");
-		Match.NoOfOversDone = Match.TotalOversToPlay;
-		for (int i = 0; i < 200 && Match.currentState != INGAME_STATES.INNING_END; i++)
-			Do(Match.currentState == INGAME_STATES.SET_GAMEPLAY ? "tap 480 400" : "wait 0.2");
-		Assert.Equal(GAME_STATE.INGAME, State);
-		Do("wait 1.6");
-		Assert.Equal(GAME_STATE.INNINGS_END, State);
+		PlayQuickMatchToTheQuiz();
+		Until(() => State == GAME_STATE.GAME_DECISION, 5);
 		Assert.Equal(Vector3.zero, Manager.questionscreen.transform.localScale);
-		Do("click playinningsend");
-		Assert.Equal(2, Match.inningsCount);
-		Assert.False(Match.isPlayerBatting);
+		Do("wait 3.5");
+		Assert.Equal(GAME_STATE.GAME_DECISION, State);
+		Assert.Equal("InGame", Application.loadedLevelName);
 	}
 
 	[Fact]

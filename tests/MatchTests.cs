@@ -103,7 +103,10 @@ public class MatchTests : GameTest
 		Until(() => State == GAME_STATE.GAME_DECISION, 30);
 		Assert.True(Manager.isPlayerTeamWin);
 		Assert.Equal(130, Manager.goldcount);
-		Do("wait 0.2", "click winhome", "wait 1");
+		Do("wait 0.2", "screen");
+		Assert.Contains("  image winbanner", output.ToString());
+		Assert.DoesNotContain("  image losebanner", output.ToString());
+		Do("click winhome", "wait 1");
 		Assert.Equal("MainMenu", Application.loadedLevelName);
 	}
 

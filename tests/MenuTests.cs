@@ -88,8 +88,10 @@ public class MenuTests : GameTest
 	public void HelpPagesThroughTheGuidesAndAboutGoesBack()
 	{
 		Launch();
-		Do("click help", "tap 300 520", "tap 380 255", "tap 380 255");
+		Do("click help", "tap 300 520", "tap 380 255", "tap 380 255", "screen");
 		Assert.Equal(3, Manager.battingScreenCount);
+		// The page shown is an image, which the screen command names.
+		Assert.Contains("  image " + (IMAGE_TYPE.TEX_GUIDE_1 + 3), output.ToString());
 		Do("tap 380 255", "tap 380 255", "tap 380 255", "tap 600 520", "tap 380 255");
 		Assert.Equal(7, Manager.bowlingScreenCount);
 		Do("tap 100 600");

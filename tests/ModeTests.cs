@@ -255,7 +255,11 @@ public class ModeTests : GameTest
 		Assert.False(Unlocked(0) || Unlocked(15));
 		Launch();
 		Do("click achivement", "tap 420 140", "wait 0.1");
-		Assert.Contains(" HATRICK", GUI.FrameLabels);
+		// Only locked rows draw the lock after their icon.
+		string shown = string.Join("\n", GUI.FrameDrawn);
+		Assert.Matches("label  WICKET HUNGRY\n[^\n]*\nimage TEX_ACHIEVEMENT_ICONS\nimage TEX_ICONS_PLATE", shown);
+		Assert.Matches("label  HATRICK\n[^\n]*\nimage TEX_ACHIEVEMENT_ICONS\nimage TEX_ICONS_PLATE", shown);
+		Assert.Matches("label  BALL WIZARD\n[^\n]*\nimage TEX_ACHIEVEMENT_ICONS\nimage TEX_LOCK", shown);
 	}
 
 	// Plays challenge `level` (1 to 25) to a win from the level screen.
@@ -335,14 +339,12 @@ public class ModeTests : GameTest
 	}
 
 	[Fact]
-	public void QuestionHomeFromAGroupMatchGoesOnToThePointsTable()
+	public void QuestionHomeAfterAGroupMatchGoesOnToThePointsTable()
 	{
 		LaunchWith(1000);
 		Do("click tournament", "click india", "click playtournamentteamselect", "click playtournamentstartscreen", "wait 5");
-		Do("click 0", "click 1", "click playbatsmanselection", "wait 2");
-		Match.NoOfOversDone = Match.TotalOversToPlay;
-		Match.exitGroundFinish();
-		Do("wait 0.5", "click questionhome", "wait 3");
+		PlayMatch(true);
+		Do("click questionhome", "wait 3");
 		Assert.Equal("MainMenu", Application.loadedLevelName);
 		Assert.Equal(GAME_STATE.GROUP_POINTS_TABLE, State);
 		Assert.Equal(1, Manager.playerTournamentRoundIndex);

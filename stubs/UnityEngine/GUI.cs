@@ -1,5 +1,5 @@
 // Stand-in for the Unity engine: immediate-mode GUI. Nothing is drawn; buttons answer the frame's click
-// and labels are recorded for the host.
+// and labels and drawn textures are recorded for the host.
 using System.Collections.Generic;
 
 namespace UnityEngine
@@ -45,6 +45,8 @@ namespace UnityEngine
 
 		// The texts GUI.Label drew in the last GUI pass, in drawing order.
 		public static readonly List<string> FrameLabels = new List<string>();
+		// What the last GUI pass showed, in drawing order: "label <text>" and "image <texture name>".
+		public static readonly List<string> FrameDrawn = new List<string>();
 		public static Color color = Color.white;
 		public static Matrix4x4 matrix = Matrix4x4.identity;
 		static readonly Stack<Vector2> offsets = new Stack<Vector2>();
@@ -55,6 +57,7 @@ namespace UnityEngine
 		internal static void Reset()
 		{
 			FrameLabels.Clear();
+			FrameDrawn.Clear();
 			color = Color.white;
 			matrix = Matrix4x4.identity;
 			offsets.Clear();
@@ -66,6 +69,7 @@ namespace UnityEngine
 		internal static void BeginFrame()
 		{
 			FrameLabels.Clear();
+			FrameDrawn.Clear();
 			clicked = Input.GetMouseButtonUp(0);
 			Vector3 m = Input.mousePosition;
 			click = new Vector2(m.x, Screen.height - m.y);
@@ -115,15 +119,20 @@ namespace UnityEngine
 		public static void Label(Rect position, string text)
 		{
 			FrameLabels.Add(text);
+			FrameDrawn.Add("label " + text);
 		}
 
 		public static void Label(Rect position, string text, GUIStyle style)
 		{
 			FrameLabels.Add(text);
+			FrameDrawn.Add("label " + text);
 		}
 
+		// Textures loaded from Resources are named by their path; the last part names the image.
 		public static void DrawTexture(Rect position, Texture image)
 		{
+			if (image != null)
+				FrameDrawn.Add("image " + image.name.Substring(image.name.LastIndexOf('/') + 1));
 		}
 
 		public static void BeginGroup(Rect position)
