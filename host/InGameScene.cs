@@ -58,7 +58,6 @@ public static class InGameScene
 		trail.TrailCamera = cameraObject.GetComponent<Camera>();
 		GameObject particle = new GameObject("SwipeParticle");
 		particle.AddComponent<TrailRenderer>();
-		Resources.Prefabs["Prefabs/SwipeParticle"] = particle;
 		trail.swipeParticle = particle.transform;
 
 		// The striker, with the side markers his shots are chosen by and the shot colliders.
@@ -172,6 +171,8 @@ public static class InGameScene
 		stumps.animationClips = new AnimationClip[4];
 		for(int i = 0; i < 4; i++)
 			stumps.animationClips[i] = Clip(((STUMPS_ANIMATION)i).ToString(), 1, WrapMode.Once);
+		// Nothing loads it by this path; registered, the template is a prefab out of the scene whose
+		// copies come in active.
 		Resources.Prefabs["Prefabs/Stumps_Batsman"] = stumpsTemplate;
 
 		Obj("Umpire", new Vector3(1.5f, 0, -2), null).AddComponent<Umpire>();

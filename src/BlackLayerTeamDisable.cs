@@ -30,24 +30,17 @@ public class BlackLayerTeamDisable : MonoBehaviour
 	}
 
 	/// <summary>
-	/// A card is found by its team name; cards with other names count by their position.
+	/// A card is found by its team name.
 	/// </summary>
 	public static void setCurrentTeamDisable(GameObject screen, int index)
 	{
 		if(screen == null)
 			return;
 		Transform cards = screen.transform.GetChild(6);
-		bool byName = false;
-		for(int i = 0; i < cards.childCount; i++)
-		{
-			if(cards.GetChild(i).name.ToLower() == teamNames[index])
-				byName = true;
-		}
 		for(int i = 0; i < cards.childCount; i++)
 		{
 			Transform card = cards.GetChild(i);
-			bool chosen = byName ? card.name.ToLower() == teamNames[index] : i == index;
-			card.GetChild(0).localScale = chosen ? Vector3.zero : Vector3.one;
+			card.GetChild(0).localScale = card.name.ToLower() == teamNames[index] ? Vector3.zero : Vector3.one;
 		}
 	}
 }

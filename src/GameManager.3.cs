@@ -220,7 +220,8 @@ public partial class GameManager : MonoBehaviour {
 			SettingScreen.transform.GetChild(3).GetChild(0).GetComponent<Text>().text = "TUTORIAL OFF";
 		}
 		// The flags Start read follow the keys at once, since this manager outlives the scenes.
-		isBatmanTutoFinished = isBowlingTutoFinished = PlayerPrefs.HasKey("isBatmanTutoFinished");
+		isBatmanTutoFinished = PlayerPrefs.HasKey("isBatmanTutoFinished");
+		isBowlingTutoFinished = PlayerPrefs.HasKey("isBatmanTutoFinished");
 	}
 
 	void setMusicStatus(){

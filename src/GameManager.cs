@@ -314,7 +314,7 @@ public partial class GameManager : MonoBehaviour
 			setTournamentParameters();
 		}
 		// Moving into or out of any player-select screen re-arms both batsman and bowler choice,
-		// then hands the in-game state to the start selection screen or to loading.
+		// then hands the in-game state to the start selection screen or to NONE.
 		if(GameStates.currentState == GAME_STATE.BATSMAN_SELECT_SCREEN || GameStates.currentState == GAME_STATE.BOWLER_SELECT_SCREEN || state == GAME_STATE.BATSMAN_SELECT_SCREEN || state == GAME_STATE.BOWLER_SELECT_SCREEN || state == GAME_STATE.START_BATSMAN_SELECT_SCREEN|| GameStates.currentState == GAME_STATE.START_BATSMAN_SELECT_SCREEN)
 		{
 			selectBatsman = true;

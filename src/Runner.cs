@@ -49,9 +49,6 @@ public class Runner : MonoBehaviour
 		switch(state)
 		{
 		case BATSMAN_STATES.RUN:
-			atOtherEnd = !atOtherEnd;
-			target = (atOtherEnd ? otherEndPosition : standPosition).position;
-			break;
 		case BATSMAN_STATES.CANCEL_RUN:
 			atOtherEnd = !atOtherEnd;
 			target = (atOtherEnd ? otherEndPosition : standPosition).position;

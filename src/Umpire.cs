@@ -8,7 +8,6 @@ public class Umpire : MonoBehaviour
 {
 	private static Umpire _instance = null;
 
-	public UMPIRE_DECISION currentDecision;
 	public bool showSixDecision;
 	public bool showFourDecision;
 
@@ -40,7 +39,6 @@ public class Umpire : MonoBehaviour
 	/// </summary>
 	public void setUmpireDecisionTo(UMPIRE_DECISION decision)
 	{
-		currentDecision = decision;
 		switch(decision)
 		{
 		case UMPIRE_DECISION.OUT:

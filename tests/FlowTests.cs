@@ -9,19 +9,12 @@ using Xunit;
 // scenes and commands on a fresh PlayerPrefs.
 public class FlowTests : GameTest
 {
-	// Batting only or bowling only from the ground and mode screen, up to the pair selection.
-	void StartMatch(bool batting)
-	{
-		Do("click offlinebtn", batting ? "tap 480 370" : "tap 480 430", "wait 5");
-		Assert.Equal(GAME_STATE.START_BATSMAN_SELECT_SCREEN, State);
-	}
-
 	[Fact]
 	public void OpeningScreensStartTheMatchAtThePitch()
 	{
+		// Batting only or bowling only from the ground and mode screen, up to the pair selection.
 		Launch();
-		StartMatch(true);
-		Do("click 0", "click playbatsmanselection");
+		Do("click offlinebtn", "tap 480 370", "wait 5", "click 0", "click playbatsmanselection");
 		Assert.Contains("[toast] Choose second batsman and Play", output.ToString());
 		Assert.Equal(GAME_STATE.START_BATSMAN_SELECT_SCREEN, State);
 		Do("click 3", "click playbatsmanselection");
@@ -30,8 +23,7 @@ public class FlowTests : GameTest
 		Assert.Contains(BowlerScript.SharedInstance.BowlerObject, Manager.OpponentTeam);
 
 		Launch();
-		StartMatch(false);
-		Do("click playbatsmanselection");
+		Do("click offlinebtn", "tap 480 430", "wait 5", "click playbatsmanselection");
 		Assert.Equal(INGAME_STATES.SHOW_PITCH, Match.currentState);
 		Assert.Same(Manager.OpponentTeam[0], BatsmanScript.SharedInstance.BatsmanObject);
 		Assert.Contains(BowlerScript.SharedInstance.BowlerObject, Manager.PlayerTeam);
@@ -41,8 +33,7 @@ public class FlowTests : GameTest
 	public void TutorialShowsOnceThenOnlyWhenSwitchedOn()
 	{
 		Launch();
-		StartMatch(true);
-		Do("click playbatsmanselection", "wait 0.1");
+		Do("click offlinebtn", "tap 480 370", "wait 5", "click playbatsmanselection", "wait 0.1");
 		Assert.Equal(GAME_STATE.TUTORIAL, State);
 		Do("click nexttutorialbutton", "click nexttutorialbutton");
 		Assert.Equal(GAME_STATE.TUTORIAL, State);
@@ -50,21 +41,16 @@ public class FlowTests : GameTest
 		Assert.Equal(GAME_STATE.INGAME, State);
 		Assert.Equal(INGAME_STATES.SET_GAMEPLAY, Match.currentState);
 
-		Do("click pause", "click mainmenupause", "wait 3.1");
-		StartMatch(false);
-		Do("click playbatsmanselection", "wait 0.1");
+		Do("click pause", "click mainmenupause", "wait 3.1", "click offlinebtn", "tap 480 430", "wait 5", "click playbatsmanselection", "wait 0.1");
 		Assert.Equal(GAME_STATE.TUTORIAL, State);
 		Do("click nextbowlingtutbutton", "click nextbowlingtutbutton", "wait 0.1");
 		Assert.Equal(GAME_STATE.INGAME, State);
 
 		Do("click pause", "click mainmenupause", "wait 3.1");
-		StartMatch(true);
-		Do("click playbatsmanselection", "wait 0.1");
-		Assert.Equal(GAME_STATE.INGAME, State);
+		StartMatch("tap 480 370");
 
 		Do("click pause", "click mainmenupause", "wait 3.1", "click settings", "click tutorial", "click backsettings");
-		StartMatch(true);
-		Do("click playbatsmanselection", "wait 0.1");
+		Do("click offlinebtn", "tap 480 370", "wait 5", "click playbatsmanselection", "wait 0.1");
 		Assert.Equal(GAME_STATE.TUTORIAL, State);
 	}
 
@@ -123,8 +109,8 @@ public class FlowTests : GameTest
 	[Fact]
 	public void QuizDrawsInRangeAndMarksOneAnswer()
 	{
-		Launch();
-		StartMatch(true);
+		LaunchWith(100);
+		StartMatch("tap 480 370");
 		QuestionScreenControl quiz = Manager.questionscreen.GetComponent<QuestionScreenControl>();
 		FieldInfo count = typeof(QuestionScreenControl).GetField("questionCount", BindingFlags.NonPublic | BindingFlags.Instance);
 		string[] marks = { "Team1Control", "Team2Control", "Team3Control", "Team4Control" };
@@ -145,10 +131,9 @@ public class FlowTests : GameTest
 	[Fact]
 	public void PauseStopsPlayAndItsMenuLeadsOnAndBack()
 	{
-		File.WriteAllText(prefs, "int\tisBatmanTutoFinished\t1\n");
-		Launch();
-		StartMatch(true);
-		Do("click playbatsmanselection", "wait 0.5", "click pause");
+		LaunchWith(100);
+		StartMatch("tap 480 370");
+		Do("tap 480 300", "click pause");
 		Assert.Equal(GAME_STATE.PAUSE_MENU, State);
 		Assert.Equal(0, Time.timeScale);
 		INGAME_STATES paused = Match.currentState;

@@ -9,13 +9,15 @@ public class MatchTests : GameTest
 {
 	static BatsmanScript Batsman { get { return BatsmanScript.SharedInstance; } }
 
-	// One ball faced by the player: the stance tap, then the swipe as the ball comes off the pitch.
+	// One ball faced by the player: the stance tap, then the swipe as the ball comes off the pitch
+	// (none when null).
 	void FaceBall(string swipe)
 	{
 		Until(() => Match.currentState == INGAME_STATES.SET_GAMEPLAY, 20);
 		Do("tap 480 300");
 		Until(() => Match.currentState == INGAME_STATES.READY_TO_PLAY, 10);
-		Do("wait 0.95", swipe);
+		if (swipe != null)
+			Do("wait 0.95", swipe);
 	}
 
 	int BattingRuns(System.Collections.Generic.List<Player_Details> team)
@@ -110,24 +112,18 @@ public class MatchTests : GameTest
 		Assert.Equal("MainMenu", Application.loadedLevelName);
 	}
 
-	// The umpire's call for a ball the computer bowls to the player.
-	void BowlerFaced(UMPIRE_DECISION decision)
-	{
-		Until(() => Match.currentState == INGAME_STATES.SET_GAMEPLAY, 20);
-		Do("tap 480 300");
-		Until(() => Match.currentState == INGAME_STATES.READY_TO_PLAY, 10);
-		Umpire.SharedInstance.setUmpireDecisionTo(decision);
-	}
-
 	[Fact]
 	public void AfterAWicketOnAnOversLastBallThePartnerFacesTheNextOver()
 	{
 		LaunchWith(100);
 		StartMatch("tap 480 370");
 		Player_Details partner = Batsman.RunnerObject;
-		for (int i = 0; i < 5; i++)
-			BowlerFaced(UMPIRE_DECISION.NODDING);
-		BowlerFaced(UMPIRE_DECISION.OUT);
+		// The umpire's calls for the balls the computer bowls to the player.
+		for (int i = 0; i < 6; i++)
+		{
+			FaceBall(null);
+			Umpire.SharedInstance.setUmpireDecisionTo(i < 5 ? UMPIRE_DECISION.NODDING : UMPIRE_DECISION.OUT);
+		}
 		Until(() => State == GAME_STATE.BATSMAN_SELECT_SCREEN, 10);
 		Do("wait 0.1", "click 5", "click playbatsmanselection");
 		Until(() => Match.currentState == INGAME_STATES.SET_GAMEPLAY, 20);
@@ -213,7 +209,8 @@ public class MatchTests : GameTest
 		// The player chases 5 and the overs run out on 4.
 		Match.CurrentMatchRuns = Match.TargetRuns - 1;
 		Match.NoOfOversDone = Match.TotalOversToPlay;
-		BowlerFaced(UMPIRE_DECISION.NODDING);
+		FaceBall(null);
+		Umpire.SharedInstance.setUmpireDecisionTo(UMPIRE_DECISION.NODDING);
 		Until(() => State == GAME_STATE.GAME_DECISION, 30);
 		Assert.True(Manager.isMatchDraw);
 		Assert.False(Manager.isPlayerTeamWin);
@@ -246,18 +243,18 @@ public class MatchTests : GameTest
 
 		// A ball on the rope in the air is a six; the ball-mad umpire gives only four.
 		Assert.Equal(6, Deliver(nearRope, ropeward));
-		Assert.Equal(UMPIRE_DECISION.SIX, Umpire.SharedInstance.currentDecision);
+		Assert.Equal(1, Batsman.BatsmanObject.Sixes);
 		Assert.Equal(4, Deliver(nearRope, ropeward, true));
 
 		// Bowled: out; the bat-mad umpire calls it a no-ball and the next ball is a free hit,
 		// where the stumps only get a nod.
 		Player_Details striker = Batsman.BatsmanObject;
 		Assert.Equal(1, Deliver(atStumps, stumpsward, false, true));
-		Assert.Equal(UMPIRE_DECISION.NO_BALL, Umpire.SharedInstance.currentDecision);
+		Assert.True(Match.isFreeHit);
 		Assert.Equal(0, Deliver(atStumps, stumpsward));
-		Assert.Equal(UMPIRE_DECISION.NODDING, Umpire.SharedInstance.currentDecision);
+		Assert.Equal(0, Match.WicketCount);
 		Deliver(atStumps, stumpsward);
-		Assert.Equal(UMPIRE_DECISION.OUT, Umpire.SharedInstance.currentDecision);
+		Assert.Equal(1, Match.WicketCount);
 		Assert.Equal("Bowled out", striker.outStatus);
 	}
 

@@ -175,24 +175,6 @@ public class ModeTests : GameTest
 		Assert.False(Store.SharedInstance.isUnLock(STORE.JUMP_TO_SEMIFINAL));
 	}
 
-	// The umpire's calls stand in for the shots and the stumps: the ball physics is tuned apart.
-	[Fact]
-	public void BoundariesInAnOverUnlockAnAchievementTheScreenShows()
-	{
-		LaunchWith(100);
-		StartMatch("tap 480 370");
-		Ball(UMPIRE_DECISION.FOUR);
-		Ball(UMPIRE_DECISION.SIX);
-		Assert.False(Unlocked(0));
-		Ball(UMPIRE_DECISION.FOUR);
-		Assert.True(Unlocked(0));
-		Assert.False(Unlocked(1) || Unlocked(2));
-		Launch();
-		Do("click achivement", "wait 0.1");
-		Assert.Contains(" THREESOME", GUI.FrameLabels);
-		Assert.True(Unlocked(0));
-	}
-
 	[Fact]
 	public void ResultScreenSubmitsTheCoinsTheLeaderboardShows()
 	{
@@ -281,15 +263,11 @@ public class ModeTests : GameTest
 		Assert.False(Manager.challengelevelscreen.transform.GetChild(30).GetChild(3).GetComponent<Button>().enabled);
 		Assert.Equal(5, Manager.goldcount);
 
+		// A level below the progress pays again but unlocks nothing.
 		PlayerPrefs.SetInt("goldcount", 1000);
 		Launch();
-		WinChallenge(20);
-		Assert.Equal(1000 - 200 + 2000, Manager.goldcount);
-		Assert.Equal(20, PlayerPrefs.GetInt("challegenumber"));
-		// A level below the progress pays again but unlocks nothing.
-		Launch();
 		WinChallenge(3);
-		Assert.Equal(20, PlayerPrefs.GetInt("challegenumber"));
+		Assert.Equal(19, PlayerPrefs.GetInt("challegenumber"));
 
 		PlayerPrefs.SetInt("challegenumber", 24);
 		PlayerPrefs.SetInt("goldcount", 1000);

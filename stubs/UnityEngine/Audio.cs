@@ -42,13 +42,5 @@ namespace UnityEngine
 				isPlaying = true;
 			paused = false;
 		}
-
-		public void PlayOneShot(AudioClip clip)
-		{
-		}
-
-		public void PlayOneShot(AudioClip clip, float volumeScale)
-		{
-		}
 	}
 }

@@ -20,7 +20,6 @@ namespace UnityEngine
 	public class GUIStyleState
 	{
 		public Color textColor = Color.black;
-		public Texture2D background;
 	}
 
 	public class GUIStyle
@@ -47,8 +46,6 @@ namespace UnityEngine
 		public static readonly List<string> FrameLabels = new List<string>();
 		// What the last GUI pass showed, in drawing order: "label <text>" and "image <texture name>".
 		public static readonly List<string> FrameDrawn = new List<string>();
-		public static Color color = Color.white;
-		public static Matrix4x4 matrix = Matrix4x4.identity;
 		static readonly Stack<Vector2> offsets = new Stack<Vector2>();
 		static Vector2 offset;
 		static bool clicked;
@@ -58,8 +55,6 @@ namespace UnityEngine
 		{
 			FrameLabels.Clear();
 			FrameDrawn.Clear();
-			color = Color.white;
-			matrix = Matrix4x4.identity;
 			offsets.Clear();
 			offset = Vector2.zero;
 			clicked = false;
@@ -77,8 +72,6 @@ namespace UnityEngine
 
 		internal static void BeginBehaviour()
 		{
-			matrix = Matrix4x4.identity;
-			color = Color.white;
 			offsets.Clear();
 			offset = Vector2.zero;
 		}
@@ -87,10 +80,7 @@ namespace UnityEngine
 		{
 			if (!clicked)
 				return false;
-			Vector3 a = matrix.MultiplyPoint3x4(new Vector3(r.x + offset.x, r.y + offset.y, 0));
-			Vector3 b = matrix.MultiplyPoint3x4(new Vector3(r.x + offset.x + r.width, r.y + offset.y + r.height, 0));
-			Rect screen = new Rect(System.Math.Min(a.x, b.x), System.Math.Min(a.y, b.y), System.Math.Abs(b.x - a.x), System.Math.Abs(b.y - a.y));
-			if (!screen.Contains(click))
+			if (!new Rect(r.x + offset.x, r.y + offset.y, r.width, r.height).Contains(click))
 				return false;
 			clicked = false;
 			return true;

@@ -285,38 +285,6 @@ namespace UnityEngine
 		}
 	}
 
-	public struct Matrix4x4
-	{
-		// Only scale, rotation and translation are kept: enough for GUI.matrix.
-		public Vector3 translation;
-		public Quaternion rotation;
-		public Vector3 scale;
-
-		public static Matrix4x4 identity
-		{
-			get { return TRS(Vector3.zero, Quaternion.identity, Vector3.one); }
-		}
-
-		public static Matrix4x4 TRS(Vector3 pos, Quaternion q, Vector3 s)
-		{
-			Matrix4x4 m;
-			m.translation = pos;
-			m.rotation = q;
-			m.scale = s;
-			return m;
-		}
-
-		public static Matrix4x4 Scale(Vector3 s)
-		{
-			return TRS(Vector3.zero, Quaternion.identity, s);
-		}
-
-		public Vector3 MultiplyPoint3x4(Vector3 p)
-		{
-			return translation + rotation * Vector3.Scale(scale, p);
-		}
-	}
-
 	public struct Rect
 	{
 		public float x, y, width, height;
@@ -329,9 +297,7 @@ namespace UnityEngine
 			this.height = height;
 		}
 
-		public float xMin { get { return x; } }
 		public float yMin { get { return y; } }
-		public float xMax { get { return x + width; } }
 		public float yMax { get { return y + height; } }
 
 		public bool Contains(Vector2 p)

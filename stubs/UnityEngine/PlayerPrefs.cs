@@ -129,22 +129,6 @@ namespace UnityEngine
 			return Values.TryGetValue(key, out v) && v is float f ? f : defaultValue;
 		}
 
-		public static void SetString(string key, string value)
-		{
-			Set(key, value ?? "");
-		}
-
-		public static string GetString(string key)
-		{
-			return GetString(key, "");
-		}
-
-		public static string GetString(string key, string defaultValue)
-		{
-			object v;
-			return Values.TryGetValue(key, out v) && v is string s ? s : defaultValue;
-		}
-
 		public static bool HasKey(string key)
 		{
 			return Values.ContainsKey(key);
@@ -154,12 +138,6 @@ namespace UnityEngine
 		{
 			if (Values.Remove(key))
 				dirty = true;
-		}
-
-		public static void DeleteAll()
-		{
-			Values.Clear();
-			dirty = true;
 		}
 
 		public static void Save()
