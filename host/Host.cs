@@ -185,8 +185,16 @@ public class Host
 		foreach (string drawn in GUI.FrameDrawn)
 			Output.WriteLine("  " + drawn);
 		foreach (Component c in UnityEngine.Object.FindObjectsOfType(typeof(Behaviour)))
-			if ((c is Text || c is Button || c is Image && ((Image)c).enabled) && Shown(c.transform))
-				Output.WriteLine(c is Text ? "  text " + c.name + ": " + ((Text)c).text.Replace("\n", " ") : (c is Button ? "  button " : "  image ") + c.name);
+		{
+			if (!Shown(c.transform))
+				continue;
+			if (c is Text)
+				Output.WriteLine("  text " + c.name + ": " + ((Text)c).text.Replace("\n", " "));
+			else if (c is Button)
+				Output.WriteLine("  button " + c.name);
+			else if (c is Image && ((Image)c).enabled)
+				Output.WriteLine("  image " + c.name);
+		}
 	}
 
 	static bool Match()
