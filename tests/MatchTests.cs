@@ -258,6 +258,25 @@ public class MatchTests : GameTest
 		Assert.Equal("Bowled out", striker.outStatus);
 	}
 
+	// A shot along the ground that reaches the rope is a four: off the strip the ball touches the
+	// outfield, so it counts as grounded.
+	[Fact]
+	public void AShotAlongTheGroundToTheRopeIsAFour()
+	{
+		LaunchWith(100);
+		StartMatch("tap 480 370");
+		Player_Details striker = Batsman.BatsmanObject;
+		for (int ball = 0; ball < 12 && striker.Fours == 0; ball++)
+		{
+			FaceBall("swipe 480 500 300 300");
+			Until(() => Match.currentState == INGAME_STATES.SET_GAMEPLAY || State != GAME_STATE.INGAME, 20);
+			Assert.Equal(0, striker.Sixes);
+			Assert.Equal("Not out", striker.outStatus);
+		}
+		Assert.Equal(1, striker.Fours);
+		Assert.Equal(0, Batsman.shotDirection.y);
+	}
+
 	[Fact]
 	public void TheSideAndLoftButtonsAndTheArrowKeysDoWhatTheySay()
 	{
