@@ -10,12 +10,14 @@ using Xunit;
 // controller close it as it would after the last ball.
 public class ModeTests : GameTest
 {
-	// Picks the opening pair, then ends the innings with these runs (all out when allOut).
+	// Plays on with the opening pair the screen chose, then ends the innings with these runs (all
+	// out when allOut).
 	void PlayInnings(int runs, bool allOut)
 	{
 		for(int i = 0; i < 20 && State != GAME_STATE.START_BATSMAN_SELECT_SCREEN; i++)
 			Do("wait 0.5");
-		Do("click 0", "click 1", "click playbatsmanselection", "wait 2");
+		Do("click playbatsmanselection", "wait 2");
+		Assert.Equal(GAME_STATE.INGAME, State);
 		Match.CurrentMatchRuns = runs;
 		if(allOut)
 			Match.WicketCount = Match.TotalWickets;
