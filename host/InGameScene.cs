@@ -19,11 +19,11 @@ public static class InGameScene
 		cameraObject.AddComponent<Camera>();
 		cameraObject.transform.LookAt(Obj("camera target", new Vector3(0, 0, 14), null).transform);
 
-		// Ground and pitch: the pitch is the surface the ball bounces on first. Under it lies the strip
-		// the delivery runs on, a collider apart from the outfield around it, so a ball hit along the
-		// strip touches the outfield anew when it leaves it.
-		Box(Obj("Ground", new Vector3(0, -1, 10), null, "Ground"), new Vector3(4, 2, 24), false);
-		float[,] outfield = { { -51, 20, 98, 200 }, { 51, 20, 98, 200 }, { 0, -41, 4, 78 }, { 0, 71, 4, 98 } };
+		// Ground and pitch: the pitch is the surface the ball bounces on first. Under it, from in front
+		// of the bowler to the keeper, lies the strip the delivery runs on, a collider apart from the
+		// outfield around it, so a ball hit along the strip touches the outfield anew when it leaves it.
+		Box(Obj("Ground", new Vector3(0, -1, 12), null, "Ground"), new Vector3(4, 2, 20), false);
+		float[,] outfield = { { -51, 20, 98, 200 }, { 51, 20, 98, 200 }, { 0, -39, 4, 82 }, { 0, 71, 4, 98 } };
 		for(int i = 0; i < 4; i++)
 			Box(Obj("Ground", new Vector3(outfield[i, 0], -1, outfield[i, 1]), null, "Ground"), new Vector3(outfield[i, 2], 2, outfield[i, 3]), false);
 		GameObject pitch = Obj("Pitch", new Vector3(0, -0.25f, 10), null, "Ground");
