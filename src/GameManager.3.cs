@@ -221,7 +221,7 @@ public partial class GameManager : MonoBehaviour {
 		}
 		// The flags Start read follow the keys at once, since this manager outlives the scenes.
 		isBatmanTutoFinished = PlayerPrefs.HasKey("isBatmanTutoFinished");
-		isBowlingTutoFinished = PlayerPrefs.HasKey("isBatmanTutoFinished");
+		isBowlingTutoFinished = PlayerPrefs.HasKey("isBowlingTutoFinished");
 	}
 
 	void setMusicStatus(){
