@@ -153,11 +153,11 @@ public class BallCursor : MonoBehaviour
 				switch (touch.phase)
 				{
 					case TouchPhase.Began:
-						OnTouchBegan (Input.GetTouch(i).deltaPosition.x, Input.GetTouch(i).deltaPosition.y);
+						OnTouchBegan (Input.GetTouch(i).position.x, Input.GetTouch(i).position.y);
 						break;
 
 					case TouchPhase.Moved:
-						OnTouchMoved (Input.GetTouch(i).deltaPosition.x, Input.GetTouch(i).deltaPosition.y);
+						OnTouchMoved (Input.GetTouch(i).position.x, Input.GetTouch(i).position.y);
 						break;
 					
 					case TouchPhase.Stationary:

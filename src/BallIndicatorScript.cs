@@ -198,9 +198,8 @@ public class BallIndicatorScript : MonoBehaviour
 			{
 				maxValue = UnityEngine.Random.Range(0.4f, 1);
 			}
-			// The lerp factor grows with total game time and is clamped at 1, so after the first
-			// seconds of play the value reaches the target in a single frame.
-			indicatorCurrentValue = Mathf.Lerp(indicatorCurrentValue,maxValue,2f*indicatorSpeed*Time.time);
+			// The gauge rises by 2 x indicatorSpeed a second until it reaches the target.
+			indicatorCurrentValue = Mathf.MoveTowards(indicatorCurrentValue,maxValue,2f*indicatorSpeed*Time.deltaTime);
 			if(indicatorCurrentValue >=maxValue)
 			{
 				InGamecontroller.SharedInstance.setCurrentInGameStateTo(INGAME_STATES.SET_SPIN_DIR);
@@ -213,7 +212,7 @@ public class BallIndicatorScript : MonoBehaviour
 			{
 				maxValue = UnityEngine.Random.Range(0.4f, 1);
 			}
-			indicatorCurrentValue = Mathf.Lerp(indicatorCurrentValue,maxValue,2f*indicatorSpeed*Time.time);
+			indicatorCurrentValue = Mathf.MoveTowards(indicatorCurrentValue,maxValue,2f*indicatorSpeed*Time.deltaTime);
 			if(indicatorCurrentValue >=maxValue)
 			{
 				InGamecontroller.SharedInstance.setCurrentInGameStateTo(INGAME_STATES.SET_SPIN_DIR);

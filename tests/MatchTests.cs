@@ -77,6 +77,14 @@ public class MatchTests : GameTest
 		Assert.False(bowler.isBowlerAvailable);
 		Until(() => Match.currentState == INGAME_STATES.SET_BALL_CURSOR, 30);
 		Assert.NotSame(bowler, BowlerScript.SharedInstance.BowlerObject);
+		Assert.Equal(BOWLER_TYPE.FAST_BOWLER, Manager.PlayerTeam.Find(p => p.BowlerBowlingTypeLabel == "Fast").BowlerBowlingType);
+		// The marker follows a finger that drags it 60 px toward the bowler, to a short length;
+		// the speed gauge then rises for up to a second.
+		Vector3 mark = Camera.main.WorldToScreenPoint(BallCursor.SharedInstance.transform.position);
+		Do(FormattableString.Invariant($"swipe {mark.x} {640 - mark.y} {mark.x} {700 - mark.y}"), "tap 480 400");
+		Assert.Equal(BALL_LENGTH_TYPES.SHORT_PITCHED, BallIndicatorScript.SharedInstance.ballLenghtType);
+		Assert.Equal(INGAME_STATES.SET_BOWLING_SPEED, Match.currentState);
+		Until(() => Match.currentState == INGAME_STATES.SET_SPIN_DIR, 1.1f);
 	}
 
 	[Fact]
