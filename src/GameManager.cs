@@ -288,6 +288,13 @@ public partial class GameManager : MonoBehaviour
 	public void setGameStateAfter(GAME_STATE state , float sec)
 	{
 		stopAllCoroutine = false;
+		// Leaving a decision or innings-end state cancels every coroutine and Invoke on this
+		// object, which includes earlier delayed state changes, before the new one starts.
+		if(GameStates.currentState==GAME_STATE.GAME_DECISION ||GameStates.currentState == GAME_STATE.INNINGS_END)
+		{
+			StopAllCoroutines();
+			CancelInvoke();
+		}
 		StartCoroutine(StateDelay(state,sec));
 	}
 	#endregion
@@ -295,12 +302,9 @@ public partial class GameManager : MonoBehaviour
 	#region State Delay Execution.
 	IEnumerator StateDelay(GAME_STATE state, float sec)
 	{
-		// Leaving a decision or innings-end state cancels every coroutine and Invoke on this
-		// object, which includes earlier delayed state changes, and then waits a frame.
+		// Leaving a decision or innings-end state waits a frame.
 		if(GameStates.currentState==GAME_STATE.GAME_DECISION ||GameStates.currentState == GAME_STATE.INNINGS_END)
 		{
-			StopAllCoroutines();
-			CancelInvoke();
 			yield return null;
 		}
 		// WaitForSeconds uses scaled time, so with Time.timeScale at 0 the change never fires

@@ -518,11 +518,7 @@ public class InGamecontroller : MonoBehaviour
 		startBatsman = true;
 		GameManager.SharedInstance.OverChange = false;
 		setCurrentInGameStateTo(INGAME_STATES.START_BATSMAN_SELECT_SCREEN);
-		// A delayed change from the innings-end screen would be cancelled by its own
-		// StopAllCoroutines, so the second innings' pair selection opens at once.
-		GameManager.SharedInstance.selectBatsman = true;
-		GameManager.SharedInstance.selectBowler = true;
-		GameStates.SetCurrent_State_TO(GAME_STATE.START_BATSMAN_SELECT_SCREEN);
+		GameManager.SharedInstance.setGameStateAfter(GAME_STATE.START_BATSMAN_SELECT_SCREEN, 0);
 	}
 
 	public void gotoInningsEndScreen()
