@@ -446,9 +446,8 @@ public partial class GameManager : MonoBehaviour
             }
 
             // Each branch shifts the row so that one card lands at x = 10.37. For index 2, card 2
-            // lands at -389.63 + 400 = 10.37. Index 1 brings card 4 there (-789.63 + 800) and
-            // index 4 brings card 1 (-189.63 + 200). Any other index keeps the default layout
-            // above.
+            // lands at -389.63 + 400 = 10.37, and index 4 brings card 4 there (-789.63 + 800). Any
+            // other index keeps the default layout above.
             if (TournamentplayerTeamIndex == 0)
             {
                 for (int i = 0; i < SelectTournamentteam.transform.GetChild(6).childCount; i++)
@@ -466,7 +465,7 @@ public partial class GameManager : MonoBehaviour
                 for (int i = 0; i < SelectTournamentteam.transform.GetChild(6).childCount; i++)
                 {
                     SelectTournamentteam.transform.GetChild(6).GetChild(i).transform.localPosition =
-                         new Vector3(-189.63f + (i * 200), SelectTournamentteam.transform.GetChild(6).GetChild(i).transform.localPosition.y,
+                         new Vector3(-789.63f + (i * 200), SelectTournamentteam.transform.GetChild(6).GetChild(i).transform.localPosition.y,
                          SelectTournamentteam.transform.GetChild(6).GetChild(i).transform.localPosition.z);
                 }
             }
@@ -475,7 +474,7 @@ public partial class GameManager : MonoBehaviour
                 for (int i = 0; i < SelectTournamentteam.transform.GetChild(6).childCount; i++)
                 {
                     SelectTournamentteam.transform.GetChild(6).GetChild(i).transform.localPosition =
-                         new Vector3(-789.63f + (i * 200), SelectTournamentteam.transform.GetChild(6).GetChild(i).transform.localPosition.y,
+                         new Vector3(-189.63f + (i * 200), SelectTournamentteam.transform.GetChild(6).GetChild(i).transform.localPosition.y,
                          SelectTournamentteam.transform.GetChild(6).GetChild(i).transform.localPosition.z);
                 }
             }

@@ -97,8 +97,7 @@ public partial class GameManager : MonoBehaviour
 				// only the opening pairs, 1 adds the player's second match, 2 adds the player as
 				// group winner, and 3 also puts the player in slot 22.
 				if (playerTournamentRoundIndex == 0) {
-					// Child 35 holds the hint text. It is set only in this branch. Rounds 0 and 1
-					// show the same two-match hint.
+					// Child 35 holds the hint text. Rounds 0 and 1 show the same two-match hint.
 					tournamentteamhierachy.transform.GetChild (35).GetComponent<UnityEngine.UI.Text> ().text = "win 2 matches to reach final";
 
 					// Before the first match the opponent comes from TournamentOppenentTeamIndex,
@@ -219,11 +218,11 @@ public partial class GameManager : MonoBehaviour
 				//GroupA
 				tournamentteamhierachy.transform.GetChild (15).GetChild (0).GetComponent<UnityEngine.UI.Text> ().text = Teams_lowerCase [TournamentplayerTeamIndex];
 				// In group A the player takes slot 15 and the rest of that side follows the same
-				// round steps, shifted up by 7 slots. For example, slot 14 on the other side
-				// corresponds to slot 21 here. Child 35 is not written in this branch, so it keeps
-				// whatever text it already had.
+				// round steps, shifted up by 7 slots, with the same hints. For example, slot 14 on
+				// the other side corresponds to slot 21 here.
 				tournamentteamhierachy.transform.GetChild (15).GetChild (1).GetChild (0).GetComponent<UnityEngine.UI.Image> ().sprite = Resources.Load<Sprite> ("flags/" + TournamentplayerTeamIndex);
 				if (playerTournamentRoundIndex == 0) {
+					tournamentteamhierachy.transform.GetChild (35).GetComponent<UnityEngine.UI.Text> ().text = "win 2 matches to reach final";
 					tournamentteamhierachy.transform.GetChild (16).GetChild (0).GetComponent<UnityEngine.UI.Text> ().text = Teams_lowerCase [TournamentOppenentTeamIndex];
 					tournamentteamhierachy.transform.GetChild (16).GetChild (1).GetChild (0).GetComponent<UnityEngine.UI.Image> ().sprite = Resources.Load<Sprite> ("flags/" + TournamentOppenentTeamIndex);
 
@@ -239,6 +238,7 @@ public partial class GameManager : MonoBehaviour
 
 
 				} else if (playerTournamentRoundIndex == 1) {
+					tournamentteamhierachy.transform.GetChild (35).GetComponent<UnityEngine.UI.Text> ().text = "win 2 matches to reach final";
 					otherplayeropponentIndexGroupB ();
 					tournamentteamhierachy.transform.GetChild (16).GetChild (0).GetComponent<UnityEngine.UI.Text> ().text = opp[0];
 					tournamentteamhierachy.transform.GetChild (16).GetChild (1).GetChild (0).GetComponent<UnityEngine.UI.Image> ().sprite = Resources.Load<Sprite> ("flags/" +getTeamIndex( opp[0]));
@@ -257,6 +257,7 @@ public partial class GameManager : MonoBehaviour
 					tournamentteamhierachy.transform.GetChild (20).GetChild (1).GetChild (0).GetComponent<UnityEngine.UI.Image> ().sprite = Resources.Load<Sprite> ("flags/" +getTeamIndex( opp[1]));
 
 				} else if (playerTournamentRoundIndex == 2) {
+					tournamentteamhierachy.transform.GetChild (35).GetComponent<UnityEngine.UI.Text> ().text = "win a match to win a tournament";
 					otherplayeropponentIndexGroupB ();
 					tournamentteamhierachy.transform.GetChild (16).GetChild (0).GetComponent<UnityEngine.UI.Text> ().text = opp[0];
 					tournamentteamhierachy.transform.GetChild (16).GetChild (1).GetChild (0).GetComponent<UnityEngine.UI.Image> ().sprite = Resources.Load<Sprite> ("flags/" +getTeamIndex( opp[0]));
@@ -279,6 +280,7 @@ public partial class GameManager : MonoBehaviour
 
 
 				} else if (playerTournamentRoundIndex == 3) {
+					tournamentteamhierachy.transform.GetChild (35).GetComponent<UnityEngine.UI.Text> ().text = "";
 					otherplayeropponentIndexGroupB ();
 					tournamentteamhierachy.transform.GetChild (16).GetChild (0).GetComponent<UnityEngine.UI.Text> ().text = opp[0];
 					tournamentteamhierachy.transform.GetChild (16).GetChild (1).GetChild (0).GetComponent<UnityEngine.UI.Image> ().sprite = Resources.Load<Sprite> ("flags/" + getTeamIndex( opp[0]));

@@ -112,7 +112,7 @@ public partial class GameManager : MonoBehaviour
 					selected = -1;				
 					// Dragging scrolls only inside touchZone, and any drag clears the tapped row
 					// so release is treated as a flick.
-					scrollPosition.y += t.deltaPosition.y * (Time.time)*0.016f;
+					scrollPosition.y += t.deltaPosition.y;
 				}
 				
 			}
@@ -141,7 +141,7 @@ public partial class GameManager : MonoBehaviour
 				// the lerp is cut at half the starting speed.
 				float t = (Time.time - timeTouchPhaseEnded) / 0.5f;
 				float frameVelocity = Mathf.Lerp (scrollVelocity, 0f, t);
-				scrollPosition.y += frameVelocity * Time.time;
+				scrollPosition.y += frameVelocity * Time.deltaTime;
 				
 				if (t >= 0.5f)
 				{

@@ -134,6 +134,9 @@ public class MenuTests : GameTest
 		Do("click achivement", "wait 0.1");
 		Assert.Equal(GAME_STATE.ACHIEVEMENTS, State);
 		Assert.Contains(" " + Manager.AchievementIcons[0].Split('#')[0], GUI.FrameLabels);
+		// A drag up the list scrolls it as far as the finger moved.
+		Do("swipe 480 400 480 300");
+		Assert.Equal(100f, Manager.scrollPosition.y);
 		Do("tap 420 140", "wait 0.1");
 		Assert.Contains(" " + Manager.AchievementIcons[13].Split('#')[0], GUI.FrameLabels);
 		Do("tap 100 600");

@@ -265,11 +265,13 @@ public class ModeTests : GameTest
 		Assert.False(Manager.challengelevelscreen.transform.GetChild(30).GetChild(3).GetComponent<Button>().enabled);
 		Assert.Equal(5, Manager.goldcount);
 
-		// A level below the progress pays again but unlocks nothing.
-		PlayerPrefs.SetInt("goldcount", 1000);
+		// A level below the progress pays again but unlocks nothing; the 100 coins it leaves do
+		// not pay for level 20, so the result card's Play shows no button.
+		PlayerPrefs.SetInt("goldcount", 10);
 		Launch();
-		WinChallenge(3);
+		WinChallenge(1);
 		Assert.Equal(19, PlayerPrefs.GetInt("challegenumber"));
+		Assert.False(Manager.youwin.transform.GetChild(10).GetChild(3).GetComponent<Image>().enabled);
 
 		PlayerPrefs.SetInt("challegenumber", 24);
 		PlayerPrefs.SetInt("goldcount", 1000);
@@ -277,6 +279,15 @@ public class ModeTests : GameTest
 		WinChallenge(25);
 		Assert.Equal(0, PlayerPrefs.GetInt("challegenumber"));
 		Assert.True(Manager.youwin.transform.GetChild(12).GetComponent<Image>().enabled);
+	}
+
+	[Fact]
+	public void TournamentTeamScreenCentresTheTeamChosen()
+	{
+		LaunchWith(1000);
+		Do("click tournament", "click pakistan", "click playtournamentteamselect", "click backbtntournamentstart");
+		Assert.Equal(GAME_STATE.SELECT_TEAM_TOUR, State);
+		Assert.Equal(10.37f, Manager.SelectTournamentteam.transform.GetChild(6).GetChild(1).localPosition.x, 2);
 	}
 
 	[Fact]
