@@ -421,7 +421,7 @@ public class BallScript : MonoBehaviour {
 			if (!isBallThrownAtWeeketKeeper && !isHitToBat) {
 				InGamecontroller.SharedInstance.takeRunDecision = true;
 				if (!InGamecontroller.SharedInstance.AIRunDecision) {
-					StartCoroutine (AIRunDelay ());
+					StartCoroutine ("AIRunDelay");
 				}
 				
 				if (InGamecontroller.SharedInstance.use_Power_VampireBatsMan) {
@@ -433,9 +433,10 @@ public class BallScript : MonoBehaviour {
 					if (BatsmanScript.SharedInstance._currentState == BatsmanScript.SharedInstance.idle) {
 						GameObject go = new GameObject ();
 						// When the batsman is idle, a throwaway object supplies a random heading
-						// between 110 and 250 degrees of yaw. Each such object stays in the scene.
+						// between 110 and 250 degrees of yaw.
 						go.transform.rotation = Quaternion.Euler (0, UnityEngine.Random.Range (110, 250), 0);
 						GetComponent<Rigidbody> ().AddForce (force * go.transform.forward, ForceMode.Acceleration);
+						Destroy (go);
 					} else {
 						GetComponent<Rigidbody> ().AddForce (force * BatsmanScript.SharedInstance.shotDirection, ForceMode.Acceleration);
 					}
@@ -699,7 +700,7 @@ public class BallScript : MonoBehaviour {
 				if (!isBallAtWicketKeeper && !isBallThrownAtWeeketKeeper && !GameManager.SharedInstance.isFunMode) {					
 					CameraManager.SharedInstance.setCurrentCameraTypeTo (CAMERA_TYPES.SMOOTH_FOLLOW_BALL);
 					if (!InGamecontroller.SharedInstance.AIRunDecision) {
-						StartCoroutine (AIRunDelay ());
+						StartCoroutine ("AIRunDelay");
 					}
 					
 				}		

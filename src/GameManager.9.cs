@@ -410,9 +410,8 @@ public partial class GameManager : MonoBehaviour
 			{
 				inningsendscreen.transform.GetChild(7).GetChild(3).GetComponent<Text>().text 				= "Runs "+InGamecontroller.SharedInstance.CurrentMatchRuns+"/"+ InGamecontroller.SharedInstance.WicketCount;
 			}
-			// Run rate divides by all overs to play, not overs bowled; 120 runs over 20 overs
-			// gives "6.0". A zero TotalOversToPlay gives infinity or NaN instead of throwing.
-			inningsendscreen.transform.GetChild(9).GetChild(0).GetComponent<Text>().text 					= "Run Rate :  "+((float)InGamecontroller.SharedInstance.CurrentMatchRuns/(float)InGamecontroller.SharedInstance.TotalOversToPlay).ToString("f1");
+			// Run rate divides by the overs bowled; 120 runs in 19.3 overs gives "6.2".
+			inningsendscreen.transform.GetChild(9).GetChild(0).GetComponent<Text>().text 					= "Run Rate :  "+((float)InGamecontroller.SharedInstance.CurrentMatchRuns/(InGamecontroller.SharedInstance.NoOfOversDone + InGamecontroller.SharedInstance.goodBallCnt/6f)).ToString("f1");
 			// The sorted lists are built only when both are null, so they have to be cleared
 			// before the next innings or they keep showing this innings' players.
 			if(playerSortedBattingTeamList == null && playerSortedBowlingTeamList == null)

@@ -118,7 +118,7 @@ public class TapControl : MonoBehaviour {
 				if(Physics.Raycast( ray, out hit))
 				{
 				
-					if(( hit.collider.tag  == "Ground" ))
+					if(( hit.collider.tag  == "Ground" || hit.collider.tag  == "Ball_Cursor" ))
 					{
 						validTouch = true;
 						curFinger = curTouch.fingerId;

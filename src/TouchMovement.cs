@@ -174,11 +174,9 @@ public class TouchMovement : MonoBehaviour {
 						StartCoroutine(CheckForSingleTap(0.5f));
 						
 					}
-					else if( curTouch.tapCount <= 1 && checkTap  )
+					else if( curTouch.tapCount <= 2 && checkTap  )
 					{
 						
-						// This branch repeats the condition above, so it never runs and
-						// CheckForDoubleTap is never started here.
 						StartCoroutine(CheckForDoubleTap(0.2f));
 						
 					}
