@@ -139,7 +139,7 @@ public partial class GameManager : MonoBehaviour
 			{
 				// t goes from 0 to 1 over half a second, but coasting stops once t reaches 0.5, so
 				// the lerp is cut at half the starting speed.
-				float t = (Time.time - timeTouchPhaseEnded) / 0.5f;
+				float t = (Time.time - timeTouchPhaseEnded) / inertiaDuration;
 				float frameVelocity = Mathf.Lerp (scrollVelocity, 0f, t);
 				scrollPosition.y += frameVelocity * Time.deltaTime;
 				
@@ -163,11 +163,11 @@ public partial class GameManager : MonoBehaviour
 			
 			scrollPosition = GUI.BeginScrollView (scrollviewRect, scrollPosition, useRect, false, false);
 			
-			int StartLimit = 13;
+			int endIndex = 13;
 			int j=0;
 			// Batting achievements are entries 0 to 12 of AchievementIcons; the bowling tab shows
 			// 13 to 25.
-			for (int i = 0; i < StartLimit; i++) {
+			for (int i = 0; i < endIndex; i++) {
 				
 				// Visibility test for row i; a row is drawn only if its 53-pixel band overlaps the
 				// visible slice of the scroll view.
@@ -209,11 +209,11 @@ public partial class GameManager : MonoBehaviour
 			
 			scrollPosition = GUI.BeginScrollView (scrollviewRect, scrollPosition, useRect, false, false);
 			
-			int StartLimit = 26;
+			int endIndex = 26;
 			int j=0;
 			// Index i picks the text and the icon cell, while j restarts at 0 so the bowling list
 			// is drawn from the top of the scroll view.
-			for (int i = 13; i < StartLimit; i++) {
+			for (int i = 13; i < endIndex; i++) {
 				
 				// Unlike the batting tab, this test uses i + j*65 as the row top, so the overlap
 				// test runs 13 to 25 pixels below the drawn row.
@@ -288,19 +288,19 @@ public partial class GameManager : MonoBehaviour
 		case 0:
 		
 			{
-				float width = Images.getTexture (IMAGE_TYPE.TEX_GUIDE_1).width/2;
-				float height = Images.getTexture (IMAGE_TYPE.TEX_GUIDE_1).height/2;
-				float width2 = Images.getTexture (IMAGE_TYPE.TEX_GUIDE_1).width;
-				float height2 = Images.getTexture (IMAGE_TYPE.TEX_GUIDE_1).height;
+				float halfWidth = Images.getTexture (IMAGE_TYPE.TEX_GUIDE_1).width/2;
+				float halfHeight = Images.getTexture (IMAGE_TYPE.TEX_GUIDE_1).height/2;
+				float fullWidth = Images.getTexture (IMAGE_TYPE.TEX_GUIDE_1).width;
+				float fullHeight = Images.getTexture (IMAGE_TYPE.TEX_GUIDE_1).height;
 				// The guide image is centered on the 960x640 layout, shifted 8 pixels right.
-				gui.DrawTexture(480-width+8 , 320-height , width2 , height2,IMAGE_TYPE.TEX_GUIDE_1);
-				if (gui.Button (214, 320 - height + 168, 231, 65, IMAGE_TYPE.BTN_HELP_BAT_NORMAL, IMAGE_TYPE.BTN_HELP_BAT_ACTIVE)) {
+				gui.DrawTexture(480-halfWidth+8 , 320-halfHeight , fullWidth , fullHeight,IMAGE_TYPE.TEX_GUIDE_1);
+				if (gui.Button (214, 320 - halfHeight + 168, 231, 65, IMAGE_TYPE.BTN_HELP_BAT_NORMAL, IMAGE_TYPE.BTN_HELP_BAT_ACTIVE)) {
 					helpCount = 1;
 					// Batting pages use guide offsets 1 to 5 and bowling pages 6 to 8, both
 					// counted from TEX_GUIDE_1, the chooser.
 					battingScreenCount = 1;
 				}
-				if (gui.Button (515 , 320 - height + 168, 231, 65, IMAGE_TYPE.BTN_HELP_BOWL_NORMAL, IMAGE_TYPE.BTN_HELP_BOWL_ACTIVE)) {
+				if (gui.Button (515 , 320 - halfHeight + 168, 231, 65, IMAGE_TYPE.BTN_HELP_BOWL_NORMAL, IMAGE_TYPE.BTN_HELP_BOWL_ACTIVE)) {
 					helpCount = 2;
 					bowlingScreenCount = 6;
 				}
@@ -327,20 +327,20 @@ public partial class GameManager : MonoBehaviour
 	}
 	private void bowlingTutorial()
 	{
-		float width = Images.getTexture ((IMAGE_TYPE)(IMAGE_TYPE.TEX_GUIDE_1 + bowlingScreenCount)).width / 2;
-		float height = Images.getTexture ((IMAGE_TYPE)(IMAGE_TYPE.TEX_GUIDE_1 + bowlingScreenCount)).height / 2;
-		float width2 = Images.getTexture ((IMAGE_TYPE)(IMAGE_TYPE.TEX_GUIDE_1 + bowlingScreenCount)).width;
-		float height2 = Images.getTexture ((IMAGE_TYPE)(IMAGE_TYPE.TEX_GUIDE_1 + bowlingScreenCount)).height;
-		gui.DrawTexture(480-width+8 , 320-height , width2 , height2,(IMAGE_TYPE)(IMAGE_TYPE.TEX_GUIDE_1 + bowlingScreenCount));
+		float halfWidth = Images.getTexture (IMAGE_TYPE.TEX_GUIDE_1 + bowlingScreenCount).width / 2;
+		float halfHeight = Images.getTexture (IMAGE_TYPE.TEX_GUIDE_1 + bowlingScreenCount).height / 2;
+		float fullWidth = Images.getTexture (IMAGE_TYPE.TEX_GUIDE_1 + bowlingScreenCount).width;
+		float fullHeight = Images.getTexture (IMAGE_TYPE.TEX_GUIDE_1 + bowlingScreenCount).height;
+		gui.DrawTexture(480-halfWidth+8 , 320-halfHeight , fullWidth , fullHeight,IMAGE_TYPE.TEX_GUIDE_1 + bowlingScreenCount);
 		// Back is shown only past the first bowling page, so the reset below to 6 is a guard.
-		if(bowlingScreenCount > 6 && gui.Button (480-width + width2 - 295 , 320-height + height2 - 88 , 125 , 53 , IMAGE_TYPE.BTN_BACK_HELP_NORMAL, IMAGE_TYPE.BTN_BACK_HELP_ACTIVE)){
+		if(bowlingScreenCount > 6 && gui.Button (480-halfWidth + fullWidth - 295 , 320-halfHeight + fullHeight - 88 , 125 , 53 , IMAGE_TYPE.BTN_BACK_HELP_NORMAL, IMAGE_TYPE.BTN_BACK_HELP_ACTIVE)){
 			bowlingScreenCount -= 1;
 			if(bowlingScreenCount<6){
 				bowlingScreenCount = 6;
 				helpCount = 0;
 			}
 		}	
-		if (gui.Button (480-width + width2-160 , 320-height + height2 - 88 , 125 , 53, IMAGE_TYPE.BTN_NEXT_NORMAL, IMAGE_TYPE.BTN_NEXT_ACTIVE)) {
+		if (gui.Button (480-halfWidth + fullWidth-160 , 320-halfHeight + fullHeight - 88 , 125 , 53, IMAGE_TYPE.BTN_NEXT_NORMAL, IMAGE_TYPE.BTN_NEXT_ACTIVE)) {
 			bowlingScreenCount += 1;
 			// Moving past page 8 ends the tutorial; game time resumes only when help was not
 			// opened from the pause menu, which keeps it paused.
@@ -351,7 +351,7 @@ public partial class GameManager : MonoBehaviour
 			}
 		}
 		
-		if (gui.Button (480 + width2/2 - 67, 320 - height , 67, 69 , IMAGE_TYPE.BTN_CLOSE_NORMAL, IMAGE_TYPE.BTN_CLOSE_ACTIVE)) {	
+		if (gui.Button (480 + fullWidth/2 - 67, 320 - halfHeight , 67, 69 , IMAGE_TYPE.BTN_CLOSE_NORMAL, IMAGE_TYPE.BTN_CLOSE_ACTIVE)) {	
 			if(GameStates.previousState != GAME_STATE.PAUSE_MENU)
 				Time.timeScale = 1f;
 			helpCount = 0;
@@ -360,19 +360,19 @@ public partial class GameManager : MonoBehaviour
 	}
 	private void battingTutorial()
 	{
-		float width = Images.getTexture ((IMAGE_TYPE)(IMAGE_TYPE.TEX_GUIDE_1 + battingScreenCount)).width / 2;
-		float height = Images.getTexture ((IMAGE_TYPE)(IMAGE_TYPE.TEX_GUIDE_1 + battingScreenCount)).height / 2;
-		float width2 = Images.getTexture ((IMAGE_TYPE)(IMAGE_TYPE.TEX_GUIDE_1 + battingScreenCount)).width;
-		float height2 = Images.getTexture ((IMAGE_TYPE)(IMAGE_TYPE.TEX_GUIDE_1 + battingScreenCount)).height;
-		gui.DrawTexture(480-width+8 , 320-height , width2 , height2,(IMAGE_TYPE)(IMAGE_TYPE.TEX_GUIDE_1 + battingScreenCount));
-		if(battingScreenCount > 1 && gui.Button (480-width + width2 - 295 , 320-height + height2 - 88 , 125 , 53 , IMAGE_TYPE.BTN_BACK_HELP_NORMAL, IMAGE_TYPE.BTN_BACK_HELP_ACTIVE)){
+		float halfWidth = Images.getTexture (IMAGE_TYPE.TEX_GUIDE_1 + battingScreenCount).width / 2;
+		float halfHeight = Images.getTexture (IMAGE_TYPE.TEX_GUIDE_1 + battingScreenCount).height / 2;
+		float fullWidth = Images.getTexture (IMAGE_TYPE.TEX_GUIDE_1 + battingScreenCount).width;
+		float fullHeight = Images.getTexture (IMAGE_TYPE.TEX_GUIDE_1 + battingScreenCount).height;
+		gui.DrawTexture(480-halfWidth+8 , 320-halfHeight , fullWidth , fullHeight,IMAGE_TYPE.TEX_GUIDE_1 + battingScreenCount);
+		if(battingScreenCount > 1 && gui.Button (480-halfWidth + fullWidth - 295 , 320-halfHeight + fullHeight - 88 , 125 , 53 , IMAGE_TYPE.BTN_BACK_HELP_NORMAL, IMAGE_TYPE.BTN_BACK_HELP_ACTIVE)){
 			battingScreenCount -= 1;
 			if(battingScreenCount<1){
 				battingScreenCount = 1;
 				helpCount = 0;
 			}
 		}	
-		if (gui.Button (480-width + width2-160 , 320-height + height2 - 88 , 125 , 53, IMAGE_TYPE.BTN_NEXT_NORMAL, IMAGE_TYPE.BTN_NEXT_ACTIVE)) {
+		if (gui.Button (480-halfWidth + fullWidth-160 , 320-halfHeight + fullHeight - 88 , 125 , 53, IMAGE_TYPE.BTN_NEXT_NORMAL, IMAGE_TYPE.BTN_NEXT_ACTIVE)) {
 			battingScreenCount += 1;
 			// Moving past page 5 ends the batting tutorial, with the same pause-menu rule for
 			// timeScale.
@@ -383,7 +383,7 @@ public partial class GameManager : MonoBehaviour
 			}
 		}
 
-		if (gui.Button (480 + width2/2 - 67, 320 - height , 67, 69 , IMAGE_TYPE.BTN_CLOSE_NORMAL, IMAGE_TYPE.BTN_CLOSE_ACTIVE)) {	
+		if (gui.Button (480 + fullWidth/2 - 67, 320 - halfHeight , 67, 69 , IMAGE_TYPE.BTN_CLOSE_NORMAL, IMAGE_TYPE.BTN_CLOSE_ACTIVE)) {	
 			if(GameStates.previousState != GAME_STATE.PAUSE_MENU)
 				Time.timeScale = 1f;
 			helpCount = 0;
@@ -421,7 +421,7 @@ public partial class GameManager : MonoBehaviour
 			
 			if(PlayerPrefs.GetInt("isPlayerBatting") == 0){
 
-				gui.DrawTexture(28,16,67,60,(IMAGE_TYPE)(IMAGE_TYPE.TEX_INDIA_FLAG + opponentTeamIndex));
+				gui.DrawTexture(28,16,67,60,IMAGE_TYPE.TEX_INDIA_FLAG + opponentTeamIndex);
 				batsmanselectionscreen.transform.GetChild(13).GetChild(0).GetComponent<Text>().text = Teams_lowerCase[opponentTeamIndex];
 
 				timer += 1;
@@ -471,20 +471,20 @@ public partial class GameManager : MonoBehaviour
 				{
 					// Row objects for players start at child 2 of the screen, one per team member
 					// in order.
-					GameObject	gameObject1 = batsmanselectionscreen.transform.GetChild(2 + i).gameObject;
-					gameObject1.transform.GetChild(0).GetChild(0).GetComponent<Text>().text = OpponentTeam[i].Name;
+					GameObject	playerbutton = batsmanselectionscreen.transform.GetChild(2 + i).gameObject;
+					playerbutton.transform.GetChild(0).GetChild(0).GetComponent<Text>().text = OpponentTeam[i].Name;
 					if(OpponentTeam[i].isOut)
 					{
-						gameObject1.transform.GetChild(1).GetChild(0).GetComponent<Text>().text = "OUT";
+						playerbutton.transform.GetChild(1).GetChild(0).GetComponent<Text>().text = "OUT";
 					}
 					else
 					{
-						gameObject1.transform.GetChild(1).GetChild(0).GetComponent<Text>().text = "NOT OUT";
+						playerbutton.transform.GetChild(1).GetChild(0).GetComponent<Text>().text = "NOT OUT";
 					}
-					gameObject1.transform.GetChild(2).GetChild(0).GetComponent<Text>().text = OpponentTeam[i].BallsPlayed + "";
-					gameObject1.transform.GetChild(3).GetChild(0).GetComponent<Text>().text = OpponentTeam[i].BatsmanRuns + "";
-					gameObject1.transform.GetChild(4).GetChild(0).GetComponent<Text>().text = OpponentTeam[i].Fours + "";
-					gameObject1.transform.GetChild(5).GetChild(0).GetComponent<Text>().text = OpponentTeam[i].Sixes + "";
+					playerbutton.transform.GetChild(2).GetChild(0).GetComponent<Text>().text = OpponentTeam[i].BallsPlayed + "";
+					playerbutton.transform.GetChild(3).GetChild(0).GetComponent<Text>().text = OpponentTeam[i].BatsmanRuns + "";
+					playerbutton.transform.GetChild(4).GetChild(0).GetComponent<Text>().text = OpponentTeam[i].Fours + "";
+					playerbutton.transform.GetChild(5).GetChild(0).GetComponent<Text>().text = OpponentTeam[i].Sixes + "";
 				}
 			}
 			else
@@ -514,7 +514,7 @@ public partial class GameManager : MonoBehaviour
 				}
 
 
-				gui.DrawTexture(28,16,67,60,(IMAGE_TYPE)(IMAGE_TYPE.TEX_INDIA_FLAG + playerTeamIndex));
+				gui.DrawTexture(28,16,67,60,IMAGE_TYPE.TEX_INDIA_FLAG + playerTeamIndex);
 
 				batsmanselectionscreen.transform.GetChild(13).GetChild(0).GetComponent<Text>().text = Teams_lowerCase[playerTeamIndex];
 
@@ -545,20 +545,20 @@ public partial class GameManager : MonoBehaviour
 							disableplayerSelected(BatsManIndex,RunnerIndex);
 						}
 					}
-					GameObject		gameObject1 = batsmanselectionscreen.transform.GetChild(2 + i).gameObject;
-					gameObject1.transform.GetChild(0).GetChild(0).GetComponent<Text>().text = PlayerTeam[i].Name + " ("+PlayerTeam[i].BatsmanTypeLabel + ")";
+					GameObject		playerbutton = batsmanselectionscreen.transform.GetChild(2 + i).gameObject;
+					playerbutton.transform.GetChild(0).GetChild(0).GetComponent<Text>().text = PlayerTeam[i].Name + " ("+PlayerTeam[i].BatsmanTypeLabel + ")";
 					if(PlayerTeam[i].isOut)
 					{
-						gameObject1.transform.GetChild(1).GetChild(0).GetComponent<Text>().text = "OUT";
+						playerbutton.transform.GetChild(1).GetChild(0).GetComponent<Text>().text = "OUT";
 					}
 					else
 					{
-						gameObject1.transform.GetChild(1).GetChild(0).GetComponent<Text>().text = "NOT OUT";
+						playerbutton.transform.GetChild(1).GetChild(0).GetComponent<Text>().text = "NOT OUT";
 					}
-					gameObject1.transform.GetChild(2).GetChild(0).GetComponent<Text>().text = PlayerTeam[i].BallsPlayed + "";
-					gameObject1.transform.GetChild(3).GetChild(0).GetComponent<Text>().text = PlayerTeam[i].BatsmanRuns + "";
-					gameObject1.transform.GetChild(4).GetChild(0).GetComponent<Text>().text = PlayerTeam[i].Fours + "";
-					gameObject1.transform.GetChild(5).GetChild(0).GetComponent<Text>().text = PlayerTeam[i].Sixes + "";
+					playerbutton.transform.GetChild(2).GetChild(0).GetComponent<Text>().text = PlayerTeam[i].BallsPlayed + "";
+					playerbutton.transform.GetChild(3).GetChild(0).GetComponent<Text>().text = PlayerTeam[i].BatsmanRuns + "";
+					playerbutton.transform.GetChild(4).GetChild(0).GetComponent<Text>().text = PlayerTeam[i].Fours + "";
+					playerbutton.transform.GetChild(5).GetChild(0).GetComponent<Text>().text = PlayerTeam[i].Sixes + "";
 				}
 			}
 			if(InGamecontroller.SharedInstance != null){
@@ -641,10 +641,10 @@ public partial class GameManager : MonoBehaviour
 		int clickPlayerSelection = int.Parse(objectIndex);
 		if(PlayerPrefs.GetInt("isPlayerBatting") == 0)
 		{
-			// The tapped index is a row in Player_Available; it is mapped through TempList to that
-			// player's PlayerId.
-			BowlerIndex = TempList.IndexOf ((Player_Details)Player_Available[clickPlayerSelection]);
-			BowlerIndex = ((Player_Details)TempList[BowlerIndex]).PlayerId;
+			// The tapped index is a row in Player_Available; it is mapped through
+			// bowlingTypePlayers to that player's PlayerId.
+			BowlerIndex = bowlingTypePlayers.IndexOf ((Player_Details)Player_Available[clickPlayerSelection]);
+			BowlerIndex = ((Player_Details)bowlingTypePlayers[BowlerIndex]).PlayerId;
 
 			disablebowler(clickPlayerSelection);
 		}

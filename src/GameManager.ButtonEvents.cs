@@ -26,7 +26,7 @@ public partial class GameManager : MonoBehaviour
 		case "questionhome":
 			// The fade overlay is destroyed before any state change or scene load on this
 			// end-of-match path.
-			UnityEngine.Object.Destroy(FadeOut);
+			Destroy(FadeOut);
 
 			if(isBattingBowling)
 			{
@@ -103,7 +103,7 @@ public partial class GameManager : MonoBehaviour
 		// the semifinal step goes through LOADING with TOUR_TEAMS_MATCH as the next screen, not
 		// straight to that state.
 		case "challengehome":
-			UnityEngine.Object.Destroy(FadeOut);
+			Destroy(FadeOut);
 
 			if(isBattingBowling)
 			{
@@ -169,7 +169,7 @@ public partial class GameManager : MonoBehaviour
 		// This follows the same tournament checks as "questionhome", but here round 2 with 2 or
 		// more wins resets the tournament and returns to the main menu rather than advancing.
 		case "winhome":
-			UnityEngine.Object.Destroy(FadeOut);
+			Destroy(FadeOut);
 
 			if(isBattingBowling)
 			{
@@ -616,7 +616,7 @@ public partial class GameManager : MonoBehaviour
 				tutorialcount = 0;
 				// tutorialcount is set back to 0 so the bowling tutorial starts from its first
 				// page.
-				UnityEngine.Object.Destroy(battingTutorialObject);
+				Destroy(battingTutorialObject);
 			}
 			break;
 		
@@ -633,7 +633,7 @@ public partial class GameManager : MonoBehaviour
 				PlayerPrefs.SetInt("isBowlingTutoFinished", 1);
 				GameStates.SetCurrent_State_TO(GAME_STATE.INGAME);
 				tutorialcount = 0;
-				UnityEngine.Object.Destroy(bowlingTutorialObject);
+				Destroy(bowlingTutorialObject);
 			}
 			break;
 		
@@ -890,7 +890,7 @@ public partial class GameManager : MonoBehaviour
 			gui.isBackKeyPressed = false;
 			// Coroutines still running on this object are stopped so they do not run during the
 			// scene change.
-			base.StopAllCoroutines();
+			StopAllCoroutines();
 			GameStates.SetCurrent_State_TO(GAME_STATE.MAIN_MENU);
 			Application.LoadLevel("MainMenu");
 			break;
@@ -1170,9 +1170,9 @@ public partial class GameManager : MonoBehaviour
 				// The parent of each selection screen is destroyed, and the references are cleared
 				// so later null checks see them as gone.
 				if(bowlerselectionscreen != null)
-					UnityEngine.Object.Destroy(bowlerselectionscreen.transform.parent.gameObject);
+					Destroy(bowlerselectionscreen.transform.parent.gameObject);
 				if(batsmanselectionscreen != null)
-					UnityEngine.Object.Destroy(batsmanselectionscreen.transform.parent.gameObject);
+					Destroy(batsmanselectionscreen.transform.parent.gameObject);
 				bowlerselectionscreen = null;
 				batsmanselectionscreen = null;
 				selectBatsman = true;
@@ -1189,7 +1189,7 @@ public partial class GameManager : MonoBehaviour
 				stopAllCoroutine = false;
 				// Coroutines on this object are stopped before the in-game state changes, so the
 				// selection flow does not carry on.
-				base.StopAllCoroutines();
+				StopAllCoroutines();
 				InGamecontroller.SharedInstance.setCurrentInGameStateTo(INGAME_STATES.SHOW_PITCH);
 				GameStates.SetCurrent_State_TO(GAME_STATE.BOWLER_SELECT_SCREEN);
 			}else
@@ -1202,9 +1202,9 @@ public partial class GameManager : MonoBehaviour
 			if(BowlerIndex != -1)
 			{
 				if(bowlerselectionscreen != null)
-					UnityEngine.Object.Destroy(bowlerselectionscreen.transform.parent.gameObject);
+					Destroy(bowlerselectionscreen.transform.parent.gameObject);
 				if(batsmanselectionscreen != null)
-					UnityEngine.Object.Destroy(batsmanselectionscreen.transform.parent.gameObject);
+					Destroy(batsmanselectionscreen.transform.parent.gameObject);
 				bowlerselectionscreen = null;
 				batsmanselectionscreen = null;
 				selectBatsman = true;
@@ -1216,7 +1216,7 @@ public partial class GameManager : MonoBehaviour
 				
 				selectBowler = true;
 				stopAllCoroutine = false;
-				base.StopAllCoroutines();
+				StopAllCoroutines();
 				InGamecontroller.SharedInstance.setCurrentInGameStateTo(INGAME_STATES.SHOW_PITCH);
 				GameStates.SetCurrent_State_TO(GAME_STATE.INGAME);
 			}
@@ -1225,7 +1225,7 @@ public partial class GameManager : MonoBehaviour
 		case "playinningsend":
 			// Both sorted lists are emptied and then set to null. Any code that reads them later
 			// must create them again.
-			UnityEngine.Object.Destroy(inningsendscreen.transform.parent.gameObject);
+			Destroy(inningsendscreen.transform.parent.gameObject);
 			playerSortedBattingTeamList.Clear();
 			playerSortedBowlingTeamList.Clear();
 			playerSortedBattingTeamList = null;

@@ -2,7 +2,6 @@ using System;
 using UnityEngine;
 using UnityEngine.Events;
 using UnityEngine.UI;
-using System.Security.Cryptography;
 
 public partial class GameManager : MonoBehaviour
 {

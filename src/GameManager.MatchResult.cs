@@ -1,5 +1,4 @@
 using System;
-using System.Runtime.CompilerServices;
 using UnityEngine;
 using System.Collections;
 using System.Collections.Generic;
@@ -123,13 +122,13 @@ public partial class GameManager : MonoBehaviour
                 }	
 				// Each challenge entry is "runs#overs". For example, "40#3" reads as 40 runs in 18
 				// balls.
-				string[] files = challenges[challegenumber].Split ('#');
+				string[] challengeFields = challenges[challegenumber].Split ('#');
                 youwin.transform.GetChild(10).transform.localScale = Vector3.zero;
 				youwin.transform.GetChild(10).GetChild(6).GetChild(0).GetComponent<Text>().text=goldcount.ToString();
                 youwin.transform.GetChild(10).GetChild(2).GetComponent<Text>().text = "Challenge " + (challegenumber + 1);
                 youwin.transform.GetChild(10).GetChild(3).GetChild(1).GetComponent<Text>().text = "Play " + challengecoins[challegenumber];				
 				youwin.transform.GetChild(10).GetChild(4).GetComponent<Text>().text = Teams_lowerCase[PlayerPrefs.GetInt("playerTeamIndex")]+" needs your help!! ";
-                youwin.transform.GetChild(10).GetChild(7).GetComponent<Text>().text = "Score  " + int.Parse(files[0]) + "  Runs in " + int.Parse(files[1]) * 6 + " balls to win the match" ;
+                youwin.transform.GetChild(10).GetChild(7).GetComponent<Text>().text = "Score  " + int.Parse(challengeFields[0]) + "  Runs in " + int.Parse(challengeFields[1]) * 6 + " balls to win the match" ;
                 // Here the play button only shows the cost. It is enabled only if the player can
                 // pay, and nothing is deducted here.
                 if (goldcount >= challengecoins[challegenumber])
@@ -179,13 +178,13 @@ public partial class GameManager : MonoBehaviour
         youwin.transform.GetChild(9).transform.localScale = Vector3.one;
         currentchallengeSelected = currentchallengeSelected + 1;
         setdataforChallengeMode();
-        string[] files = challenges[currentchallengeSelected].Split('#');
+        string[] challengeFields = challenges[currentchallengeSelected].Split('#');
         youwin.transform.GetChild(10).transform.localScale = Vector3.zero;
         youwin.transform.GetChild(10).GetChild(6).GetChild(0).GetComponent<Text>().text = goldcount.ToString();
         youwin.transform.GetChild(10).GetChild(2).GetComponent<Text>().text = "Challenge " + (currentchallengeSelected + 1);
         youwin.transform.GetChild(10).GetChild(3).GetChild(1).GetComponent<Text>().text = "Play " + challengecoins[currentchallengeSelected];
         youwin.transform.GetChild(10).GetChild(4).GetComponent<Text>().text = Teams_lowerCase[PlayerPrefs.GetInt("playerTeamIndex")] + " needs your help!! ";        
-        youwin.transform.GetChild(10).GetChild(7).GetComponent<Text>().text = "Score  " + int.Parse(files[0]) + "  Runs in " + int.Parse(files[1]) * 6 + " balls to win the match";
+        youwin.transform.GetChild(10).GetChild(7).GetComponent<Text>().text = "Score  " + int.Parse(challengeFields[0]) + "  Runs in " + int.Parse(challengeFields[1]) * 6 + " balls to win the match";
         if (goldcount >= challengecoins[currentchallengeSelected])
         {
             youwin.transform.GetChild(10).GetChild(3).GetComponent<Button>().enabled = true;
@@ -211,13 +210,13 @@ public partial class GameManager : MonoBehaviour
 	{
         youwin.transform.GetChild(9).transform.localScale = Vector3.one;
         setdataforChallengeMode();
-        string[] files = challenges[currentchallengeSelected].Split('#');
+        string[] challengeFields = challenges[currentchallengeSelected].Split('#');
         youwin.transform.GetChild(10).transform.localScale = Vector3.zero;
         youwin.transform.GetChild(10).GetChild(6).GetChild(0).GetComponent<Text>().text = goldcount.ToString();
         youwin.transform.GetChild(10).GetChild(2).GetComponent<Text>().text = "Challenge " + (currentchallengeSelected + 1);
         youwin.transform.GetChild(10).GetChild(3).GetChild(1).GetComponent<Text>().text = "Play " + challengecoins[currentchallengeSelected];
 		youwin.transform.GetChild(10).GetChild(4).GetComponent<Text>().text = Teams_lowerCase[PlayerPrefs.GetInt("playerTeamIndex")] + " needs your help!! ";        
-        youwin.transform.GetChild(10).GetChild(7).GetComponent<Text>().text = "Score  " + int.Parse(files[0]) + "  Runs in " + int.Parse(files[1]) * 6 + " balls to win the match";
+        youwin.transform.GetChild(10).GetChild(7).GetComponent<Text>().text = "Score  " + int.Parse(challengeFields[0]) + "  Runs in " + int.Parse(challengeFields[1]) * 6 + " balls to win the match";
         if (goldcount >= challengecoins[currentchallengeSelected])
         {
             youwin.transform.GetChild(10).GetChild(3).GetComponent<Button>().enabled = true;
@@ -313,12 +312,9 @@ public partial class GameManager : MonoBehaviour
 		List<Player_Details> data = new List<Player_Details> ();
 		char[] separator = new char[1];
 		separator [0]  = '#';
-		string text = Team [(string)TEAMS [TeamIndex]];
-		string[] teamInfo = text.Split (separator);
-		text = BatsMan_Type [(string)TEAMS [TeamIndex]];
-		string[] batsMan_type = text.Split (separator);
-		text       = Bowler_Bowling_Type [(string)TEAMS [TeamIndex]];
-		string[] bolwer_bowling_type = text.Split (separator);		
+		string[] teamInfo = Team [(string)TEAMS [TeamIndex]].Split (separator);
+		string[] batsMan_type = BatsMan_Type [(string)TEAMS [TeamIndex]].Split (separator);
+		string[] bolwer_bowling_type = Bowler_Bowling_Type [(string)TEAMS [TeamIndex]].Split (separator);		
 		for (int i = 0; i < teamInfo.Length; ++i) {
 			Player_Details pd = new Player_Details ();
 			pd.PlayerId                  = i;
@@ -381,35 +377,35 @@ public partial class GameManager : MonoBehaviour
 	/// Rounds 0 to 2 are group matches, round 3 is the semifinal against the other group, and any
 	/// later round resets the tournament and returns 0.
 	/// </summary>
-	private int GetTournamentOpponentTeam (string Player)
+	private int GetTournamentOpponentTeam (string teamName)
 	{  
 		// This flag is set on every lookup, including the reset path.
 		updatePlayerTournamentRoundIndex = true;
 		ArrayList otherGroup = isPlayerInGroupA?Group_B:Group_A;
 		if (playerTournamentRoundIndex <= 2) {
-			// Matches[Player] holds six '#' fields. Fields 0 to 2 are the opponents for rounds 0
+			// Matches[teamName] holds six '#' fields. Fields 0 to 2 are the opponents for rounds 0
 			// to 2, and fields 3 to 5 are their grounds. For example, round 1 plays field 1 at the
 			// ground in field 4.
-			string[] files       = Matches [Player].Split ('#');
-			TourGroundIndex = GROUND.IndexOf (files [playerTournamentRoundIndex + 3]);
+			string[] matchFields       = Matches [teamName].Split ('#');
+			TourGroundIndex = GROUND.IndexOf (matchFields [playerTournamentRoundIndex + 3]);
 			ArrayList group      = isPlayerInGroupA ? Group_A : Group_B;
-			opponentTeamGroupindex    = group.IndexOf (files [playerTournamentRoundIndex]);	
+			opponentTeamGroupindex    = group.IndexOf (matchFields [playerTournamentRoundIndex]);	
 			
 			// The two group teams not met this round play each other. The pair rotates so each
 			// round uses the two remaining fields.
 			switch (playerTournamentRoundIndex) {
 				
 			case 0:
-				otherGroupTeam_1 = group.IndexOf (files [1]);
-				otherGroupTeam_2 = group.IndexOf (files [2]);					
+				otherGroupTeam_1 = group.IndexOf (matchFields [1]);
+				otherGroupTeam_2 = group.IndexOf (matchFields [2]);					
 				break;
 			case 1:
-				otherGroupTeam_1 = group.IndexOf (files [2]);
-				otherGroupTeam_2 = group.IndexOf (files [0]);					
+				otherGroupTeam_1 = group.IndexOf (matchFields [2]);
+				otherGroupTeam_2 = group.IndexOf (matchFields [0]);					
 				break;
 			case 2:
-				otherGroupTeam_1 = group.IndexOf (files [0]);
-				otherGroupTeam_2 = group.IndexOf (files [1]);					
+				otherGroupTeam_1 = group.IndexOf (matchFields [0]);
+				otherGroupTeam_2 = group.IndexOf (matchFields [1]);					
 				break;					
 				
 			}
@@ -417,7 +413,7 @@ public partial class GameManager : MonoBehaviour
 			// During the group stage no knockout opponent is chosen yet.
 			PlayerPrefs.SetInt ("SemiFinalTeamIndex", -1);
 			PlayerPrefs.SetInt ("FinalTeamIndex", -1);
-			return TEAMS.IndexOf (files [playerTournamentRoundIndex]);
+			return TEAMS.IndexOf (matchFields [playerTournamentRoundIndex]);
 		} else {
 			if (playerTournamentRoundIndex == 3) {
 				// The semifinal opponent is always the first entry of the other group.

@@ -550,8 +550,8 @@ public partial class GameManager : MonoBehaviour
             {
                 // Each cell gets its own key, so row 2, column 3 is stored as "GroupTable2_3_".
                 // The loading method must build keys the same way.
-                string str = "GroupTable" + i + "_" + j + "_";
-                PlayerPrefs.SetInt(str, GroupTable[i, j]);
+                string key = "GroupTable" + i + "_" + j + "_";
+                PlayerPrefs.SetInt(key, GroupTable[i, j]);
             }
         }
     }
@@ -562,10 +562,10 @@ public partial class GameManager : MonoBehaviour
         {
             for (int j = 0; j < 4; j++)
             {
-                string str = "GroupTable" + i + "_" + j + "_";
+                string key = "GroupTable" + i + "_" + j + "_";
                 // GetInt returns 0 for a key that was never saved, so a table that was never
                 // stored loads as all zeros, the same as a reset table.
-                GroupTable[i, j] = PlayerPrefs.GetInt(str);
+                GroupTable[i, j] = PlayerPrefs.GetInt(key);
             }
         }
     }

@@ -27,8 +27,8 @@ public partial class GameManager : MonoBehaviour {
 		GameStates.RegisterStates (GAME_STATE.PAUSE_MENU,new CurrentState(PauseMenu));
 		GameStates.RegisterStates (GAME_STATE.SCORE_BOARD,new CurrentState(ScoreBoard));
 		GameStates.RegisterStates (GAME_STATE.STORE,new CurrentState(store));
-		GameStates.RegisterStates (GAME_STATE.SETTINGS,new CurrentState(settingsScreen1));
-		GameStates.RegisterStates (GAME_STATE.LEADERBOARD, new CurrentState(LeaderBoard1));
+		GameStates.RegisterStates (GAME_STATE.SETTINGS,new CurrentState(SettingsMenu));
+		GameStates.RegisterStates (GAME_STATE.LEADERBOARD, new CurrentState(LeaderBoard));
 		GameStates.RegisterStates (GAME_STATE.ACHIEVEMENTS,new CurrentState(Achievements));
 		GameStates.RegisterStates (GAME_STATE.SELECT_TEAM_TOUR,new CurrentState(SelectTeamTour));
 		GameStates.RegisterStates (GAME_STATE.GROUP_POINTS_TABLE, new CurrentState(GroupsPointTable));
@@ -79,7 +79,7 @@ public partial class GameManager : MonoBehaviour {
             nextAfterwinHome = GAME_STATE.NONE;
         }
 	}
-    void LeaderBoard1()
+    void LeaderBoard()
     {
         if (!callonce)
         {
@@ -173,8 +173,8 @@ public partial class GameManager : MonoBehaviour {
 			int i;
             // Children 5 to 29 are the 25 level buttons, with level i at child 5 + i. Every level
             // up to and including challegenumber uses the enabled sprite.
-            Sprite enable = (Sprite)Resources.Load<Sprite>("LevelSelection/levelenable");
-            Sprite disable = (Sprite)Resources.Load<Sprite>("LevelSelection/leveldisable");
+            Sprite enable = Resources.Load<Sprite>("LevelSelection/levelenable");
+            Sprite disable = Resources.Load<Sprite>("LevelSelection/leveldisable");
             for (i = 0; i <=24; i++)
             {
                 if (challegenumber >= i)
@@ -541,7 +541,7 @@ public partial class GameManager : MonoBehaviour {
 		opponentText.text= Teams_lowerCase[opponentTeamIndex];
 	}
 
-    void settingsScreen1()
+    void SettingsMenu()
     {
         if (!callonce)
         {

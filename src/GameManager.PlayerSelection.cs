@@ -17,7 +17,7 @@ public partial class GameManager : MonoBehaviour
 			fromstartscreen									= true;	
 			// The prefab's first child is the screen root; the root sets the child indices used
 			// below: 2 to 12 are player rows, 13 is the team name and 20 is the banner.
-			batsmanselectionscreen							= ((GameObject)(Instantiate(Resources.Load("Prefabs/batsmanselectionscreen")) as GameObject)).transform.GetChild(0).gameObject;
+			batsmanselectionscreen							= (Instantiate(Resources.Load("Prefabs/batsmanselectionscreen")) as GameObject).transform.GetChild(0).gameObject;
 			if(batsmanselectionscreen!= null)
 				batsmanselectionscreen.transform.localScale = new Vector3(1,1,1);
 		
@@ -27,9 +27,8 @@ public partial class GameManager : MonoBehaviour
 			StartCoroutine("disableScreen");
 			if(PlayerPrefs.GetInt("isPlayerBatting") == 0)
 			{
-				// Team flag textures start at IMAGE_TYPE value 27, so team index 3 draws texture
-				// 30.
-				gui.DrawTexture(28,16,67,60,(IMAGE_TYPE)(27+opponentTeamIndex));
+				// Team flag textures start at TEX_INDIA_FLAG, in team index order.
+				gui.DrawTexture(28,16,67,60,IMAGE_TYPE.TEX_INDIA_FLAG + opponentTeamIndex);
 				batsmanselectionscreen.transform.GetChild(13).GetChild(0).GetComponent<Text>().text 						= Teams_lowerCase[opponentTeamIndex];
 				// selectBatsman resets the pair to rows 0 and 1 once per innings, then clears so
 				// later calls keep the user's choice.
@@ -68,7 +67,7 @@ public partial class GameManager : MonoBehaviour
 					disableplayerSelected(BatsManIndex,RunnerIndex);
 				}
 
-				gui.DrawTexture(28,16,67,60,(IMAGE_TYPE)(27+playerTeamIndex));
+				gui.DrawTexture(28,16,67,60,IMAGE_TYPE.TEX_INDIA_FLAG + playerTeamIndex);
 
 				if(batsmanselectionscreen != null)
 					batsmanselectionscreen.transform.GetChild(13).GetChild(0).GetComponent<Text>().text 							= Teams_lowerCase[playerTeamIndex];
@@ -180,7 +179,7 @@ public partial class GameManager : MonoBehaviour
 			}
 			else
 			{
-				bowlerselectionscreen 							= ((GameObject)(Instantiate(Resources.Load("Prefabs/bowlerselectionscreen")) as GameObject)).transform.GetChild(0).gameObject;
+				bowlerselectionscreen 							= (Instantiate(Resources.Load("Prefabs/bowlerselectionscreen")) as GameObject).transform.GetChild(0).gameObject;
 				bowlerselectionscreen.transform.localScale 		= new Vector3(1,1,1);
 			}
 
@@ -206,8 +205,8 @@ public partial class GameManager : MonoBehaviour
 						Player_Available.Clear();
 					}
 					Player_Available = null;
-					TempList 		 = null;
-					TempList 		 = new System.Collections.ArrayList();
+					bowlingTypePlayers 		 = null;
+					bowlingTypePlayers 		 = new System.Collections.ArrayList();
 				
 					if(Player_Available == null)
 						Player_Available 									= new System.Collections.ArrayList();
@@ -217,21 +216,21 @@ public partial class GameManager : MonoBehaviour
 						if(PlayerTeam[i].isBowlerAvailable && PlayerTeam[i].BowlerBowlingType != BOWLER_TYPE.NONE)
 							Player_Available.Add(PlayerTeam[i]); 
 						if(PlayerTeam[i].BowlerBowlingType != BOWLER_TYPE.NONE)
-							TempList.Add(PlayerTeam[i]);
+							bowlingTypePlayers.Add(PlayerTeam[i]);
 					}
 					// Picks the first bowler in Player_Available, then maps it through its
-					// position in TempList, the list of every player with a bowling type, to that
-					// bowler's PlayerId. Throws if no bowler is available, since
+					// position in bowlingTypePlayers, the list of every player with a bowling
+					// type, to that bowler's PlayerId. Throws if no bowler is available, since
 					// Player_Available[0] would be out of range.
-					BowlerIndex = TempList.IndexOf((Player_Details)Player_Available[0]);
+					BowlerIndex = bowlingTypePlayers.IndexOf((Player_Details)Player_Available[0]);
 					// BowlerIndex ends up holding a PlayerId rather than a list position;
 					// disablebowler treats it as a row offset from child 2, so rows line up only
 					// while PlayerId matches the row order of bowling-type players.
-					BowlerIndex = ((Player_Details)TempList[BowlerIndex]).PlayerId;
+					BowlerIndex = ((Player_Details)bowlingTypePlayers[BowlerIndex]).PlayerId;
 					
 					Player_Available.Clear();
 					Player_Available 												= null;
-					TempList 		 												= null;
+					bowlingTypePlayers 		 												= null;
 					selectBowler	 												= false;
 					disablebowler(BowlerIndex);
 				}
@@ -245,8 +244,8 @@ public partial class GameManager : MonoBehaviour
 						Player_Available.Clear();
 					}
 					Player_Available = null;
-					TempList 		 = null;
-					TempList 		 = new System.Collections.ArrayList();
+					bowlingTypePlayers 		 = null;
+					bowlingTypePlayers 		 = new System.Collections.ArrayList();
 					
 					if(Player_Available == null)
 						Player_Available 									= new System.Collections.ArrayList();
@@ -255,15 +254,15 @@ public partial class GameManager : MonoBehaviour
 						if(OpponentTeam[i].isBowlerAvailable && OpponentTeam[i].BowlerBowlingType != BOWLER_TYPE.NONE)
 							Player_Available.Add(OpponentTeam[i]);
 						if(OpponentTeam[i].BowlerBowlingType != BOWLER_TYPE.NONE)
-							TempList.Add(OpponentTeam[i]);
+							bowlingTypePlayers.Add(OpponentTeam[i]);
 					} 
 					
 					
 					
 					// Random.Range with int arguments excludes the upper bound, so this picks any
 					// entry of Player_Available; a count of zero would throw.
-					BowlerIndex = TempList.IndexOf((Player_Details)Player_Available[Random.Range(0,Player_Available.Count)]);
-					BowlerIndex = ((Player_Details)TempList[BowlerIndex]).PlayerId;
+					BowlerIndex = bowlingTypePlayers.IndexOf((Player_Details)Player_Available[Random.Range(0,Player_Available.Count)]);
+					BowlerIndex = ((Player_Details)bowlingTypePlayers[BowlerIndex]).PlayerId;
 					BowlerScript.SharedInstance.SetBowlerDetailsObject();
 					
 					Player_Available.Clear();
@@ -280,7 +279,7 @@ public partial class GameManager : MonoBehaviour
 		
 			if(PlayerPrefs.GetInt("isPlayerBatting") == 0)
 			{
-				gui.DrawTexture(28,16,67,60,(IMAGE_TYPE)(27+playerTeamIndex));
+				gui.DrawTexture(28,16,67,60,IMAGE_TYPE.TEX_INDIA_FLAG + playerTeamIndex);
 				bowlerselectionscreen.transform.GetChild(13).GetChild(0).GetComponent<Text>().text 							= Teams_lowerCase[playerTeamIndex];
 				// count packs bowling-type players into consecutive rows, so a side with 5 bowlers
 				// fills rows 2 to 6.
@@ -306,7 +305,7 @@ public partial class GameManager : MonoBehaviour
 			}
 			else
 			{
-				gui.DrawTexture(28,16,67,60,(IMAGE_TYPE)(27+opponentTeamIndex));
+				gui.DrawTexture(28,16,67,60,IMAGE_TYPE.TEX_INDIA_FLAG + opponentTeamIndex);
 				bowlerselectionscreen.transform.GetChild(13).GetChild(0).GetComponent<Text>().text 							= Teams_lowerCase[opponentTeamIndex];
 				// timer counts calls and resets at 15. The highlight is reapplied on the other 14
 				// of every 15 calls.
@@ -395,7 +394,7 @@ public partial class GameManager : MonoBehaviour
 			}
 			else
 			{
-				inningsendscreen 									= ((GameObject)(Instantiate(Resources.Load("Prefabs/inningsendscreen")) as GameObject)).transform.GetChild(0).gameObject;
+				inningsendscreen 									= (Instantiate(Resources.Load("Prefabs/inningsendscreen")) as GameObject).transform.GetChild(0).gameObject;
 				inningsendscreen.transform.localScale 				= new Vector3(1,1,1);
 			}
 

@@ -79,11 +79,11 @@ public partial class GameManager : MonoBehaviour {
 		// Each challenge entry is "target#overs#wickets#playerTeam#opponentTeam", so
 		// "20#2#9#INDIA#ENGLAND" means 20 runs off 2 overs with 9 wickets. Fewer than five fields
 		// throws IndexOutOfRange and a non-numeric first three throws on int.Parse.
-		string[] questionContents = challenges[currentchallengeSelected].Split(new char[]{'#'});
-		PlayerPrefs.SetInt("playerTeamIndex", getTeamIndex(questionContents[3]));
-		PlayerPrefs.SetInt("opponentTeamIndex", getTeamIndex(questionContents[4]));
-		playerTeamIndex = getTeamIndex(questionContents[3]);
-		opponentTeamIndex = getTeamIndex(questionContents[4]);
+		string[] challengeFields = challenges[currentchallengeSelected].Split(new char[]{'#'});
+		PlayerPrefs.SetInt("playerTeamIndex", getTeamIndex(challengeFields[3]));
+		PlayerPrefs.SetInt("opponentTeamIndex", getTeamIndex(challengeFields[4]));
+		playerTeamIndex = getTeamIndex(challengeFields[3]);
+		opponentTeamIndex = getTeamIndex(challengeFields[4]);
 
 		GroundIndex = 0;
 
@@ -97,13 +97,13 @@ public partial class GameManager : MonoBehaviour {
 		setisPlayerBatting(1);
 
 		PlayerPrefs.SetInt ("GroundIndex", GroundIndex);
-		PlayerPrefs.SetInt ("TotalOversToPlay", int.Parse(questionContents[1]));
-		PlayerPrefs.SetInt ("TargetRuns", int.Parse(questionContents[0]));
+		PlayerPrefs.SetInt ("TotalOversToPlay", int.Parse(challengeFields[1]));
+		PlayerPrefs.SetInt ("TargetRuns", int.Parse(challengeFields[0]));
 		// A bowler may bowl a fifth of the challenge overs, rounded up, so five bowlers cover them.
-		OverLimit = (int.Parse(questionContents[1]) + 4) / 5;
+		OverLimit = (int.Parse(challengeFields[1]) + 4) / 5;
 
 		PlayerPrefs.SetInt ("DifficultyIndex", DifficultyIndex);
-		PlayerPrefs.SetInt ("TotalWicketCount", int.Parse(questionContents[2]));
+		PlayerPrefs.SetInt ("TotalWicketCount", int.Parse(challengeFields[2]));
 
 
 		if(challengelevelscreen != null){
@@ -115,7 +115,7 @@ public partial class GameManager : MonoBehaviour {
 			challengelevelscreen.transform.GetChild(30).GetChild(4).GetComponent<Text>().text = Teams_lowerCase[ PlayerPrefs.GetInt("playerTeamIndex")]+" is Playing Match ";
 			// Balls are overs times six, so challenge 1 reads "Score 20 Runs in 12 balls to win
 			// it".
-			challengelevelscreen.transform.GetChild(30).GetChild(7).GetComponent<Text>().text = "Score  "+int.Parse(questionContents[0])+"  Runs in "+int.Parse(questionContents[1])*6+" balls to win it";
+			challengelevelscreen.transform.GetChild(30).GetChild(7).GetComponent<Text>().text = "Score  "+int.Parse(challengeFields[0])+"  Runs in "+int.Parse(challengeFields[1])*6+" balls to win it";
 
 			// The Play button stays enabled only while goldcount covers challengecoins at the same
 			// index, so challengecoins must have at least as many entries as challenges.

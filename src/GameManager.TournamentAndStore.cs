@@ -451,9 +451,9 @@ public partial class GameManager: MonoBehaviour
 		gui.DrawTexture(0,0,960,640,IMAGE_TYPE.TEX_SCOREBOARD_BG);
 		if(battingScoreBoard)
 		{
-			// Team flag textures are assumed to sit in IMAGE_TYPE at 27 plus the team index, in
-			// the same 0 to 7 order that getTeamIndex returns.
-			gui.DrawTexture(28,16,67,60, (IMAGE_TYPE)(27 + battingTeamIndex));
+			// Team flag textures are assumed to sit in IMAGE_TYPE at TEX_INDIA_FLAG plus the team
+			// index, in the same 0 to 7 order that getTeamIndex returns.
+			gui.DrawTexture(28,16,67,60, IMAGE_TYPE.TEX_INDIA_FLAG + battingTeamIndex);
 			gui.BeginGroup(116,40,171,15,string.Empty);
 				gui.DrawTexture(0,-15 * battingTeamIndex,171,120, IMAGE_TYPE.TEX_COUNTRY_NAME_CENTER_171x112);
 			gui.EndGroup();
@@ -476,7 +476,7 @@ public partial class GameManager: MonoBehaviour
 		}
 		else
 		{
-			gui.DrawTexture(28,16,67,60, (IMAGE_TYPE)(27 + bowlingteamIndex));
+			gui.DrawTexture(28,16,67,60, IMAGE_TYPE.TEX_INDIA_FLAG + bowlingteamIndex);
 			gui.BeginGroup(116,40,171,15,string.Empty);
 				gui.DrawTexture(0,-15 * bowlingteamIndex,171,120, IMAGE_TYPE.TEX_COUNTRY_NAME_CENTER_171x112);
 			gui.EndGroup();
@@ -544,21 +544,21 @@ public partial class GameManager: MonoBehaviour
                     this.Store_Bowling_Tab = false;
                     this.Store_Buy_Coins_Tab = true;
                 }
-                gui.DrawTexture(320f, (float)(142 + i * 95), 470f, 83f, IMAGE_TYPE.TEX_STORE_ICON_PLATE);
-                gui.BeginGroup(326f, (float)(146 + i * 95), 77f, 75f, string.Empty);
+                gui.DrawTexture(320f, 142 + i * 95, 470f, 83f, IMAGE_TYPE.TEX_STORE_ICON_PLATE);
+                gui.BeginGroup(326f, 146 + i * 95, 77f, 75f, string.Empty);
                 // Icon strip is 539 px wide, which is seven 77-px cells. This loop's products 0 to
                 // 3 use cells 0 to 3; the bowling tab's products 4 to 6 use cells 4 to 6.
-                gui.DrawTexture((float)(-(float)(i * 77)), 0f, 539f, 75f, IMAGE_TYPE.TEX_STORE_ICONS);
+                gui.DrawTexture(-i * 77, 0f, 539f, 75f, IMAGE_TYPE.TEX_STORE_ICONS);
                 gui.EndGroup();
-                gui.Label(440f, (float)(170 + i * 95), 200f, 75f, string.Empty + this.StoreProducts[i], 0xe, Color.black);
-                gui.Label(440f, (float)(196 + i * 95), 350f, 75f, string.Empty + this.StoreProductDetails[i], 0xc, Color.black);
-                gui.Label(420f, (float)(135 + i * 95), 200f, 75f, "( " + this.StoreCoinsBuyValue[i] + " Coins )", 0xe, Color.green);
-                gui.DrawTexture(805f, (float)(167 + i * 95), 56f, 57f, IMAGE_TYPE.TEX_STORE_UNLOCK);
+                gui.Label(440f, 170 + i * 95, 200f, 75f, string.Empty + this.StoreProducts[i], 14, Color.black);
+                gui.Label(440f, 196 + i * 95, 350f, 75f, string.Empty + this.StoreProductDetails[i], 12, Color.black);
+                gui.Label(420f, 135 + i * 95, 200f, 75f, "( " + this.StoreCoinsBuyValue[i] + " Coins )", 14, Color.green);
+                gui.DrawTexture(805f, 167 + i * 95, 56f, 57f, IMAGE_TYPE.TEX_STORE_UNLOCK);
                 // A row opens the confirmation only while no pop-up is showing and only for
                 // products whose PlayerPrefs key is 0, so owned items cannot be bought twice.
                 // InApp_CoinsPack_Index is set to -1 so the confirmation treats this as a coin
                 // unlock, not a coin-pack purchase.
-                if (!this.store_popup && !this.store_popup_success && (!this.store_popup_insufficient_coins && (gui.Button(325f, (float)(150 + i * 95), 466f, 85f, string.Empty, GUIStyle.none) && (PlayerPrefs.GetInt(string.Empty + this.StoreProducts[i]) == 0))))
+                if (!this.store_popup && !this.store_popup_success && (!this.store_popup_insufficient_coins && (gui.Button(325f, 150 + i * 95, 466f, 85f, string.Empty, GUIStyle.none) && (PlayerPrefs.GetInt(string.Empty + this.StoreProducts[i]) == 0))))
                 {
                     this.currentSelectedStore = (STORE)i;
                     this.store_popup = true;
@@ -566,7 +566,7 @@ public partial class GameManager: MonoBehaviour
                 }
                 if (PlayerPrefs.GetInt(this.StoreProducts[i]) == 0)
                 {
-                    gui.DrawTexture(805f, (float)(167 + i * 95), 56f, 57f, IMAGE_TYPE.TEX_STORE_LOCK);
+                    gui.DrawTexture(805f, 167 + i * 95, 56f, 57f, IMAGE_TYPE.TEX_STORE_LOCK);
                 }
             }
         }
@@ -594,17 +594,17 @@ public partial class GameManager: MonoBehaviour
             // rows are drawn here.
             while (productIndex < 7)
             {
-                gui.DrawTexture(320f, (float)(142 + row * 95), 470f, 83f, IMAGE_TYPE.TEX_STORE_ICON_PLATE);
-                gui.BeginGroup(326f, (float)(146 + row * 95), 77f, 75f, string.Empty);
+                gui.DrawTexture(320f, 142 + row * 95, 470f, 83f, IMAGE_TYPE.TEX_STORE_ICON_PLATE);
+                gui.BeginGroup(326f, 146 + row * 95, 77f, 75f, string.Empty);
                 // Offset uses productIndex, not row, so the bowling items show icon cells 4 to 6
                 // while sitting in rows 0 to 2.
-                gui.DrawTexture((float)(-(float)(productIndex * 77)), 0f, 539f, 75f, IMAGE_TYPE.TEX_STORE_ICONS);
+                gui.DrawTexture(-productIndex * 77, 0f, 539f, 75f, IMAGE_TYPE.TEX_STORE_ICONS);
                 gui.EndGroup();
-                gui.Label(440f, (float)(170 + row * 95), 200f, 75f, string.Empty + this.StoreProducts[productIndex], 0xe, Color.black);
-                gui.Label(440f, (float)(196 + row * 95), 350f, 75f, string.Empty + this.StoreProductDetails[productIndex], 0xc, Color.black);
-                gui.Label(420f, (float)(135 + row * 95), 200f, 75f, "( " + this.StoreCoinsBuyValue[productIndex] + " Coins )", 0xe, Color.green);
-                gui.DrawTexture(805f, (float)(167 + row * 95), 56f, 57f, IMAGE_TYPE.TEX_STORE_UNLOCK);
-                if (!this.store_popup && !this.store_popup_success && (!this.store_popup_insufficient_coins && (gui.Button(325f, (float)(150 + row * 95), 466f, 85f, string.Empty, GUIStyle.none) && (PlayerPrefs.GetInt(string.Empty + this.StoreProducts[productIndex]) == 0))))
+                gui.Label(440f, 170 + row * 95, 200f, 75f, string.Empty + this.StoreProducts[productIndex], 14, Color.black);
+                gui.Label(440f, 196 + row * 95, 350f, 75f, string.Empty + this.StoreProductDetails[productIndex], 12, Color.black);
+                gui.Label(420f, 135 + row * 95, 200f, 75f, "( " + this.StoreCoinsBuyValue[productIndex] + " Coins )", 14, Color.green);
+                gui.DrawTexture(805f, 167 + row * 95, 56f, 57f, IMAGE_TYPE.TEX_STORE_UNLOCK);
+                if (!this.store_popup && !this.store_popup_success && (!this.store_popup_insufficient_coins && (gui.Button(325f, 150 + row * 95, 466f, 85f, string.Empty, GUIStyle.none) && (PlayerPrefs.GetInt(string.Empty + this.StoreProducts[productIndex]) == 0))))
                 {
                     this.currentSelectedStore = (STORE)productIndex;
                     this.store_popup = true;
@@ -612,7 +612,7 @@ public partial class GameManager: MonoBehaviour
                 }
                 if (PlayerPrefs.GetInt(this.StoreProducts[productIndex]) == 0)
                 {
-                    gui.DrawTexture(805f, (float)(167 + row * 95), 56f, 57f, IMAGE_TYPE.TEX_STORE_LOCK);
+                    gui.DrawTexture(805f, 167 + row * 95, 56f, 57f, IMAGE_TYPE.TEX_STORE_LOCK);
                 }
                 productIndex++;
                 row++;
@@ -638,12 +638,12 @@ public partial class GameManager: MonoBehaviour
             gui.DrawTexture(705f, 99f, 152f, 28f, IMAGE_TYPE.BTN_BUY_COINS_ACTIVE);
             for (int j = 0; j < 4; j++)
             {
-                gui.DrawTexture(365f, (float)(160 + j * 95), 65f, 53f, IMAGE_TYPE.TEX_COINS);
-                gui.Label(485f, (float)(170 + j * 95), 200f, 75f, string.Empty + this.StoreCoinsBuyValue[j] + " Coins ", 0x10, Color.green);
-                gui.Label(660f, (float)(170 + j * 95), 200f, 75f, this.currencySymbol + " " + this.StoreBuyProducts[j], 0x10, Color.green);
+                gui.DrawTexture(365f, 160 + j * 95, 65f, 53f, IMAGE_TYPE.TEX_COINS);
+                gui.Label(485f, 170 + j * 95, 200f, 75f, string.Empty + this.StoreCoinsBuyValue[j] + " Coins ", 16, Color.green);
+                gui.Label(660f, 170 + j * 95, 200f, 75f, this.currencySymbol + " " + this.StoreBuyProducts[j], 16, Color.green);
                 // The pop-up checks come after gui.Button, so the button is still drawn and reacts
                 // while a pop-up is open, but the click does nothing then.
-                if (gui.Button(759f, (float)(163 + j * 95), 76f, 41f, IMAGE_TYPE.BTN_STORE_BUY_NORMAL, IMAGE_TYPE.BTN_STORE_BUY_ACTIVE, false, null, string.Empty) && (!this.store_popup && (!this.store_popup_success && !this.store_popup_insufficient_coins)))
+                if (gui.Button(759f, 163 + j * 95, 76f, 41f, IMAGE_TYPE.BTN_STORE_BUY_NORMAL, IMAGE_TYPE.BTN_STORE_BUY_ACTIVE, false, null, string.Empty) && (!this.store_popup && (!this.store_popup_success && !this.store_popup_insufficient_coins)))
                 {
                     // A non-negative index marks a coin-pack purchase for the confirmation pop-up,
                     // in contrast to the -1 set for item unlocks.
@@ -700,7 +700,7 @@ public partial class GameManager: MonoBehaviour
     private void PopUp_Insufficient_Coins()
     {
         gui.DrawTexture(192f, 120f, 568f, 386f, IMAGE_TYPE.TEX_PAUSE_MENU_BG);
-        gui.Label(375f, 225f, 250f, 150f, "Insufficient Coins", 0x10, Color.black);
+        gui.Label(375f, 225f, 250f, 150f, "Insufficient Coins", 16, Color.black);
         if (gui.Button(425f, 350f, 121f, 67f, IMAGE_TYPE.BTN_OK_NORMAL, IMAGE_TYPE.BTN_OK_ACTIVE, false, null, string.Empty))
         {
             this.store_popup_insufficient_coins = false;

@@ -275,7 +275,7 @@ public partial class GameManager : MonoBehaviour
 	#endregion
 
 	#region On Scene Update
-	private void OnApplicationFocus(bool pauseStatus)
+	private void OnApplicationFocus(bool hasFocus)
 	{
 	}
 	#endregion
@@ -723,7 +723,7 @@ public partial class GameManager : MonoBehaviour
 	public bool canShowQuestion = true;
 	
 	// Sorting Values.
-	System.Collections.ArrayList TempList;
+	System.Collections.ArrayList bowlingTypePlayers;
 	public bool fromstartscreen;
 	public List<Player_Details> playerSortedBattingTeamList;
 	public List<Player_Details> playerSortedBowlingTeamList;
