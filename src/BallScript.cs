@@ -66,10 +66,10 @@ public class BallScript : MonoBehaviour {
 		target = BallCursor;
 		useTranslate = -1;
 		
-		tempSpeed = speed;
+		startSpeed = speed;
 	}
 	
-	private float tempSpeed;
+	private float startSpeed;
 	private bool batBodyConflict;
 	public float shotPowerPercent;
 
@@ -190,13 +190,13 @@ public class BallScript : MonoBehaviour {
 	/// Lofted shots and fun mode always take 40. After the final +40 the range is 45 to 80.
 	/// </summary>
 	private void setShortPercent () {
-		int IntRand = UnityEngine.Random.Range (0, 100);
+		int roll = UnityEngine.Random.Range (0, 100);
 		
-		if (IntRand <= 20) {
+		if (roll <= 20) {
 			shotPowerPercent = 5;
-		} else if (IntRand <= 50) {
+		} else if (roll <= 50) {
 			shotPowerPercent = 10;
-		} else if (IntRand <= 90) {
+		} else if (roll <= 90) {
 			shotPowerPercent = 20;
 		} else {
 			shotPowerPercent = 40;
@@ -265,7 +265,7 @@ public class BallScript : MonoBehaviour {
 	/// stays -1 and the label lookup throws.
 	/// </summary>
 	public void setShotAccuracyType () {
-		Single minDist = Single.PositiveInfinity;
+		float minDist = float.PositiveInfinity;
 		int closest = -1;
 
 		for (int i = 0; i <  shotAccuracyTypes.Length; i++) {
@@ -318,9 +318,9 @@ public class BallScript : MonoBehaviour {
 			this.BallCursor.GetChild (0).GetComponent<Renderer> ().enabled = true;
 		}	
 		
-		// tempSpeed holds the lob speed captured in Start, undoing any
+		// startSpeed holds the lob speed captured in Start, undoing any
 		// setNearLobTrajectoryVariables change.
-		speed = tempSpeed;
+		speed = startSpeed;
 		
 		Fielder.fieldingActivated = false;
 		
@@ -403,11 +403,11 @@ public class BallScript : MonoBehaviour {
 				ishitToStump = true;
 				
 				if (BowlerScript.SharedInstance.bowlerType == BOWLER_TYPE.SPIN_BOWLER) {
-					// Spin bowlers roll 0 to 99: 60 or below plays animation 2, otherwise 3.
-					Stumps.SharedInstance.play ((STUMPS_ANIMATION)(UnityEngine.Random.Range (0, 100) <= 60 ? 2 : 3));
+					// Spin bowlers roll 0 to 99: 60 or below plays SPIN_BOWLED, otherwise SPIN_BOWLED_2.
+					Stumps.SharedInstance.play (UnityEngine.Random.Range (0, 100) <= 60 ? STUMPS_ANIMATION.SPIN_BOWLED : STUMPS_ANIMATION.SPIN_BOWLED_2);
 				} else {
-					// Both outcomes of the roll select animation 0.
-					Stumps.SharedInstance.play ((STUMPS_ANIMATION)(UnityEngine.Random.Range (0, 100) <= 80 ? 0 : 0));
+					// Both outcomes of the roll select PACE_BOWLED.
+					Stumps.SharedInstance.play (UnityEngine.Random.Range (0, 100) <= 80 ? STUMPS_ANIMATION.PACE_BOWLED : STUMPS_ANIMATION.PACE_BOWLED);
 				}
 			}
 			
@@ -425,7 +425,6 @@ public class BallScript : MonoBehaviour {
 				}
 				
 				if (InGamecontroller.SharedInstance.use_Power_VampireBatsMan) {
-					float velocity = GetComponent<Rigidbody> ().velocity.magnitude;
 					setBallVelocitToZero ();
 					shotPowerPercent = PlayerPrefs.GetInt ("GroundIndex") >= 1 ? 75 : 65;
 					float force = shotPowerPercent * bowlingSpeed;
@@ -480,7 +479,6 @@ public class BallScript : MonoBehaviour {
 				// Power is applied once per delivery; repeated bat triggers only refresh the
 				// flags.
 				if (!isHitToBat && !ishitToStump) {		
-					float velocity = GetComponent<Rigidbody>().velocity.magnitude;
 					setBallVelocitToZero ();
 					
 					if (GameManager.SharedInstance.isFunMode) {
@@ -559,8 +557,9 @@ public class BallScript : MonoBehaviour {
 						waitForBallToGround_Four ();
 					} else {
 						// Random.Range with int arguments excludes the maximum, so this always
-						// yields clip 13; the six branch likewise always yields 18.
-						MySound.playSound ((SOUND_CLIP)(13 + UnityEngine.Random.Range (0, 1)), transform, false, 0.8f);
+						// yields COMMENTARY_FOUR_ONE; the six branch likewise always yields
+						// COMMENTARY_SIX_ONE.
+						MySound.playSound (SOUND_CLIP.COMMENTARY_FOUR_ONE + UnityEngine.Random.Range (0, 1), transform, false, 0.8f);
 						InvokeRepeating ("waitForBallToGround_Four",0.4f, 0.1f);
 					}
 				} else {
@@ -570,7 +569,7 @@ public class BallScript : MonoBehaviour {
 						isBallGrounded = true;
 						waitForBallToGround_Six ();
 					} else {
-						MySound.playSound ((SOUND_CLIP)(18 + UnityEngine.Random.Range (0, 1)), transform, false, 0.8f);
+						MySound.playSound (SOUND_CLIP.COMMENTARY_SIX_ONE + UnityEngine.Random.Range (0, 1), transform, false, 0.8f);
 						InvokeRepeating ("waitForBallToGround_Six",0.5f, 0.5f);
 					}
 				}

@@ -193,22 +193,22 @@ public class BatsmanScript : MonoBehaviour
 		// buttons. Fun mode uses its own set of codes.
 		if(Input.GetKeyUp(KeyCode.UpArrow))
 		{ 
-			CurrenShotDirection = (GameManager.SharedInstance.isFunMode)?(int)7:(int)6;
+			CurrenShotDirection = (GameManager.SharedInstance.isFunMode)?7:6;
 			ArcadeModeControls(BATSMAN_STATES.STRAIGHT_DRIVE);
 		}
 		if(Input.GetKeyUp(KeyCode.DownArrow))
 		{
-			CurrenShotDirection = (GameManager.SharedInstance.isFunMode)?(int)6:(int)5;
+			CurrenShotDirection = (GameManager.SharedInstance.isFunMode)?6:5;
 			ArcadeModeControls(BATSMAN_STATES.OFF_DRIVE);
 		}
 		if(Input.GetKeyUp(KeyCode.LeftArrow))
 		{
-			CurrenShotDirection = (GameManager.SharedInstance.isFunMode)?(int)8:(int)8;
+			CurrenShotDirection = (GameManager.SharedInstance.isFunMode)?8:8;
 			ArcadeModeControls(BATSMAN_STATES.STRAIGHT_DRIVE);
 		}
 		if(Input.GetKeyUp(KeyCode.RightArrow))
 		{
-			CurrenShotDirection = (GameManager.SharedInstance.isFunMode)?(int)9:(int)10;
+			CurrenShotDirection = (GameManager.SharedInstance.isFunMode)?9:10;
 			ArcadeModeControls(BATSMAN_STATES.ON_DRIVE);
 		}
 	}
@@ -243,37 +243,37 @@ public class BatsmanScript : MonoBehaviour
 
 						if(buttonPressed == "righttop"&&isShotButtonVisible)
 						{
-							CurrenShotDirection = (GameManager.SharedInstance.isFunMode)?(int)7:(int)6;
+							CurrenShotDirection = (GameManager.SharedInstance.isFunMode)?7:6;
 							ArcadeModeControls(BATSMAN_STATES.STRAIGHT_DRIVE);
 						} 
 						if(buttonPressed == "rightmiddle"&&isShotButtonVisible)
 						{ 
-							CurrenShotDirection = (GameManager.SharedInstance.isFunMode)?(int)6:(int)5;
+							CurrenShotDirection = (GameManager.SharedInstance.isFunMode)?6:5;
 							ArcadeModeControls(BATSMAN_STATES.OFF_DRIVE);
 						}
 
 						// The bottom buttons are ignored in fun mode.
 						if(!GameManager.SharedInstance.isFunMode){
 							if(buttonPressed == "rightbottom"&&isShotButtonVisible){
-								CurrenShotDirection = (GameManager.SharedInstance.isFunMode)?(int)6:(int)4;
+								CurrenShotDirection = (GameManager.SharedInstance.isFunMode)?6:4;
 								ArcadeModeControls(BATSMAN_STATES.OFF_DRIVE);
 							}
 						}
 						if(buttonPressed == "lefttop"&&isShotButtonVisible)
 						{ 
-							CurrenShotDirection = (GameManager.SharedInstance.isFunMode)?(int)8:(int)8;
+							CurrenShotDirection = (GameManager.SharedInstance.isFunMode)?8:8;
 							ArcadeModeControls(BATSMAN_STATES.STRAIGHT_DRIVE);
 						} 
 						if(buttonPressed == "leftmiddle"&&isShotButtonVisible)
 						{ 
-							CurrenShotDirection = (GameManager.SharedInstance.isFunMode)?(int)8:(int)9;
+							CurrenShotDirection = (GameManager.SharedInstance.isFunMode)?8:9;
 							ArcadeModeControls(BATSMAN_STATES.STRAIGHT_DRIVE);
 						}
 
 						if(!GameManager.SharedInstance.isFunMode){
 							if(buttonPressed == "leftbottom"&&isShotButtonVisible)
 							{  
-								CurrenShotDirection = (GameManager.SharedInstance.isFunMode)?(int)9:(int)10;
+								CurrenShotDirection = (GameManager.SharedInstance.isFunMode)?9:10;
 								ArcadeModeControls(BATSMAN_STATES.ON_DRIVE);
 							}
 						}
@@ -616,15 +616,15 @@ public class BatsmanScript : MonoBehaviour
 		// clip array.
 		if((int)state >=0 )
 		{						
-			string animName123 = InGamecontroller.SharedInstance.BatsmanAnimationClips[(int)state].name;
+			string clipName = InGamecontroller.SharedInstance.BatsmanAnimationClips[(int)state].name;
 			// Clips are added to the Animation component the first time they are used.
-			if(animation_Child[animName123]==null){	
-				animation_Child.AddClip(InGamecontroller.SharedInstance.BatsmanAnimationClips[(int)state], animName123);
+			if(animation_Child[clipName]==null){	
+				animation_Child.AddClip(InGamecontroller.SharedInstance.BatsmanAnimationClips[(int)state], clipName);
 			}
 
 			animation_Child.Stop();
-			animation_Child[animName123].speed = animationShotSpeed;
-			animation_Child.CrossFade(animName123);
+			animation_Child[clipName].speed = animationShotSpeed;
+			animation_Child.CrossFade(clipName);
 			// The swipe direction is kept for the shot played now.
 			shotDirection=objSwipe.getSwipeDirection();
 			
@@ -633,12 +633,12 @@ public class BatsmanScript : MonoBehaviour
 				BallScript.SharedInstance.setShotAccuracyType();
 				// The follow-through clip for each shot is stored 19 places after the shot clip.
 				// CompleteOthers queues it so it starts only when the shot clip ends.
-				animName123 = InGamecontroller.SharedInstance.BatsmanAnimationClips[(int)state+19].name;
-				if(animation_Child[animName123] == null){
-					animation_Child.AddClip(InGamecontroller.SharedInstance.BatsmanAnimationClips[(int)state+19],animName123);
+				clipName = InGamecontroller.SharedInstance.BatsmanAnimationClips[(int)state+19].name;
+				if(animation_Child[clipName] == null){
+					animation_Child.AddClip(InGamecontroller.SharedInstance.BatsmanAnimationClips[(int)state+19],clipName);
 				}
-				animation_Child[animName123].speed = 1.0f;
-				animation_Child.CrossFadeQueued(animName123,0.1f,QueueMode.CompleteOthers);
+				animation_Child[clipName].speed = 1.0f;
+				animation_Child.CrossFadeQueued(clipName,0.1f,QueueMode.CompleteOthers);
 				if(!InGamecontroller.SharedInstance.use_Power_FireBall){
 					setDifficultyModeAccuracy();
 				}
@@ -1097,8 +1097,8 @@ public class BatsmanScript : MonoBehaviour
 	/// </summary>
 	void SetShotspeed(BATSMAN_STATES state, float animationLength)
 	{	
-		// When the length type has value 0, the speed is not changed.
-		if((int)BallIndicatorScript.SharedInstance.ballLenghtType == 0)
+		// For a yorker the speed is not changed.
+		if(BallIndicatorScript.SharedInstance.ballLenghtType == BALL_LENGTH_TYPES.YORKER)
 			return;
 		
 		float distancTop = Vector3.Distance(BallCursor.position, pos.position);
@@ -1139,7 +1139,7 @@ public class BatsmanScript : MonoBehaviour
 	{
 		int MarkType = BallIndicatorScript.SharedInstance.getSpinDirection();
 		bool isBallOnLine = false;
-		bool batsManTypeTemp = false;
+		bool legSideShot = false;
 		if(Physics.Raycast(BallScript.SharedInstance.getBallTransform().position, BallScript.SharedInstance.getBallTransform().forward, out hit, 1000f, layerMask)){
 		}
 		if(hit.transform != null){
@@ -1147,16 +1147,16 @@ public class BatsmanScript : MonoBehaviour
 				isBallOnLine = true;
 			}
 		}
-		batsManTypeTemp = (batsManType == BATSMAN_TYPE.LH_BATSMAN)?true:false; 
+		legSideShot = (batsManType == BATSMAN_TYPE.LH_BATSMAN)?true:false; 
 		if(batsManType == BATSMAN_TYPE.LH_BATSMAN){
 			// Flipping the spin mark for a left-hander lets one table serve both hands.
 			MarkType = -1 * MarkType;
 		}
 
-		// batsManTypeTemp starts as the batsman's hand. It is flipped when the ball is on or
-		// drifting toward the leg side, so it chooses between leg-side and off-side shots.
+		// legSideShot starts as the batsman's hand. It is flipped when the ball is on or
+		// drifting toward the leg side, so it chooses between leg-side (true) and off-side shots.
 		if(BallScript.SharedInstance.getBallTransform().position.x >= 0.0f && (hit.transform != null && hit.transform.name != "OFF_SIDE") || (hit.transform != null && hit.transform.name == "LEG_SIDE") || (BallScript.SharedInstance.getBallTransform().position.x >= -1.5f && MarkType > 0 && hit.transform != null && hit.transform.name == "FRONT_SIDE") || (BallScript.SharedInstance.getBallTransform().position.x >= -1.3f && MarkType > 0 && hit.transform != null && hit.transform.tag == "BatsMan")){	
-			batsManTypeTemp = !batsManTypeTemp;
+			legSideShot = !legSideShot;
 		}
 
 		if(!isBallOnLine)
@@ -1172,7 +1172,7 @@ public class BatsmanScript : MonoBehaviour
 					switch(MarkType)
 					{
 						case -2:
-							if(batsManTypeTemp)
+							if(legSideShot)
 								setCurrentStateTo(BATSMAN_STATES.PULL);
 							else
 								setCurrentStateTo(BATSMAN_STATES.SQUARE_CUT);
@@ -1180,21 +1180,21 @@ public class BatsmanScript : MonoBehaviour
 							
 						case -1:
 						case 0:
-							if(batsManTypeTemp) 
+							if(legSideShot) 
 								setCurrentStateTo(BATSMAN_STATES.HOOK);
 							else 
 								setCurrentStateTo(BATSMAN_STATES.LATE_CUT);
 							break;
 	
 						case 1:
-							if(batsManTypeTemp)
+							if(legSideShot)
 								setCurrentStateTo(BATSMAN_STATES.HOOK);
 							else 
 								setCurrentStateTo(BATSMAN_STATES.LATE_CUT);
 							break;
 				
 						case 2:
-							if(batsManTypeTemp)
+							if(legSideShot)
 								setCurrentStateTo(BATSMAN_STATES.PULL);
 							else
 								setCurrentStateTo(BATSMAN_STATES.SQUARE_CUT);
@@ -1207,7 +1207,7 @@ public class BatsmanScript : MonoBehaviour
 					switch(MarkType)
 					{
 						case -2:
-							if(batsManTypeTemp)
+							if(legSideShot)
 								setCurrentStateTo(BATSMAN_STATES.LEG_GLANCE);
 							else
 								setCurrentStateTo(BATSMAN_STATES.SQUARE_CUT);
@@ -1215,7 +1215,7 @@ public class BatsmanScript : MonoBehaviour
 							
 						case -1:
 						case 0:
-							if(batsManTypeTemp) 
+							if(legSideShot) 
 								setCurrentStateTo(BATSMAN_STATES.LEG_GLANCE);
 							else 
 								setCurrentStateTo(BATSMAN_STATES.LATE_CUT);
@@ -1223,7 +1223,7 @@ public class BatsmanScript : MonoBehaviour
 						
 						case 1:
 						case 2:
-							if(batsManTypeTemp) 
+							if(legSideShot) 
 								setCurrentStateTo(BATSMAN_STATES.LEG_GLANCE);
 							else 
 								setCurrentStateTo(BATSMAN_STATES.LATE_CUT);
@@ -1238,7 +1238,7 @@ public class BatsmanScript : MonoBehaviour
 					{
 						case -2:
 						case -1:
-						if(batsManTypeTemp) 
+						if(legSideShot) 
 							setCurrentStateTo(BATSMAN_STATES.ON_DRIVE);
 						else 
 							setCurrentStateTo(BATSMAN_STATES.OFF_DRIVE);
@@ -1249,14 +1249,14 @@ public class BatsmanScript : MonoBehaviour
 							break;
 							
 						case 1:
-							if(batsManTypeTemp)
+							if(legSideShot)
 								setCurrentStateTo(BATSMAN_STATES.ON_DRIVE);
 							else 
 								setCurrentStateTo(BATSMAN_STATES.STRAIGHT_DRIVE);
 							break;
 						
 						case 2:
-							if(batsManTypeTemp) 
+							if(legSideShot) 
 								setCurrentStateTo(BATSMAN_STATES.ON_DRIVE);
 							else 
 								setCurrentStateTo(BATSMAN_STATES.OFF_DRIVE);
