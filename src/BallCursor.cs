@@ -42,7 +42,7 @@ public class BallCursor : MonoBehaviour
 	private int lastFingerId = -1;//finger currently dragging the joystick.
 	int PedalFingerId;
 	public bool checkTap;
-	Vector3 Temp;
+	Vector3 markerStartPosition;
 	
 	void Awake()
 	{
@@ -76,7 +76,7 @@ public class BallCursor : MonoBehaviour
 			ResetJoystick();
 	}
 	
-	private float ylimitvariable;
+	private float yLimitReduction;
 	
 	public float xLimit;
 	public float yLimit;
@@ -107,12 +107,12 @@ public class BallCursor : MonoBehaviour
 		{
 			Touch touch = Input.GetTouch(i);
 			Ray ray = Camera.main.ScreenPointToRay (Input.GetTouch (i).position);
-			bool condition = false;
+			bool validTouch = false;
 			if (touchPad)
 			{
 				if(touchZone.Contains(touch.position))
 				{
-					condition =  true;
+					validTouch =  true;
 				}
 			}
 			else 
@@ -121,17 +121,17 @@ public class BallCursor : MonoBehaviour
 				{
 					if (hit.collider.tag == "Player")
 					{
-						condition = true;
+						validTouch = true;
 						curFinger = touch.fingerId;
 					} 
 					else
 					{
-						condition = false;
+						validTouch = false;
 					}
 				}
 			}
 			
-			if (condition)
+			if (validTouch)
 			{
 				// A qualifying touch takes over the drag even if another finger held it, so the
 				// latest touch on the zone or tagged collider wins.
@@ -186,17 +186,17 @@ public class BallCursor : MonoBehaviour
 		}
 	}
 
-	public void OnTouchBegan(float deltaX, float deltaY)
+	public void OnTouchBegan(float screenX, float screenY)
 	{
 
 		// Random.Range with int arguments excludes the max, so this yields 0 to 7.
-		ylimitvariable = UnityEngine.Random.Range (0, 8);
+		yLimitReduction = UnityEngine.Random.Range (0, 8);
 		checkTap = true;
-		Temp = gameObject.transform.position;
+		markerStartPosition = gameObject.transform.position;
 		screenPoint = Camera.main.WorldToScreenPoint (gameObject.transform.position);
 		// Offset keeps the marker from jumping to the finger; later moves add it back to the new
 		// screen-to-world point.
-		offset = gameObject.transform.position - Camera.main.ScreenToWorldPoint(new Vector3(deltaX, deltaY, screenPoint.z));
+		offset = gameObject.transform.position - Camera.main.ScreenToWorldPoint(new Vector3(screenX, screenY, screenPoint.z));
 	}
 
 	public void OnTouchStationary()
@@ -204,22 +204,22 @@ public class BallCursor : MonoBehaviour
 		checkTap = false;
 	}
 	
-	public void OnTouchMoved(float deltaX, float deltaY)
+	public void OnTouchMoved(float screenX, float screenY)
 	{
 		checkTap = false;
-		Vector3 curPosition = new Vector3(deltaX, deltaY, screenPoint.z);
+		Vector3 curPosition = new Vector3(screenX, screenY, screenPoint.z);
 		Vector3 curPos = Camera.main.ScreenToWorldPoint(curPosition) + offset;
 		if (InGamecontroller.SharedInstance.isPlayerBatting)
 		{
 			// Batting side clamps depth to 3..yLimit; curPos.y is added onto the z captured at
 			// touch start, so vertical drag moves the marker along the pitch.
-			transform.position = new Vector3 (Mathf.Clamp (curPos.x, -xLimit, xLimit), 0, Mathf.Clamp (Temp.z + curPos.y, 3f, yLimit));
+			transform.position = new Vector3 (Mathf.Clamp (curPos.x, -xLimit, xLimit), 0, Mathf.Clamp (markerStartPosition.z + curPos.y, 3f, yLimit));
 
 		} else
 		{
-			// When not batting the far limit shrinks by ylimitvariable, an integer 0..7 drawn on
+			// When not batting the far limit shrinks by yLimitReduction, an integer 0..7 drawn on
 			// each touch start, so with yLimit 20 the cap falls between 13 and 20.
-			transform.position = new Vector3 (Mathf.Clamp (curPos.x, -xLimit, xLimit), 0, Mathf.Clamp (Temp.z + curPos.y, 3f, yLimit - ylimitvariable));
+			transform.position = new Vector3 (Mathf.Clamp (curPos.x, -xLimit, xLimit), 0, Mathf.Clamp (markerStartPosition.z + curPos.y, 3f, yLimit - yLimitReduction));
 		}
     }
 

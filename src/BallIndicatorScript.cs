@@ -23,7 +23,7 @@ public class BallIndicatorScript : MonoBehaviour
 	public float indicatorCurrentValue;
 	public int bowlingMaxSpeed;
 	public int bowlingMinSpeed;
-	private int bowlingSpeedConstant;
+	private int bowlingSpeedRange;
 
 	//Bowling Direction
 	private int ballSpinDirection;
@@ -85,7 +85,7 @@ public class BallIndicatorScript : MonoBehaviour
 	{
 		size = new Vector2(29f, indicatorLength);
 		// Speed range cached once; changing the max or min speed later does not update it.
-		bowlingSpeedConstant = bowlingMaxSpeed - bowlingMinSpeed;
+		bowlingSpeedRange = bowlingMaxSpeed - bowlingMinSpeed;
 		BallCursorTrans = GameObject.FindGameObjectWithTag("Ball_Cursor").transform;
 	}
 	
@@ -125,7 +125,7 @@ public class BallIndicatorScript : MonoBehaviour
 		return (BALL_LENGTH_TYPES)index;
 	}
 	private int count;
-	private int count1 = 1;
+	private int deliveryCount = 1;
 	public void setBallCursor()
 	{
 		MySound.playSound(SOUND_CLIP.INGAME_CROWD_MUSIC,this.transform,true,0.8f);
@@ -154,16 +154,17 @@ public class BallIndicatorScript : MonoBehaviour
 			}
 		}else
 		{
-			// This random length is always replaced by the count1 rule below.
+			// This random length is always replaced by the deliveryCount rule below.
 			ballLenghtType = (BALL_LENGTH_TYPES)UnityEngine.Random.Range(GameManager.SharedInstance.isButtonMode||GameManager.SharedInstance.isFunMode?1:1, BowlerScript.SharedInstance.bowlerType == BOWLER_TYPE.SPIN_BOWLER ? 2 : 4);
-			count1++;
+			deliveryCount++;
 			
-			// Order matters: multiples of 20 count as yorkers before the mod 4 test; e.g. count1 4
-			// and 8 give good length, 5, 10, 15, 20 give yorker, the rest short pitched.
-			if(count1 % 5 == 0)
+			// Order matters: multiples of 20 count as yorkers before the mod 4 test; e.g.
+			// deliveryCount 4 and 8 give good length, 5, 10, 15, 20 give yorker, the rest short
+			// pitched.
+			if(deliveryCount % 5 == 0)
 			{
 				ballLenghtType = BALL_LENGTH_TYPES.YORKER;
-			}else if(count1 % 4 == 0)
+			}else if(deliveryCount % 4 == 0)
 			{
 				ballLenghtType = BALL_LENGTH_TYPES.GOOD_LENGTH;
 			}else
@@ -171,16 +172,16 @@ public class BallIndicatorScript : MonoBehaviour
 				ballLenghtType = BALL_LENGTH_TYPES.SHORT_PITCHED;
 			}
 			
-			Vector3 pos;
+			Vector3 cursorPosition;
 			if (ballLenghtType == BALL_LENGTH_TYPES.YORKER) 
 			{
 				// Yorkers scatter within ±1 of their target, other lengths within ±2, on x and z.
-				pos = new Vector3 (BallLengthTypes [(int)ballLenghtType].position.x + UnityEngine.Random.Range (-1f, 1f), 0, BallLengthTypes [(int)ballLenghtType].position.z + UnityEngine.Random.Range (-1f, 1f));
+				cursorPosition = new Vector3 (BallLengthTypes [(int)ballLenghtType].position.x + UnityEngine.Random.Range (-1f, 1f), 0, BallLengthTypes [(int)ballLenghtType].position.z + UnityEngine.Random.Range (-1f, 1f));
 			} else 
 			{
-				pos = new Vector3 (BallLengthTypes [(int)ballLenghtType].position.x + UnityEngine.Random.Range (-2f, 2f), 0, BallLengthTypes [(int)ballLenghtType].position.z + UnityEngine.Random.Range (-2f, 2f));
+				cursorPosition = new Vector3 (BallLengthTypes [(int)ballLenghtType].position.x + UnityEngine.Random.Range (-2f, 2f), 0, BallLengthTypes [(int)ballLenghtType].position.z + UnityEngine.Random.Range (-2f, 2f));
 			}
-			BallCursorTrans.position = pos;
+			BallCursorTrans.position = cursorPosition;
 			
 				InGamecontroller.SharedInstance.setCurrentInGameStateTo (INGAME_STATES.SET_BOWLING_SPEED);
 		}
@@ -232,7 +233,7 @@ public class BallIndicatorScript : MonoBehaviour
 	{
 		// Higher gauge value means slower ball; e.g. max 140, min 100, value 0.5 gives 140 -
 		// 40*0.5 = 120.
-		return (int)(bowlingMaxSpeed - bowlingSpeedConstant*indicatorCurrentValue);
+		return (int)(bowlingMaxSpeed - bowlingSpeedRange*indicatorCurrentValue);
 	}
 	public void SetSpinDirection ()
 	{

@@ -180,15 +180,15 @@ public class BowlerScript : MonoBehaviour {
 			// Handling Left handed and Right handed bowler
 			if(bowlerType == BOWLER_TYPE.SPIN_BOWLER)
 			{
-				// Parent run-up clip: spin uses index 12 for a left-side bowler and 14 for a
-				// right-side one; pace uses 11 and 13.
+				// Parent run-up clip: spin uses BOWLER_SPIN_RUN for a left-side bowler and the clip
+				// two after it for a right-side one; pace does the same from BOWLER_FAST_RUN.
 				animation_Parent.clip = animationClip
-					[12 + (InGamecontroller.SharedInstance.isLeftSideBowler ? 0: 2)];
+					[(int)BOWLER_STATES.BOWLER_SPIN_RUN + (InGamecontroller.SharedInstance.isLeftSideBowler ? 0: 2)];
 			}
 			else
 			{
 				animation_Parent.clip = animationClip
-					[11 + (InGamecontroller.SharedInstance.isLeftSideBowler ? 0: 2)];
+					[(int)BOWLER_STATES.BOWLER_FAST_RUN + (InGamecontroller.SharedInstance.isLeftSideBowler ? 0: 2)];
 			}
 
 			animation_Parent.Play();

@@ -55,7 +55,7 @@ public class QuestionScreenControl : MonoBehaviour {
 	string[] option10 = new string[]{"0","1","2","3","4","5","6","7"};
 	string[] option11 = new string[]{"RICKY PONTING \nAND DAMIEN \nMARTYN FOR \nAUSTRALIA","ANIL KUMBLE AND \nVENKATESH \nPRASAD FOR INDIA","BRIAN LARA AND \nSHIVNARINE \nCHANDERPAUL \nFOR WEST \nINDIES","ALEC STEWART \nAND ADAM \nHOLLIOAKE \nFOR ENGLAND","MARTIN \nCROWE AND JOHN WRIGHT FOR NEW \nZEALAND", "MARYAN ATAPATTU \nAND AVISKA GUNAWARDENE \nFOR SRI LANKA","SHOAIB AKHTAR AND RAO IFTIKHAR ANJUM FOR \nPAKISTAN","MOHAMMED KAIF \nAND YUVRAJ \nSINGH FOR \nINDIA"};
 	int questionCount;
-	string extra = "";
+	string pickedOption = "";
 	bool Team1Control, Team2Control = false, Team3Control = false, Team4Control = false;
 	public GameObject[] TeamButton;
 	int min;
@@ -94,13 +94,11 @@ public class QuestionScreenControl : MonoBehaviour {
 	{
 		// Options are copied into a working list so picks can be removed without changing the
 		// source array.
-		ArrayList TempList = new ArrayList();
+		ArrayList remainingOptions = new ArrayList();
 		
-		int counter = names.Length;
-		
-		for(int i = 0; i < counter; ++i)
-		TempList.Add(names[i]);
-		extra = string.Empty;
+		for(int i = 0; i < names.Length; ++i)
+		remainingOptions.Add(names[i]);
+		pickedOption = string.Empty;
 
 		Team1Control = false;
 		Team2Control = false;
@@ -113,35 +111,35 @@ public class QuestionScreenControl : MonoBehaviour {
 		for(int i = 0; i < 5; ++i)
 		{
 			// Random.Range with ints excludes the upper bound, so rand is always a valid index.
-			int rand = Random.Range(0 , TempList.Count);
-			extra = extra + TempList[rand];
-			TempList.RemoveAt(rand);
+			int rand = Random.Range(0 , remainingOptions.Count);
+			pickedOption = pickedOption + remainingOptions[rand];
+			remainingOptions.RemoveAt(rand);
 			
 			if(i == 0)
 			{
-				TeamButton[0].transform.GetChild(0).GetComponent<Text>().text = extra;
-				extra = string.Empty;
+				TeamButton[0].transform.GetChild(0).GetComponent<Text>().text = pickedOption;
+				pickedOption = string.Empty;
 				
 				
 			}
 			else if(i == 1)
 			{	
-				TeamButton[1].transform.GetChild(0).GetComponent<Text>().text = extra;
-				extra = string.Empty;
+				TeamButton[1].transform.GetChild(0).GetComponent<Text>().text = pickedOption;
+				pickedOption = string.Empty;
 				
 
 			}
 			else if(i == 2)
 			{								
-				TeamButton[2].transform.GetChild(0).GetComponent<Text>().text = extra;
-				extra = string.Empty;
+				TeamButton[2].transform.GetChild(0).GetComponent<Text>().text = pickedOption;
+				pickedOption = string.Empty;
 				
 				
 			}
 			else if(i == 3)
 			{	
-				TeamButton[3].transform.GetChild(0).GetComponent<Text>().text = extra;
-				extra = string.Empty;
+				TeamButton[3].transform.GetChild(0).GetComponent<Text>().text = pickedOption;
+				pickedOption = string.Empty;
 				
 				
 			}
@@ -149,8 +147,8 @@ public class QuestionScreenControl : MonoBehaviour {
 			{				
 				if(names == optionsList[0])
 				{
-					TeamButton[0].transform.GetChild(0).GetComponent<Text>().text = extra;
-					extra = string.Empty;
+					TeamButton[0].transform.GetChild(0).GetComponent<Text>().text = pickedOption;
+					pickedOption = string.Empty;
 					Team1Control = true;
 					Team2Control = false;
 					Team3Control = false;
@@ -158,8 +156,8 @@ public class QuestionScreenControl : MonoBehaviour {
 				}
 				else if(names == optionsList[1])
 				{
-					TeamButton[1].transform.GetChild(0).GetComponent<Text>().text = extra;
-					extra = string.Empty;
+					TeamButton[1].transform.GetChild(0).GetComponent<Text>().text = pickedOption;
+					pickedOption = string.Empty;
 					Team1Control = false;
 					Team2Control = true;
 					Team3Control = false;
@@ -167,8 +165,8 @@ public class QuestionScreenControl : MonoBehaviour {
 				}
 				else if(names == optionsList[2])
 				{
-					TeamButton[2].transform.GetChild(0).GetComponent<Text>().text = extra;
-					extra = string.Empty;
+					TeamButton[2].transform.GetChild(0).GetComponent<Text>().text = pickedOption;
+					pickedOption = string.Empty;
 					Team1Control = false;
 					Team2Control = false;
 					Team3Control = true;
@@ -176,8 +174,8 @@ public class QuestionScreenControl : MonoBehaviour {
 				}
 				else if(names == optionsList[3])
 				{
-					TeamButton[3].transform.GetChild(0).GetComponent<Text>().text = extra;
-					extra = string.Empty;
+					TeamButton[3].transform.GetChild(0).GetComponent<Text>().text = pickedOption;
+					pickedOption = string.Empty;
 					Team1Control = false;
 					Team2Control = false;
 					Team3Control = false;
@@ -192,7 +190,7 @@ public class QuestionScreenControl : MonoBehaviour {
 	// Reset Question UI
 	public void resetQuestions()
 	{
-		extra = string.Empty;
+		pickedOption = string.Empty;
 				
 		// Int Random.Range excludes the upper bound, giving 0 to 9, one of the ten questions.
 		questionCount = Random.Range(0,question.Length);
@@ -217,10 +215,10 @@ public class QuestionScreenControl : MonoBehaviour {
 				p = Mathf.FloorToInt(GameStates.runsByBatsman *0.25f);
 				min = p;
 				max = p + (GameStates.runsByBatsman * 2);
-				int i = Random.Range(min, max);
+				int reward = Random.Range(min, max);
 				
-				points.text = ""+i;
-				GameManager.SharedInstance.increaseORdecreaseGold(i);
+				points.text = ""+reward;
+				GameManager.SharedInstance.increaseORdecreaseGold(reward);
 				
 					renderPointsToaster(true);
 					
@@ -239,11 +237,11 @@ public class QuestionScreenControl : MonoBehaviour {
 				p = Mathf.FloorToInt(GameStates.runsByBatsman *0.25f);
 				
 				max = p + (GameStates.runsByBatsman * 2);
-				int i = Random.Range(p, max);
+				int reward = Random.Range(p, max);
 				
 				
-				points.text = ""+i;
-				GameManager.SharedInstance.increaseORdecreaseGold(i);
+				points.text = ""+reward;
+				GameManager.SharedInstance.increaseORdecreaseGold(reward);
 				renderPointsToaster(true);
 			}
 			else 
@@ -260,10 +258,10 @@ public class QuestionScreenControl : MonoBehaviour {
 				p = Mathf.FloorToInt(GameStates.runsByBatsman *0.25f);
 				
 				max = p + (GameStates.runsByBatsman * 2);
-				int i = Random.Range(p, max);
+				int reward = Random.Range(p, max);
 				
-				points.text = ""+i;
-				GameManager.SharedInstance.increaseORdecreaseGold(i);
+				points.text = ""+reward;
+				GameManager.SharedInstance.increaseORdecreaseGold(reward);
 				
 				renderPointsToaster(true);
 			}
@@ -282,11 +280,11 @@ public class QuestionScreenControl : MonoBehaviour {
 				
 				max = p + (GameStates.runsByBatsman * 2);
 				
-				int i = Random.Range(p, max);
+				int reward = Random.Range(p, max);
 				
 				
-				points.text = ""+i;
-				GameManager.SharedInstance.increaseORdecreaseGold(i);
+				points.text = ""+reward;
+				GameManager.SharedInstance.increaseORdecreaseGold(reward);
 				
 				renderPointsToaster(true);
 			}
@@ -304,9 +302,9 @@ public class QuestionScreenControl : MonoBehaviour {
 		/// True shows the success toast child 1 and hides failure child 0; false does the reverse,
 		/// and both then return to the menu after 3 seconds.
 		/// </summary>
-		void renderPointsToaster(bool param)
+		void renderPointsToaster(bool isCorrect)
 		{
-			if(param == true)
+			if(isCorrect == true)
 			{
 				toastObject.transform.GetChild(0).gameObject.SetActive(false);
 				toastObject.transform.GetChild(1).gameObject.SetActive(true);

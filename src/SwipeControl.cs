@@ -34,9 +34,9 @@ public class SwipeControl {
 		SwipeIndicator = GameObject.Find("Swipe_Direction_Indicator").transform;
 	}
 
-	public void SetMultiTouchSupport(bool b)
+	public void SetMultiTouchSupport(bool multiTouchSupport)
 	{
-		Input.multiTouchEnabled = b;
+		Input.multiTouchEnabled = multiTouchSupport;
 	}
 
 	public bool GetMultiTouchSupport()
@@ -68,9 +68,9 @@ public class SwipeControl {
 		return BATSMAN_STATES.NONE;
 	}
 
-	void StartSwipe( Vector2 position1)
+	void StartSwipe( Vector2 position)
 	{
-		touchStartPos = (Vector2)position1;
+		touchStartPos = position;
 	}
 
 	bool IsTouchEnded()
@@ -85,25 +85,25 @@ public class SwipeControl {
 
 	
 
-	BATSMAN_STATES GetSwipeType( Vector2 position1)
+	BATSMAN_STATES GetSwipeType( Vector2 position)
 	{
 	
-		touchEndPos = (Vector2)position1;
+		touchEndPos = position;
 
-		Vector2 swipeModeValue = touchEndPos - touchStartPos;
+		Vector2 swipeVector = touchEndPos - touchStartPos;
 		
-		float swipeResetValue = Vector2.Distance(touchStartPos, touchEndPos);
+		float swipeLength = Vector2.Distance(touchStartPos, touchEndPos);
 		
 		// A batting swipe no longer than the 14-pixel dead zone counts as a tap and is measured
 		// from screen centre instead.
-		if(InGamecontroller.SharedInstance.isPlayerBatting && swipeResetValue <= swipeDeadZone)
+		if(InGamecontroller.SharedInstance.isPlayerBatting && swipeLength <= swipeDeadZone)
 		{
 			touchStartPos = new Vector2((Screen.width / 2), (Screen.height / 2));
 
 			// In button or fun mode the short swipe's original vector is kept; only the start
 			// point moves.
 			if(!GameManager.SharedInstance.isButtonMode && !GameManager.SharedInstance.isFunMode)
-				swipeModeValue = touchEndPos - touchStartPos;
+				swipeVector = touchEndPos - touchStartPos;
 		}
 		else
 		{
@@ -114,7 +114,7 @@ public class SwipeControl {
 
 		// Atan2 gives -180..180 degrees; ClampAngle folds negatives into 0..360, so a swipe
 		// straight down gives 270.
-		float playerShotRotationValue = Mathf.Atan2(swipeModeValue.y, swipeModeValue.x);
+		float playerShotRotationValue = Mathf.Atan2(swipeVector.y, swipeVector.x);
 		float batsmanShotInGameAngle = playerShotRotationValue * Mathf.Rad2Deg;
 
 		batsmanShotInGameAngle = ClampAngle(batsmanShotInGameAngle , 0, 360);
@@ -183,10 +183,10 @@ public class SwipeControl {
 
 		// Picks a random yaw inside the 32-degree sector of the chosen shot, e.g. direction 2
 		// gives 64..96.
-		float angleRange = BatsmanScript.SharedInstance.CurrenShotDirection * shotAngleConstant;
-		float len = angleRange + shotAngleConstant;
+		float sectorStart = BatsmanScript.SharedInstance.CurrenShotDirection * shotAngleConstant;
+		float sectorEnd = sectorStart + shotAngleConstant;
 
-		float finalAngle = Random.Range(angleRange , len);
+		float finalAngle = Random.Range(sectorStart , sectorEnd);
 		
 		if(finalAngle < 0) {
 			finalAngle = finalAngle + 360;
@@ -197,10 +197,10 @@ public class SwipeControl {
 
 	public void setSwipeDirection() {
 
-		float angleRange = (int) BatsmanScript.SharedInstance.currentState * shotAngleConstant;
-		float len = angleRange + shotAngleConstant;
+		float sectorStart = (int) BatsmanScript.SharedInstance.currentState * shotAngleConstant;
+		float sectorEnd = sectorStart + shotAngleConstant;
 		
-		float finalAngle = Random.Range(angleRange , len);
+		float finalAngle = Random.Range(sectorStart , sectorEnd);
 		
 		if(finalAngle < 0) {
 			finalAngle = finalAngle + 360;
