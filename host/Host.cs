@@ -69,27 +69,27 @@ public class Host
 
 	public void Command(string line)
 	{
-		string[] w = line.Trim().Split((char[])null, StringSplitOptions.RemoveEmptyEntries);
-		if (w.Length == 0 || w[0].StartsWith("#"))
+		string[] words = line.Trim().Split((char[])null, StringSplitOptions.RemoveEmptyEntries);
+		if (words.Length == 0 || words[0].StartsWith("#"))
 			return;
 		try
 		{
-			switch (w[0])
+			switch (words[0])
 			{
 			case "wait":
-				Run(float.Parse(w[1], CultureInfo.InvariantCulture));
+				Run(float.Parse(words[1], CultureInfo.InvariantCulture));
 				break;
 			case "click":
-				Click(w[1]);
+				Click(words[1]);
 				break;
 			case "tap":
-				Tap(Num(w[1]), Num(w[2]));
+				Tap(Num(words[1]), Num(words[2]));
 				break;
 			case "swipe":
-				Swipe(Num(w[1]), Num(w[2]), Num(w[3]), Num(w[4]));
+				Swipe(Num(words[1]), Num(words[2]), Num(words[3]), Num(words[4]));
 				break;
 			case "key":
-				Input.PressKey((KeyCode)Enum.Parse(typeof(KeyCode), w[1] == "escape" ? w[1] : w[1] + "Arrow", true));
+				Input.PressKey((KeyCode)Enum.Parse(typeof(KeyCode), words[1] == "escape" ? words[1] : words[1] + "Arrow", true));
 				Frames(2);
 				break;
 			case "screen":
@@ -99,7 +99,7 @@ public class Host
 				quit = true;
 				break;
 			default:
-				Output.WriteLine("error: unknown command " + w[0]);
+				Output.WriteLine("error: unknown command " + words[0]);
 				break;
 			}
 		}

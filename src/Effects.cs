@@ -50,7 +50,7 @@ public class Effects : MonoBehaviour
 			currentEffect = EFFECTS.NONE;
 			return;
 		}
-		gui.DrawTexture(330, 250, 300, 140, (IMAGE_TYPE)((int)IMAGE_TYPE.TEX_EFFECT_1_RUN + (int)currentEffect));
+		gui.DrawTexture(330, 250, 300, 140, IMAGE_TYPE.TEX_EFFECT_1_RUN + (int)currentEffect);
 		gui.Label(330, 250, 300, 140, currentEffect.ToString(), 30, Color.white, TextAnchor.MiddleCenter);
 	}
 }

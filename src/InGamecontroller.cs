@@ -654,7 +654,7 @@ public class InGamecontroller : MonoBehaviour
 	{
 		if(fielders == null || fielders.Length == 0)
 			return;
-		Vector3 ball = BallScript.SharedInstance.transform.position;
+		Vector3 ballPos = BallScript.SharedInstance.transform.position;
 		Fielder nearest = null;
 		float best = Mathf.Infinity;
 		for(int i = 0; i < fielders.Length; i++)
@@ -662,7 +662,7 @@ public class InGamecontroller : MonoBehaviour
 			Fielder fielder = fielders[i].GetComponent<Fielder>();
 			if(fielder.currentState != FIELDER_STATES.IDLE && fielder.currentState != FIELDER_STATES.MOVE_TOWARDS_BALL)
 				return;
-			float dist = Vector3.Distance(fielders[i].position, ball);
+			float dist = Vector3.Distance(fielders[i].position, ballPos);
 			if(dist < best)
 			{
 				best = dist;

@@ -8,7 +8,7 @@ public class ThrowBall : MonoBehaviour {
 	public float speed = 1;
 	public float trajectoryHeight = 10;
 
-	bool ballCounter;
+	bool ballThrown;
 
 	Vector3 startPos = Vector3.zero;
 	private GameObject ball;
@@ -26,14 +26,14 @@ public class ThrowBall : MonoBehaviour {
 	}
 
 	/// <summary>
-	/// Aims 15 degrees above the line to the player, kept within 10..85; fires once per ballCounter
+	/// Aims 15 degrees above the line to the player, kept within 10..85; fires once per ballThrown
 	/// reset.
 	/// </summary>
 	void ballThrow()
 	{
 		
 
-		if (!ballCounter) {
+		if (!ballThrown) {
 			ball = ballToThrow;
 			
 			float elevationAngle = ElevationAngle(player);
@@ -43,7 +43,7 @@ public class ThrowBall : MonoBehaviour {
 			
 			ball.GetComponent<Rigidbody>().velocity = BallisticVel(player , angle);
 
-			ballCounter  = true;
+			ballThrown  = true;
 		}
 	}
 
@@ -70,9 +70,9 @@ public class ThrowBall : MonoBehaviour {
 	{
 		Vector3 direction = target.position - ball.transform.position;	
 		
-		Vector3 direction1 = new Vector3(direction.x,0,direction.z);
+		Vector3 flatDirection = new Vector3(direction.x,0,direction.z);
 		
-		float elevationAngle = Vector3.Angle(direction,direction1);
+		float elevationAngle = Vector3.Angle(direction,flatDirection);
 
 		
 		if( direction.y < 0 )

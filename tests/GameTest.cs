@@ -46,8 +46,8 @@ public abstract class GameTest : IDisposable
 	// Runs frames until the condition holds, for at most the given seconds of game time.
 	protected void Until(Func<bool> condition, float seconds)
 	{
-		for (int i = 0; i < seconds * 60 && !condition(); i++)
-			host.Run(1f / 60);
+		for (int i = 0; i < seconds * Engine.FrameRate && !condition(); i++)
+			host.Run(1f / Engine.FrameRate);
 		Assert.True(condition(), output.ToString());
 	}
 
